@@ -1,0 +1,4 @@
+namespace App.Grids
+{
+	internal delegate void ChangeEventHandler(object sender, ChangeEventArgs e);
+}

@@ -1,0 +1,4 @@
+namespace App.Grids
+{
+    public delegate void ChangeHandler(object sender, ChangeEventArgs e);
+}

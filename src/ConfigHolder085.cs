@@ -1,0 +1,8 @@
+namespace App.Grids
+{
+    internal sealed class ConfigHolder085
+    {
+        // Fields
+        internal static IOperation Store;
+    }
+}

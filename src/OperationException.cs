@@ -1,0 +1,10 @@
+using System;
+
+namespace App.Grids
+{
+  sealed class OperationException:Exception
+  {
+    internal OperationException(string e):base(e)
+    {}
+  }
+}

@@ -1,0 +1,7 @@
+namespace App.Grids
+{
+    internal sealed class RegistryHost
+    {
+        internal static Microsoft.Win32.RegistryKey RegistryRoot;
+    }
+}

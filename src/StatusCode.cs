@@ -1,0 +1,9 @@
+namespace App.Grids
+{
+	internal enum StatusCode
+	{
+		None,
+		Primary,
+		Secondary
+	}
+}

@@ -1,0 +1,4 @@
+namespace App.Grids
+{
+    internal delegate void UpdateHandler(object sender, OperationCompletedEventArgs e);
+}

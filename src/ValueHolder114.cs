@@ -1,0 +1,7 @@
+namespace App.Grids
+{
+	internal sealed class ValueHolder114
+	{
+		internal static ViewState Value;
+	}
+}

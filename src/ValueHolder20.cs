@@ -1,0 +1,7 @@
+namespace App.Grids
+{
+	internal sealed class ValueHolder20
+	{
+		internal static RecordSet Value;
+	}
+}
