@@ -66,17 +66,13 @@ namespace App.Grids {
 
 		public event System.EventHandler<DevExpress.XtraBars.Docking2010.Views.DocumentCancelEventArgs> DocumentClosing;
 
-		public event System.EventHandler<DevExpress.XtraBars.Docking2010.Views.DocumentEventArgs> DocumentOpened;
-
-		public event System.EventHandler<DevExpress.XtraBars.Docking2010.Views.DocumentEventArgs> DocumentClosed;
-
 		protected volatile bool isLicensed;
 
 		protected volatile bool isDisposing;
 
 		private readonly bool splashEnabled;
 
-		private SkinManager appSkin;
+		private DevExpress.Skins.SkinManager appSkin;
 
 		private System.Drawing.Color? accentColor;
 
@@ -184,7 +180,7 @@ namespace App.Grids {
 
 			// A static event holds a reference to this instance, so the instance stays reachable
 			// while it remains subscribed.
-			ErrorReporter.Reported += new ShutdownHandler(OnStartup);
+			ErrorReporter.Reported += new NotifyHandler(OnStartup);
 			InstanceHolder0122.Invoke(this, NumberCodes.GetInt32(2588) != 0);
 			InstanceHolder262.Invoke(this, NumberCodes.GetInt32(2592) != 0);
 			EmptyHolder02.Invoke(this, (Microsoft.VisualBasic.ApplicationServices.ShutdownMode)NumberCodes.GetInt32(2596));
@@ -237,7 +233,7 @@ namespace App.Grids {
 			this.Activated += new System.EventHandler(HandleActivated);
 		}
 
-		public abstract SimpleFramework.Classes.Settings.ApplicationSettings Settings {get;}
+		public abstract ApplicationSettings Settings {get;}
 
 		public static System.Resources.ResourceManager PrimaryResources {
 			get { return primaryResources; }

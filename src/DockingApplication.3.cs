@@ -38,7 +38,7 @@ namespace App.Grids
 
         private void OnData(object sender, CommandKeyEventArgs e)
         {
-            EventHandler<CommandKeyEventArgs> handler = null;
+            EventHandler<QueryArgs> handler = null;
             try
             {
                 handler = dataHandler;
@@ -49,7 +49,7 @@ namespace App.Grids
 
         private void OnException(object sender, BackstageItemSelectEventArgs e)
         {
-            EventHandler<BackstageItemSelectEventArgs> handler = null;
+            EventHandler<NavigationArgs> handler = null;
             try
             {
                 handler = exceptionHandler;
@@ -88,7 +88,7 @@ namespace App.Grids
                 {
                     InstanceHolder096.Invoke(
                         StateHolder63.Invoke(ToolbarHost),
-                        ((IEnumerable<BaseDocument>)ComponentHolder135.Invoke(Holder110.Invoke(DocumentHost)))
+                        ((IEnumerable<BaseDocument>)ComponentHolder135.Invoke(Holder110.Invoke(DocumentManager)))
                             .Count(ApplicationHandlers.DocumentFilters.CanActivateDocument) > NumberCodes.Get(1508));
                 }
                 var document = StateHolder98.Invoke(e);
@@ -112,7 +112,7 @@ namespace App.Grids
                 {
                     InstanceHolder096.Invoke(
                         StateHolder63.Invoke(ToolbarHost),
-                        ((IEnumerable<BaseDocument>)ComponentHolder135.Invoke(Holder110.Invoke(DocumentHost)))
+                        ((IEnumerable<BaseDocument>)ComponentHolder135.Invoke(Holder110.Invoke(DocumentManager)))
                             .Count(ApplicationHandlers.DocumentFilters.CanCloseDocument) > NumberCodes.Get(1540));
                 }
             }

@@ -48,10 +48,10 @@ public abstract partial class DockingApplication : Microsoft.VisualBasic.Applica
                         // Repeats until the changes are saved, declined or the close is cancelled.
                         // If the operation is still modified after Reset on Yes, the close is
                         // cancelled. A result other than Yes, No or Cancel shows the prompt again.
-                        while (!stopPrompting && !e.Cancel && operation.IsModified)
+                        while (!stopPrompting && !e.Cancel && operation.IsPaused)
                         {
                             Form p = MainForm;
-                            string msg = $"{ProductTitle}{SimplePDFs.Properties.Resources.FileDirMgr_Prompt_SoSave}";
+                            string msg = $"{ProductTitle}{Properties.Resources.FileDirMgr_Prompt_SoSave}";
                             string caption = e.Document.Caption;
                             FlyoutCommand[] commands = new FlyoutCommand[] { FlyoutCommand.Yes, FlyoutCommand.No, FlyoutCommand.Cancel };
                             result = MessageBoxService.Show(p, msg, caption, commands);
@@ -62,7 +62,7 @@ public abstract partial class DockingApplication : Microsoft.VisualBasic.Applica
                             else if (result == DialogResult.Yes)
                             {
                                 operation.Reset();
-                                e.Cancel = operation.IsModified;
+                                e.Cancel = operation.IsPaused;
                             }
                             else if (result == DialogResult.No)
                             {
@@ -125,7 +125,7 @@ public abstract partial class DockingApplication : Microsoft.VisualBasic.Applica
                 bool activated = DocumentManager.View.Controller.Activate(el);
             }
 
-            openedHandler = DocumentOpened;
+            openedHandler = DocumentOpened2;
             if (openedHandler is not null) openedHandler(this, new DocumentEventArgs(e.Document));
         }
         catch (System.Exception exceptionCaughtUncaught)
@@ -147,7 +147,7 @@ public abstract partial class DockingApplication : Microsoft.VisualBasic.Applica
             ResetStateProperties();
             SyncDocumentPanels();
 
-            closedHandler = this.DocumentClosed;
+            closedHandler = this.DocumentClosed2;
             if (closedHandler is not null)
             {
                 closedHandler(this, e);

@@ -19,6 +19,13 @@ namespace App.Grids
         [Serializable]
         internal sealed class ApplicationHandlers
         {
+            internal static readonly ApplicationHandlers DocumentFilters = new ApplicationHandlers();
+
+            internal void Run()
+            {
+                Array.ForEach(Assembly.GetExecutingAssembly().GetReferencedAssemblies(), LoadAssemblyByName);
+            }
+
             internal void LoadAssemblyByName(AssemblyName assemblyName)
             {
                 InstanceHolder084.Call(assemblyName);

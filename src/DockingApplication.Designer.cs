@@ -82,7 +82,7 @@ namespace App.Grids {
             }
             foreach (BaseDocument document in DocumentManager.View.Documents.Union(DocumentManager.View.FloatDocuments)) {
                 IOperation operation = document as IOperation ?? document.Control as IOperation ?? ConfigHolder085.Store;
-                if (operation != null && operation.IsActive) {
+                if (operation != null && operation.IsRunning) {
                     operation.Reset();
                 }
             }
@@ -128,7 +128,7 @@ namespace App.Grids {
             SaveSettings();
             HandleArguments(CommandLineArgs);
             if (!DocumentManager.View.Documents.Union(DocumentManager.View.FloatDocuments).Any()) {
-                SessionSettings.OpenDocuments.Clear();
+                Settings.OpenDocuments.Clear();
             }
             if (PendingUpdate != null && PendingUpdate.State != 0) {
                 ApplyPendingUpdate();

@@ -48,7 +48,7 @@ namespace App.Grids{
             ViewChangeScope scope = new ViewChangeScope();
             scope.Application = this;
             if (TrackDocumentCount){
-                IEnumerable<BaseDocument> documents = (IEnumerable<BaseDocument>)ComponentHolder135.Invoke(Holder110.Invoke(DocumentView));
+                IEnumerable<BaseDocument> documents = (IEnumerable<BaseDocument>)ComponentHolder135.Invoke(Holder110.Invoke(DocumentManager));
                 // Only documents accepted by CanDockDocument count toward the threshold.
                 int dockableCount = Enumerable.Count(documents, new Func<BaseDocument, bool>(ApplicationHandlers.DocumentFilters.CanDockDocument));
                 InstanceHolder096.Invoke(StateHolder63.Invoke(DocumentPanel), dockableCount > NumberCodes.Get(1552));

@@ -120,6 +120,8 @@ namespace App.Grids
             get { return backstageView; }
         }
 
+        public Control Workspace { get; set; }
+
         private void OnLookAndFeelStyleChanged(object sender, EventArgs e)
         {
             this.Appearance.BackColor = ActionsBarColor;

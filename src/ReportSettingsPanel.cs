@@ -186,7 +186,7 @@ namespace App.Grids
 				catch(Exception ex)
 				{
 					error = ex;
-					System.Windows.Forms.DialogResult result = MessageDisplay.Show(Bastion2.Apply(OpenFormsGetter.Run())>NumberCodes.GetInt(16584)?ServiceHolder140.Apply(OpenFormsGetter.Run(),NumberCodes.GetInt(16588)):null,TreeHolder.Apply(DockingApplication.Resources,StringTable.Get(2513)),InstanceHolder3.Apply(error),ValueHolder124.Value);
+					System.Windows.Forms.DialogResult result = MessageBoxService.Show(Bastion2.Apply(OpenFormsGetter.Run())>NumberCodes.GetInt(16584)?ServiceHolder140.Apply(OpenFormsGetter.Run(),NumberCodes.GetInt(16588)):null,TreeHolder.Apply(DockingApplication.Resources,StringTable.Get(2513)),InstanceHolder3.Apply(error),ValueHolder124.Value);
 				}
 			}
 			catch(Exception ex)

@@ -46,6 +46,24 @@ namespace Properties {
                 resourceCulture = value;
             }
         }
+
+        internal static global::System.Drawing.Bitmap SadCloudErrorImage {
+            get {
+                return new global::System.Drawing.Bitmap(typeof(Resources).Assembly.GetManifestResourceStream("Properties.SadCloudErrorImage.png"));
+            }
+        }
+
+        internal static string FileDirMgr_Prompt_SoSave {
+            get {
+                return ResourceManager.GetString("FileDirMgr_Prompt_SoSave", resourceCulture);
+            }
+        }
+
+        internal static string ResourceErrorMessage {
+            get {
+                return ResourceManager.GetString("ResourceErrorMessage", resourceCulture);
+            }
+        }
     }
 }
 #pragma warning restore 1591

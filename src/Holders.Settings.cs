@@ -1,0 +1,42 @@
+using System;
+using System.Windows.Forms;
+using DevExpress.XtraBars.Ribbon;
+
+namespace App.Grids
+{
+    internal static class SettingsReader
+    {
+        internal static WindowSettings Invoke(ApplicationSettings settings) { return settings.MainWindow; }
+    }
+
+    internal static class ViewAccessor
+    {
+        internal static WindowSettings Invoke(ApplicationSettings settings) { return settings.MainWindow; }
+    }
+
+    internal static class StreamKey
+    {
+        internal static bool Invoke(WindowSettings window) { return window.RibbonMinimized; }
+    }
+
+    internal static class PhraseHolder
+    {
+        internal static void Invoke(RibbonControl ribbon, bool minimized) { ribbon.Minimized = minimized; }
+    }
+
+    internal static class LayoutStoreAccessor
+    {
+        internal static WorkspaceSettings Invoke(ApplicationSettings settings) { return settings.Workspaces; }
+    }
+
+    internal static class WorkspaceStoreAccessor
+    {
+        internal static WorkspaceSettings Invoke(ApplicationSettings settings) { return settings.Workspaces; }
+    }
+
+    internal static class AccountHolder
+    {
+        internal static string Invoke(Type documentType) { return documentType.FullName; }
+        internal static string Invoke(Form form) { return form.GetType().FullName; }
+    }
+}

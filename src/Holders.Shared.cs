@@ -1,0 +1,49 @@
+using System;
+using System.Windows.Forms;
+using DevExpress.XtraBars.Docking2010.Views;
+
+namespace App.Grids
+{
+    internal sealed class RibbonHostHolder
+    {
+        internal static IRibbonHost HostInstance;
+    }
+
+    internal sealed class Holder081
+    {
+        internal static BaseDocument Document;
+    }
+
+    internal sealed class Holder058
+    {
+        internal static readonly DevExpress.XtraLayout.LayoutControlGroup LayoutGroup = new DevExpress.XtraLayout.LayoutControlGroup();
+    }
+
+    internal sealed class PairHolder
+    {
+        internal static Tuple<string, string> Pair;
+    }
+
+    internal static class Yoke
+    {
+        internal static bool IsAlive(object control) { return control is Control alive && !alive.IsDisposed; }
+        internal static bool Invoke(object control) { return control is Control alive && !alive.IsDisposed; }
+    }
+
+    internal static class ControlHost
+    {
+        internal static Form Resolve(DockingApplication application) { return application.ShellForm; }
+        internal static Form GetOwner(DockingApplication application) { return application.ShellForm; }
+    }
+
+    internal static class ArgumentChecker
+    {
+        internal static void Run(object value, string name)
+        {
+            if (value == null)
+            {
+                throw new ArgumentNullException(name);
+            }
+        }
+    }
+}

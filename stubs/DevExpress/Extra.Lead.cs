@@ -1,0 +1,57 @@
+// Stand-in for DevExpress: the flyout message box (a modal dialog with one button a command).
+using System.Drawing;
+using System.Windows.Forms;
+
+namespace DevExpress.XtraBars.Docking2010.Customization
+{
+    using DevExpress.XtraBars.Docking2010.Views.WindowsUI;
+
+    public static class FlyoutDialog
+    {
+        public static DialogResult Show(Form owner, string caption, string description, Control content, FlyoutCommand[] commands)
+        {
+            using (Form dialog = new Form { Text = caption, StartPosition = FormStartPosition.CenterParent, AutoSize = true, AutoSizeMode = AutoSizeMode.GrowAndShrink, MinimizeBox = false, MaximizeBox = false, ShowInTaskbar = false })
+            {
+                FlowLayoutPanel buttons = new FlowLayoutPanel { Dock = DockStyle.Bottom, FlowDirection = FlowDirection.RightToLeft, AutoSize = true };
+                foreach (FlyoutCommand command in commands)
+                    buttons.Controls.Add(new Button { Text = command.Text, DialogResult = command.Result });
+                if (content != null)
+                {
+                    content.Dock = DockStyle.Fill;
+                    dialog.ClientSize = new Size(content.Width, content.Height + 40);
+                    dialog.AutoSize = false;
+                    dialog.Controls.Add(content);
+                }
+                else
+                {
+                    dialog.Controls.Add(new Label { Text = description, Dock = DockStyle.Fill, AutoSize = true, MaximumSize = new Size(480, 0), Padding = new Padding(12) });
+                }
+                dialog.Controls.Add(buttons);
+                DialogResult result = dialog.ShowDialog(owner);
+                dialog.Controls.Remove(content);
+                return result;
+            }
+        }
+    }
+}
+
+namespace DevExpress.LookAndFeel
+{
+    public partial class UserLookAndFeel
+    {
+        public event System.EventHandler<LookAndFeelProgressEventArgs> StyleChangeProgress;
+    }
+}
+
+namespace DevExpress.XtraBars.Docking2010.Views
+{
+    public abstract partial class BaseView
+    {
+        public event DocumentEventHandler DocumentDeactivated;
+    }
+
+    public partial class BaseDocument
+    {
+        public object Tag { get; set; }
+    }
+}
