@@ -45,8 +45,8 @@ namespace App.Grids
     {
         public int Left { get; set; }
         public int Top { get; set; }
-        public int Width { get; set; }
-        public int Height { get; set; }
+        public int Width { get; set; } = 1024;
+        public int Height { get; set; } = 700;
         public FormWindowState WindowState { get; set; }
         public bool RibbonMinimized { get; set; }
     }

@@ -115,6 +115,22 @@ namespace App.Grids
             get { return IsViewReady; }
         }
 
+        protected override bool OnInitialize(ReadOnlyCollection<string> commandLineArgs)
+        {
+            try
+            {
+                Application.ThreadException += new System.Threading.ThreadExceptionEventHandler(ErrorReporter.OnUnhandledException);
+                Startup += new StartupEventHandler(OnStartup);
+                Startup += new StartupEventHandler(RaiseStarting);
+                return base.OnInitialize(commandLineArgs);
+            }
+            catch (Exception ex)
+            {
+                ErrorReporter.ReportWithValue(ex, this, commandLineArgs);
+                throw;
+            }
+        }
+
         protected override void OnCreateMainForm()
         {
             try
@@ -201,10 +217,8 @@ namespace App.Grids
                 UserLookAndFeel.Default.StyleChangeProgress += new EventHandler<LookAndFeelProgressEventArgs>(OnLookAndFeelProgress);
                 Application.Idle += new EventHandler(RaiseIdle);
                 Application.ApplicationExit += new EventHandler(OnExiting);
+                Application.ApplicationExit += new EventHandler(OnShutdown);
                 Application.ApplicationExit += new EventHandler(RaiseExited);
-                Startup += new StartupEventHandler(OnStartup);
-                Startup += new StartupEventHandler(RaiseStarting);
-                base.Shutdown += new ShutdownEventHandler(OnShutdown);
             }
             catch (Exception ex)
             {

@@ -53,7 +53,7 @@ namespace App.Grids
     internal static class InstanceHolder038
     {
         internal static string Call(string first, string second) { return string.Concat(first, second); }
-        internal static string Invoke(object value) { return string.Concat(value); }
+        internal static string Invoke(string value) { return string.Concat(value); }
     }
 
     internal static class EmptyHolder85

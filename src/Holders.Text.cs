@@ -24,7 +24,7 @@ namespace App.Grids
 
     internal static class Holder080
     {
-        internal static string Call(string format, object argument) { return string.Format(format, argument); }
+        internal static string Call(string text, object argument) { return string.Concat(text, argument); }
     }
 
     internal static class TreeHolder

@@ -6,13 +6,22 @@ namespace App.Grids
     {
         private static readonly Dictionary<int, double> table = new Dictionary<int, double>
         {
+            [1056] = 1, // backstage button visible
+            [1060] = 1, // backstage button enabled
+            [1068] = 1, // backstage button visible
+            [1072] = 1, // backstage button enabled
             [1512] = 2, // divides the main form's width
             [1516] = 2, // divides the main form's height
             [1544] = 5, // DockStyle.Fill
+            [1548] = 1, // the queried control is visible
+            [1948] = 1, // a document ribbon is visible
+            [1952] = 1, // a document status bar is visible
             [2008] = 12,
             [2032] = 12,
+            [2052] = 3, // InsertType.Right
             [2076] = 12,
             [2100] = 12,
+            [2120] = 3, // InsertType.Right
             [2204] = 12,
             [2264] = 12,
             [2324] = 12,
@@ -38,6 +47,7 @@ namespace App.Grids
             [2548] = 17,
             [2552] = 18,
             [2556] = 19,
+            [2588] = 1, // single instance
             [2600] = 12,
             [2616] = 12,
             [2632] = 1, // ResourceVersion
@@ -51,7 +61,9 @@ namespace App.Grids
             [16680] = 12,
             [16720] = 12,
             [16772] = 12,
+            [16816] = 1, // InsertType.Bottom
             [16824] = 250, // name field width
+            [16832] = 1, // InsertType.Bottom
             [16836] = 1, // ContentAlignment has no 0; TopLeft
         };
 

@@ -27,6 +27,7 @@ namespace DevExpress.XtraBars.Docking2010.Views
     public partial class BaseDocument
     {
         public Control Control { get; set; }
+        public object Tag { get; set; }
         public string Caption { get; set; }
         public Form Form { get { return Control?.FindForm(); } }
         public BaseView Manager { get; internal set; }
@@ -61,6 +62,7 @@ namespace DevExpress.XtraBars.Docking2010.Views
     {
         public QueryControlEventArgs(BaseDocument document) : base(document) { }
         public Control Control { get; set; }
+        public object Tag { get; set; }
     }
 
     public partial class DeferredControlLoadEventArgs : DocumentEventArgs
@@ -95,6 +97,7 @@ namespace DevExpress.XtraBars.Docking2010.Views
 
         public event DocumentEventHandler DocumentAdded;
         public event DocumentEventHandler DocumentActivated;
+        public event DocumentEventHandler DocumentDeactivated;
         public event DocumentCancelEventHandler DocumentClosing;
         public event DocumentEventHandler DocumentClosed;
         public event QueryControlEventHandler QueryControl;
@@ -125,6 +128,9 @@ namespace DevExpress.XtraBars.Docking2010.Views
 
         internal bool ActivateDocument(BaseDocument document)
         {
+            BaseDocument previous = ActiveDocument ?? ActiveFloatDocument;
+            if (previous != null && previous != document)
+                DocumentDeactivated?.Invoke(this, new DocumentEventArgs(previous));
             if (Documents.Contains(document))
                 ActiveDocument = document;
             else if (FloatDocuments.Contains(document))

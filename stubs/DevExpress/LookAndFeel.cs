@@ -12,6 +12,7 @@ namespace DevExpress.LookAndFeel
         public static UserLookAndFeel Default { get; } = new UserLookAndFeel();
 
         public event EventHandler StyleChanged;
+        public event EventHandler<LookAndFeelProgressEventArgs> StyleChangeProgress;
 
         public string SkinName { get { return skinName; } }
         public Color SkinMaskColor { get; private set; }
@@ -20,6 +21,7 @@ namespace DevExpress.LookAndFeel
         public void SetSkinStyle(string name)
         {
             skinName = name;
+            StyleChangeProgress?.Invoke(this, new LookAndFeelProgressEventArgs(0));
             StyleChanged?.Invoke(this, EventArgs.Empty);
         }
 

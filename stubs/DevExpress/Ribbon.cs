@@ -68,6 +68,8 @@ namespace DevExpress.XtraBars.Ribbon
     {
         private readonly FlowLayoutPanel itemPanel = new FlowLayoutPanel { Dock = DockStyle.Fill, AutoSize = true };
         private RibbonViewInfo viewInfo;
+        private Control applicationButtonDropDownControl;
+        private Button applicationButton;
 
         public RibbonControl()
         {
@@ -76,7 +78,34 @@ namespace DevExpress.XtraBars.Ribbon
         }
 
         public BarAndDockingController Controller { get; set; }
-        public Control ApplicationButtonDropDownControl { get; set; }
+        public Control ApplicationButtonDropDownControl
+        {
+            get { return applicationButtonDropDownControl; }
+            set
+            {
+                applicationButtonDropDownControl = value;
+                if (applicationButton == null)
+                {
+                    applicationButton = new Button { Text = "File", AutoSize = true };
+                    applicationButton.Click += (sender, e) => ShowApplicationDropDown();
+                    itemPanel.Controls.Add(applicationButton);
+                    itemPanel.Controls.SetChildIndex(applicationButton, 0);
+                }
+            }
+        }
+
+        public void ShowApplicationDropDown()
+        {
+            if (applicationButtonDropDownControl is BackstageViewControl backstage)
+            {
+                if (backstage.Parent == null)
+                    FindForm()?.Controls.Add(backstage);
+                if (backstage.Visible)
+                    backstage.Hide();
+                else
+                    backstage.Show();
+            }
+        }
         public RibbonStatusBar StatusBar { get; set; }
         public List<BarItem> Items { get; } = new List<BarItem>();
         public RibbonControl MergedRibbon { get; private set; }

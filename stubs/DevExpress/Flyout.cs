@@ -34,24 +34,3 @@ namespace DevExpress.XtraBars.Docking2010.Customization
         }
     }
 }
-
-namespace DevExpress.LookAndFeel
-{
-    public partial class UserLookAndFeel
-    {
-        public event System.EventHandler<LookAndFeelProgressEventArgs> StyleChangeProgress;
-    }
-}
-
-namespace DevExpress.XtraBars.Docking2010.Views
-{
-    public abstract partial class BaseView
-    {
-        public event DocumentEventHandler DocumentDeactivated;
-    }
-
-    public partial class BaseDocument
-    {
-        public object Tag { get; set; }
-    }
-}
