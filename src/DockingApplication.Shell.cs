@@ -321,14 +321,6 @@ namespace App.Grids
             }
         }
 
-        private void OnPrimaryBackstageButtonClick(object sender, BackstageViewItemEventArgs e)
-        {
-        }
-
-        private void OnSecondaryBackstageButtonClick(object sender, BackstageViewItemEventArgs e)
-        {
-        }
-
         private void OnOfflineModeChanged()
         {
             Changed?.Invoke(this, EventArgs.Empty);
