@@ -1,29 +1,210 @@
 using System;
-using System.Linq;
+using System.Collections.ObjectModel;
+using System.ComponentModel;
+using System.Drawing;
+using System.IO;
 using System.Reflection;
+using System.Threading;
 using System.Threading.Tasks;
+using System.Windows.Forms;
+using DevExpress.LookAndFeel;
+using DevExpress.XtraBars.Ribbon;
+using Microsoft.VisualBasic.ApplicationServices;
 using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
 
 namespace App.Grids.Tests
 {
     public class ApplicationEventTests
     {
-        private static Delegate Field(DockingApplication application, string name)
+        private const BindingFlags Private = BindingFlags.Instance | BindingFlags.NonPublic;
+
+        private static object Field(object target, string name)
         {
-            return (Delegate)typeof(DockingApplication).GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(application);
+            for (Type type = target.GetType(); type != null; type = type.BaseType)
+            {
+                FieldInfo field = type.GetField(name, Private);
+                if (field != null)
+                {
+                    return field.GetValue(target);
+                }
+            }
+            throw new MissingFieldException(name);
+        }
+
+        private static object Call(object target, Type type, string name, params object[] arguments)
+        {
+            return type.GetMethod(name, Private).Invoke(target, arguments);
+        }
+
+        /// <summary>Runs the application as Program does, on an STA thread, and calls whenShown once its main window shows.</summary>
+        internal static void RunApplication(GridsApplication application, Action<GridsApplication> whenShown, params string[] arguments)
+        {
+            Exception failure = null;
+            Thread thread = new Thread(() =>
+            {
+                application.Started += (sender, e) => application.ShellForm.BeginInvoke(new Action(() =>
+                {
+                    try { whenShown(application); }
+                    catch (Exception ex) { failure = ex; }
+                    finally { application.ShellForm.Close(); }
+                }));
+                application.Run(arguments);
+            });
+            thread.SetApartmentState(ApartmentState.STA);
+            thread.Start();
+            Assert.True(thread.Join(60000), "the application did not end");
+            if (failure != null)
+            {
+                throw new TargetInvocationException(failure);
+            }
         }
 
         [Fact]
-        public void ConcurrentSubscribersAreAllKeptOnTheNamedFieldAndRemovedAgain()
+        public void EveryCompareAndSwapEventKeepsConcurrentSubscribersOnTheFieldItsCommentNames()
         {
             GridsApplication application = new GridsApplication();
-            EventHandler[] handlers = Enumerable.Range(0, 64).Select(index => new EventHandler((sender, e) => { })).ToArray();
+            string[,] events =
+            {
+                { "ShutdownRequested", "shutdownHandler" }, { "StateChanged", "Changed" }, { "BackstageItemSelected", "backstageHandler" },
+                { "DataLoadCompleted", "DataLoaded" }, { "ErrorOccurred", "exceptionHandler" }, { "QueryControl", "queryControlHandler" },
+                { "DeferredControlLoading", "DeferredControlLoad" }, { "ActiveDocumentChanged", "DocumentActivated" },
+                { "DocumentClosed", "DocumentClosed2" }, { "DocumentOpened", "DocumentOpened2" }, { "DocumentRemoved", "DocumentDestroyed" },
+                { "BeforeDocumentClose", "DocumentClosing" },
+            };
+            for (int index = 0; index < events.GetLength(0); index++)
+            {
+                EventInfo info = typeof(DockingApplication).GetEvent(events[index, 0]);
+                Delegate[] handlers = new Delegate[32];
+                for (int handler = 0; handler < handlers.Length; handler++)
+                {
+                    int copy = handler;
+                    Action<object, EventArgs> body = (sender, e) => GC.KeepAlive(copy);
+                    handlers[handler] = Delegate.CreateDelegate(info.EventHandlerType, body.Target, body.Method);
+                }
+                Parallel.ForEach(handlers, handler => info.AddEventHandler(application, handler));
+                Assert.Equal(handlers.Length, ((Delegate)Field(application, events[index, 1])).GetInvocationList().Length);
+                Parallel.ForEach(handlers, handler => info.RemoveEventHandler(application, handler));
+                Assert.Null(Field(application, events[index, 1]));
+            }
 
-            Parallel.ForEach(handlers, handler => application.StateChanged += handler);
-            Assert.Equal(64, Field(application, "Changed").GetInvocationList().Length);
+            EventHandler<QueryArgs> data = (sender, e) => { };
+            typeof(DockingApplication).GetField("dataHandler", Private).SetValue(application, data);
+            application.RemoveDataHandler(data);
+            Assert.Null(Field(application, "dataHandler"));
+        }
 
-            Parallel.ForEach(handlers, handler => application.StateChanged -= handler);
-            Assert.Null(Field(application, "Changed"));
+        [Fact]
+        public void StartShowsTheRibbonWindowAndTheNextStartPutsItBackWhereItWas()
+        {
+            File.Delete(DockingApplication.SettingsPath);
+            Rectangle bounds = new Rectangle(40, 30, 900, 640);
+            RunApplication(new GridsApplication(), application =>
+            {
+                MainRibbonForm form = application.ShellForm;
+                Assert.NotNull(form.Ribbon);
+                Assert.NotNull(form.StatusBar);
+                Assert.Contains(application.PrimaryBackstageButton, form.BackstageView.Items);
+                application.ReportFolder = "reports";
+                Assert.Equal(application.FullCaption, form.Text);
+                Assert.True(application.IsTrialMode);
+                Assert.False((bool)Field(application, "isLicensed"));
+                form.Bounds = bounds;
+            });
+            Assert.True(File.Exists(DockingApplication.SettingsPath));
+
+            RunApplication(new GridsApplication(), application => Assert.Equal(bounds, application.ShellForm.Bounds));
+        }
+
+        [Fact]
+        public void ASecondStartHandsItsFilesToTheRunningWindow()
+        {
+            string path = Path.GetTempFileName();
+            RunApplication(new GridsApplication(), application =>
+            {
+                application.ShellForm.WindowState = FormWindowState.Minimized;
+                StartupNextInstanceEventArgs next = new StartupNextInstanceEventArgs(new ReadOnlyCollection<string>(new[] { path }), false);
+                Call(application, typeof(WindowsFormsApplicationBase), "OnStartupNextInstance", next);
+                Assert.True(next.BringToForeground);
+                Assert.Equal(FormWindowState.Normal, application.ShellForm.WindowState);
+                Assert.Contains(Path.GetFullPath(path), application.Settings.OpenDocuments);
+            });
+        }
+
+        [Fact]
+        public void MainWindowEventsCanBeCancelledAndReachTheApplication()
+        {
+            RunApplication(new GridsApplication(), application =>
+            {
+                MainRibbonForm form = application.ShellForm;
+                int minimizing = 0, minimized = 0, restored = 0, selected = 0;
+                application.Minimizing += (sender, e) => { minimizing++; e.Cancel = minimizing == 1; };
+                form.Minimized += (sender, e) => minimized++;
+                application.Paint += (sender, e) => restored++;
+                MethodInfo windowProcedure = typeof(MainRibbonForm).GetMethod("WndProc", Private);
+                Func<int, object[]> command = code => new object[] { Message.Create(form.Handle, 0x0112, (IntPtr)code, IntPtr.Zero) };
+
+                windowProcedure.Invoke(form, command(0xF020));
+                Assert.Equal(0, minimized);
+                windowProcedure.Invoke(form, command(0xF020));
+                Assert.Equal(1, minimized);
+                windowProcedure.Invoke(form, command(0xF120));
+                Assert.Equal(1, restored);
+
+                Keys seen = Keys.None;
+                EventHandler<QueryArgs> onKey = (sender, e) => { seen = ((CommandKeyEventArgs)e).KeyData; ((CommandKeyEventArgs)e).Handled = true; };
+                typeof(DockingApplication).GetField("dataHandler", Private).SetValue(application, onKey);
+                Message key = Message.Create(form.Handle, 0x0100, IntPtr.Zero, IntPtr.Zero);
+                Assert.True((bool)typeof(MainRibbonForm).GetMethod("ProcessCmdKey", Private).Invoke(form, new object[] { key, Keys.Control | Keys.O }));
+                Assert.Equal(Keys.Control | Keys.O, seen);
+
+                bool shown = false;
+                form.BackstageShown += (sender, e) => shown = true;
+                application.BackstageItemSelected += (sender, e) => selected++;
+                form.Ribbon.ShowApplicationDropDown();
+                application.SecondaryBackstageButton.PerformClick();
+                Assert.True(shown);
+                Assert.Equal(1, selected);
+            });
+        }
+
+        private sealed class RunningOperation : Control, IOperation
+        {
+            public int Resets;
+            public bool IsFaulted => false;
+            public bool IsCanceled => false;
+            public bool IsCompleted => false;
+            public bool IsPaused => false;
+            public bool IsRunning => true;
+            public bool IsClosed => false;
+            public Exception GetError() => null;
+            public void Cancel() { }
+            public void Start() { }
+            public void Reset() { Resets++; }
+            public void Stop() { }
+            public void Flush() { }
+        }
+
+        [Fact]
+        public void TheRefreshTimerResetsActiveOperationsAndASkinChangeReachesTheLookAndFeelHandlers()
+        {
+            RunningOperation operation = new RunningOperation();
+            RunApplication(new GridsApplication(), application =>
+            {
+                application.DocumentManager.View.AddDocument(operation);
+                DateTime until = DateTime.Now.AddSeconds(5);
+                while (operation.Resets == 0 && DateTime.Now < until)
+                {
+                    Application.DoEvents();
+                    Thread.Sleep(50);
+                }
+                Assert.True(operation.Resets > 0);
+
+                UserLookAndFeel.Default.SetSkinStyle("Test Skin");
+                Assert.Equal("Test Skin", Field(application, "lookAndFeelName"));
+                Assert.Equal(application.ShellForm.ActionsBarColor.IsEmpty ? application.ShellForm.BackColor : application.ShellForm.ActionsBarColor, application.ShellForm.BackColor);
+            });
         }
     }
 }
