@@ -177,6 +177,7 @@ namespace App.Grids {
 			// This hands out the instance before the constructor finishes. Anything reading Owner
 			// before the assignments below sees the readonly fields still null.
 			options.Owner = this;
+			this.startupOptions = options;
 
 			// A static event holds a reference to this instance, so the instance stays reachable
 			// while it remains subscribed.

@@ -10,6 +10,7 @@ namespace App.Grids
     using DevExpress.XtraEditors.Controls;
     using DevExpress.XtraLayout;
     using System.ComponentModel;
+    using DevExpressResources = global::Properties.Resources;
 
     #endregion
 
@@ -340,7 +341,7 @@ namespace App.Grids
                     if (args.Details != null)
                     {
                         LayoutControlGroup layoutControlGroup6 =
-                            DockingApplication.CreateDetailsGroup(args.Details);
+                            DockingApplication.BuildProgressLayout(args.Details);
 
                         if (layoutControlGroup6 != null)
                         {

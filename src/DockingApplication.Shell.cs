@@ -85,6 +85,8 @@ namespace App.Grids
             get { return dockManager; }
         }
 
+        public IDockManager DockManager { get; private set; }
+
         public MainRibbonForm ShellForm
         {
             get { return MainForm as MainRibbonForm; }
@@ -186,6 +188,7 @@ namespace App.Grids
             {
                 tabView = new TabbedView();
                 dockManager = new DocumentManager { MdiParent = MainForm, View = tabView };
+                DockManager = new IDockManager(this, dockManager, MainForm);
                 MainForm.Controls.Add(tabView.TabControl);
                 tabView.TabControl.BringToFront();
                 tabView.QueryControl += new QueryControlEventHandler(OnQueryControl);
@@ -210,7 +213,6 @@ namespace App.Grids
         {
             try
             {
-                ValueHolder124.Value = new FlyoutCommand[] { FlyoutCommand.OK };
                 refreshTimer = new System.Timers.Timer(1000) { SynchronizingObject = MainForm };
                 refreshTimer.Elapsed += new System.Timers.ElapsedEventHandler(OnTimerElapsed);
                 UserLookAndFeel.Default.StyleChanged += new EventHandler(ApplySkinStyle);
@@ -233,6 +235,7 @@ namespace App.Grids
             {
                 isInitialized = true;
                 refreshTimer.Start();
+                HandleArguments(new ReadOnlyCollection<string>(Settings.OpenDocuments.Union(CommandLineArgs).ToList()));
                 Initialized?.Invoke(this, EventArgs.Empty);
             }
             catch (Exception ex)
@@ -275,12 +278,11 @@ namespace App.Grids
         {
             try
             {
-                foreach (string path in arguments.Where(File.Exists).Select(Path.GetFullPath))
+                string[] paths = arguments.Where(File.Exists).Select(Path.GetFullPath).ToArray();
+                Settings.OpenDocuments.AddRange(paths.Except(Settings.OpenDocuments).ToList());
+                if (IsViewReady)
                 {
-                    if (!Settings.OpenDocuments.Contains(path))
-                    {
-                        Settings.OpenDocuments.Add(path);
-                    }
+                    DockManager.OpenFiles(paths);
                 }
             }
             catch (Exception ex)
@@ -361,8 +363,11 @@ namespace App.Grids
         {
             try
             {
-                Settings.OpenDocuments = DocumentManager.View.Documents.Union(DocumentManager.View.FloatDocuments)
-                    .Select(item => Convert.ToString(item.Tag)).Where(path => path.Length > 0).ToList();
+                string path = Convert.ToString(((BaseDocument)document).Tag);
+                if (path.Length > 0 && !DockManager.KnownFiles.Contains(path))
+                {
+                    DockManager.KnownFiles.Add(path);
+                }
             }
             catch (Exception ex)
             {
@@ -407,6 +412,14 @@ namespace App.Grids
             try
             {
                 isDisposing = true;
+                ErrorReporter.Reported -= new NotifyHandler(OnStartup);
+                Application.ThreadException -= new System.Threading.ThreadExceptionEventHandler(ErrorReporter.OnUnhandledException);
+                Application.Idle -= new EventHandler(RaiseIdle);
+                Application.ApplicationExit -= new EventHandler(OnExiting);
+                Application.ApplicationExit -= new EventHandler(OnShutdown);
+                Application.ApplicationExit -= new EventHandler(RaiseExited);
+                UserLookAndFeel.Default.StyleChanged -= new EventHandler(ApplySkinStyle);
+                UserLookAndFeel.Default.StyleChangeProgress -= new EventHandler<LookAndFeelProgressEventArgs>(OnLookAndFeelProgress);
                 refreshTimer?.Dispose();
                 dockManager?.Dispose();
             }

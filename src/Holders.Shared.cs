@@ -26,8 +26,8 @@ namespace App.Grids
 
     internal static class Yoke
     {
-        internal static bool IsAlive(object control) { return control is Control alive && !alive.IsDisposed; }
-        internal static bool Invoke(object control) { return control is Control alive && !alive.IsDisposed; }
+        internal static bool IsAlive(object control) { return control is Control alive && !alive.IsDisposed && alive.Visible; }
+        internal static bool Invoke(object control) { return control is Control alive && !alive.IsDisposed && alive.Visible; }
     }
 
     internal static class ControlHost
@@ -43,6 +43,14 @@ namespace App.Grids
             if (value == null)
             {
                 throw new ArgumentNullException(name);
+            }
+        }
+
+        internal static void ThrowIfNull(object value, string message)
+        {
+            if (value == null)
+            {
+                throw new ArgumentNullException(null, message);
             }
         }
     }

@@ -11,7 +11,7 @@ namespace App.Grids
     {
         internal static DialogResult Show(Form owner, string text, string caption, FlyoutCommand[] commands)
         {
-            return FlyoutDialog.Show(owner, caption, text, null, commands);
+            return FlyoutDialog.Show(owner, caption, text, null, commands ?? new[] { FlyoutCommand.OK });
         }
 
         internal static DialogResult ShowDialog(Form owner, Control content, string caption, string text)

@@ -10,6 +10,7 @@ namespace App.Grids
             [1060] = 1, // backstage button enabled
             [1068] = 1, // backstage button visible
             [1072] = 1, // backstage button enabled
+            [1076] = 3, // BarString.About
             [1512] = 2, // divides the main form's width
             [1516] = 2, // divides the main form's height
             [1544] = 5, // DockStyle.Fill

@@ -64,6 +64,30 @@ namespace Properties {
                 return ResourceManager.GetString("ResourceErrorMessage", resourceCulture);
             }
         }
+
+        internal static string AboutProductName {
+            get {
+                return ResourceManager.GetString("AboutProductName", resourceCulture);
+            }
+        }
+
+        internal static string AboutContact {
+            get {
+                return ResourceManager.GetString("AboutContact", resourceCulture);
+            }
+        }
+
+        internal static string AboutSeparator {
+            get {
+                return ResourceManager.GetString("AboutSeparator", resourceCulture);
+            }
+        }
+
+        internal static string AboutWarning {
+            get {
+                return ResourceManager.GetString("AboutWarning", resourceCulture);
+            }
+        }
     }
 }
 #pragma warning restore 1591

@@ -1,4 +1,4 @@
-// Stand-in for DevExpress: bar items, the bar manager, the bar-and-docking controller and the bar localizer.
+// Stand-in for DevExpress: bar items, their shortcuts and links, the bar manager, the bar-and-docking controller and the bar localizer.
 using System;
 using System.Collections.Generic;
 using System.Drawing;
@@ -16,9 +16,19 @@ namespace DevExpress.XtraBars
         public BarItem Item { get; }
     }
 
+    public partial class BarShortcut
+    {
+        public BarShortcut(Keys key) { Key = key; }
+        public Keys Key { get; }
+    }
+
     public partial class BarItem : System.ComponentModel.Component
     {
+        public int Id { get; set; }
         public string Caption { get; set; }
+        public Image Glyph { get; set; }
+        public Image LargeGlyph { get; set; }
+        public BarShortcut ItemShortcut { get; set; }
         public BarItemVisibility Visibility { get; set; }
         public bool Enabled { get; set; } = true;
 
@@ -31,6 +41,16 @@ namespace DevExpress.XtraBars
     }
 
     public partial class BarButtonItem : BarItem { }
+
+    public partial class BarItemLinkCollection : List<BarItem>
+    {
+        public void Add(BarItem item, bool beginGroup) { Add(item); }
+    }
+
+    public partial class BarSubItem : BarItem
+    {
+        public BarItemLinkCollection ItemLinks { get; } = new BarItemLinkCollection();
+    }
 
     public partial class BarManager : System.ComponentModel.Component
     {

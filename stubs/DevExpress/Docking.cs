@@ -112,16 +112,16 @@ namespace DevExpress.XtraBars.Docking2010.Views
         public BaseDocument AddDocument(BaseDocument document)
         {
             document.Manager = this;
+            Documents.Add(document);
             if (document.Control == null)
             {
                 QueryControlEventArgs query = new QueryControlEventArgs(document);
                 QueryControl?.Invoke(this, query);
                 document.Control = query.Control;
             }
-            Documents.Add(document);
-            ShowDocument(document);
-            DocumentAdded?.Invoke(this, new DocumentEventArgs(document));
             ControlShown?.Invoke(this, new DeferredControlLoadEventArgs(document));
+            DocumentAdded?.Invoke(this, new DocumentEventArgs(document));
+            ShowDocument(document);
             ActivateDocument(document);
             return document;
         }
@@ -207,6 +207,7 @@ namespace DevExpress.XtraBars.Docking2010.Views.Tabbed
             {
                 pages.Remove(document);
                 TabControl.TabPages.Remove(page);
+                page.Controls.Clear();
                 page.Dispose();
             }
         }

@@ -1,4 +1,4 @@
-// Stand-in for DevExpress: the editors (user control, label, text edit, button, progress bar) on Windows Forms controls.
+// Stand-in for DevExpress: the editors (user control, label, text edit, button, progress bar, picture, hyperlink) on Windows Forms controls.
 using System;
 using System.Drawing;
 using System.Windows.Forms;
@@ -77,6 +77,21 @@ namespace DevExpress.XtraEditors
         }
     }
 
+    public partial class PictureEdit : PictureBox
+    {
+        public Repository.RepositoryItemPictureEdit Properties { get; } = new Repository.RepositoryItemPictureEdit();
+
+        public Size CalcBestSize() { return Image == null ? Size : Image.Size; }
+    }
+
+    public partial class HyperLinkEdit : LinkLabel
+    {
+        public HyperLinkEdit() { AutoSize = true; LinkClicked += (sender, e) => System.Diagnostics.Process.Start(Text); }
+        public Repository.RepositoryItemHyperLinkEdit Properties { get; } = new Repository.RepositoryItemHyperLinkEdit();
+
+        public Size CalcBestSize() { return PreferredSize; }
+    }
+
     public partial class TileItemViewInfo { }
 }
 
@@ -86,11 +101,39 @@ namespace DevExpress.XtraEditors.Repository
     {
         public bool ReadOnly { get; set; }
         public DevExpress.Utils.DefaultBoolean AllowHtmlDraw { get; set; }
+        public bool AllowFocused { get; set; } = true;
+        public Controls.BorderStyles BorderStyle { get; set; }
+        public bool AutoHeight { get; set; } = true;
+    }
+
+    public partial class RepositoryItemPictureEdit : RepositoryItem
+    {
+        public DevExpress.Utils.DefaultBoolean ShowZoomSubMenu { get; set; }
+        public bool ShowScrollBars { get; set; }
+        public DevExpress.Utils.DefaultBoolean AllowAnimationOnValueChanged { get; set; }
+        public ContentAlignment PictureAlignment { get; set; }
+        public System.Drawing.Drawing2D.InterpolationMode PictureInterpolationMode { get; set; }
+        public Controls.PictureStoreMode PictureStoreMode { get; set; }
+        public Controls.CameraMenuItemVisibility ShowCameraMenuItem { get; set; }
+        public bool ShowMenu { get; set; } = true;
+        public DevExpress.Utils.DefaultBoolean AllowScrollOnMouseWheel { get; set; }
+        public Controls.PictureSizeMode SizeMode { get; set; }
+    }
+
+    public partial class RepositoryItemAppearance
+    {
+        public Color BackColor { get; set; }
+    }
+
+    public partial class RepositoryItemHyperLinkEdit : RepositoryItemTextEdit
+    {
+        public bool SingleClick { get; set; }
+        public bool HideSelection { get; set; } = true;
+        public RepositoryItemAppearance Appearance { get; } = new RepositoryItemAppearance();
     }
 
     public partial class RepositoryItemTextEdit : RepositoryItem
     {
-        public bool AutoHeight { get; set; } = true;
         public bool UseReadOnlyAppearance { get; set; } = true;
         public DevExpress.Utils.DefaultBoolean AllowNullInput { get; set; }
     }
@@ -113,6 +156,10 @@ namespace DevExpress.XtraEditors.Controls
 {
     public enum ProgressKind { Horizontal, Vertical }
     public enum ProgressViewStyle { Solid, Broken }
+    public enum BorderStyles { Default, NoBorder, Simple, Flat, HotFlat, UltraFlat, Style3D, Office2003 }
+    public enum PictureStoreMode { Default, Image, ByteArray }
+    public enum CameraMenuItemVisibility { Auto, Always, Never }
+    public enum PictureSizeMode { Clip, Stretch, Zoom, StretchHorizontal, StretchVertical, Squeeze }
 
     public delegate void CustomDisplayTextEventHandler(object sender, CustomDisplayTextEventArgs e);
 

@@ -10,7 +10,7 @@ namespace DevExpress.XtraBars.Docking2010.Customization
     {
         public static DialogResult Show(Form owner, string caption, string description, Control content, FlyoutCommand[] commands)
         {
-            using (Form dialog = new Form { Text = caption, StartPosition = FormStartPosition.CenterParent, AutoSize = true, AutoSizeMode = AutoSizeMode.GrowAndShrink, MinimizeBox = false, MaximizeBox = false, ShowInTaskbar = false })
+            using (Form dialog = new Form { Text = caption, StartPosition = FormStartPosition.CenterParent, MinimizeBox = false, MaximizeBox = false, ShowInTaskbar = false })
             {
                 FlowLayoutPanel buttons = new FlowLayoutPanel { Dock = DockStyle.Bottom, FlowDirection = FlowDirection.RightToLeft, AutoSize = true };
                 foreach (FlyoutCommand command in commands)
@@ -19,12 +19,14 @@ namespace DevExpress.XtraBars.Docking2010.Customization
                 {
                     content.Dock = DockStyle.Fill;
                     dialog.ClientSize = new Size(content.Width, content.Height + 40);
-                    dialog.AutoSize = false;
                     dialog.Controls.Add(content);
                 }
                 else
                 {
-                    dialog.Controls.Add(new Label { Text = description, Dock = DockStyle.Fill, AutoSize = true, MaximumSize = new Size(480, 0), Padding = new Padding(12) });
+                    Label text = new Label { Text = description, AutoSize = true, MaximumSize = new Size(480, 0), Padding = new Padding(12) };
+                    dialog.ClientSize = new Size(System.Math.Max(text.PreferredSize.Width, 320), text.PreferredSize.Height + 40);
+                    text.Dock = DockStyle.Fill;
+                    dialog.Controls.Add(text);
                 }
                 dialog.Controls.Add(buttons);
                 DialogResult result = dialog.ShowDialog(owner);

@@ -4,6 +4,13 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.Windows.Forms;
 
+namespace DevExpress.Utils
+{
+    public enum Locations { Default, Top, Bottom, Left, Right }
+    public enum HorzAlignment { Default, Near, Center, Far }
+    public enum VertAlignment { Default, Top, Center, Bottom }
+}
+
 namespace DevExpress.XtraLayout.Utils
 {
     public enum InsertType { Top, Bottom, Left, Right }
@@ -31,8 +38,28 @@ namespace DevExpress.XtraLayout
         public TextAlignModeGroup TextAlignMode { get; set; }
     }
 
+    public partial class LayoutTextOptions
+    {
+        public DevExpress.Utils.HorzAlignment HAlignment { get; set; }
+        public DevExpress.Utils.VertAlignment VAlignment { get; set; }
+    }
+
+    public partial class LayoutAppearanceOptions
+    {
+        public bool UseTextOptions { get; set; }
+    }
+
+    public partial class LayoutItemAppearance
+    {
+        public Font Font { get; set; }
+        public LayoutTextOptions TextOptions { get; } = new LayoutTextOptions();
+        public LayoutAppearanceOptions Options { get; } = new LayoutAppearanceOptions();
+    }
+
     public abstract partial class BaseLayoutItem
     {
+        public bool AllowHotTrack { get; set; } = true;
+        public LayoutItemAppearance AppearanceItemCaption { get; } = new LayoutItemAppearance();
         public string Text { get; set; }
         public bool TextVisible { get; set; } = true;
         public Utils.Padding Padding { get; set; }
@@ -50,6 +77,7 @@ namespace DevExpress.XtraLayout
         public Size MinSize { get; set; }
         public Size MaxSize { get; set; }
         public ContentAlignment ControlAlignment { get; set; }
+        public DevExpress.Utils.Locations TextLocation { get; set; }
 
         internal override int Arrange(LayoutControl owner, int left, int top, int width)
         {
@@ -78,10 +106,25 @@ namespace DevExpress.XtraLayout
         }
     }
 
+    public partial class SimpleLabelItem : LayoutControlItem
+    {
+        public SimpleLabelItem() { Control = new Label { AutoSize = true }; }
+        public bool AllowHtmlStringInCaption { get; set; }
+
+        internal override int Arrange(LayoutControl owner, int left, int top, int width)
+        {
+            Control.Text = Text;
+            Control.Font = AppearanceItemCaption.Font ?? Control.Font;
+            return base.Arrange(owner, left, top, width);
+        }
+    }
+
     public partial class LayoutControlGroup : BaseLayoutItem
     {
         public List<BaseLayoutItem> Items { get; } = new List<BaseLayoutItem>();
         public bool GroupBordersVisible { get; set; } = true;
+        public DevExpress.Utils.DefaultBoolean EnableIndentsWithoutBorders { get; set; }
+        public Size MinSize { get { return Size; } }
         public DevExpress.Utils.DefaultBoolean AllowDrawBackground { get; set; }
         public OptionsItemText OptionsItemText { get; } = new OptionsItemText();
 
@@ -100,6 +143,17 @@ namespace DevExpress.XtraLayout
         public LayoutControlItem AddItem(BaseLayoutItem baseItem, InsertType insertType)
         {
             LayoutControlItem item = new LayoutControlItem { Parent = this };
+            int index = Items.IndexOf(baseItem);
+            if (index < 0)
+                Items.Add(item);
+            else
+                Items.Insert(insertType == InsertType.Top || insertType == InsertType.Left ? index : index + 1, item);
+            return item;
+        }
+
+        public BaseLayoutItem AddItem(BaseLayoutItem item, BaseLayoutItem baseItem, InsertType insertType)
+        {
+            item.Parent = this;
             int index = Items.IndexOf(baseItem);
             if (index < 0)
                 Items.Add(item);
@@ -138,6 +192,11 @@ namespace DevExpress.XtraLayout
         }
 
         public LayoutControlGroup Root { get; set; }
+        public bool AllowCustomizationMenu { get; set; } = true;
+
+        public void BeginUpdate() { SuspendLayout(); }
+
+        public void EndUpdate() { ResumeLayout(false); PerformLayout(); }
 
         public event EventHandler Changed;
 

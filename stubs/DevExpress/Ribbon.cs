@@ -1,4 +1,4 @@
-// Stand-in for DevExpress: the ribbon form, ribbon control, quick access toolbar, status bar and backstage view, built on Windows Forms.
+// Stand-in for DevExpress: the ribbon form, ribbon control with its pages and groups, quick access toolbar, status bar and backstage view, built on Windows Forms.
 using System;
 using System.Collections.Generic;
 using System.Drawing;
@@ -19,6 +19,8 @@ namespace DevExpress.XtraBars.Ribbon
     public enum BackstageViewPaintStyle { Default, Flat, Skin }
     public enum BackstageViewStyle { Default, Office2010, Office2013 }
     public enum BackstageViewShowRibbonItems { Default, None, All }
+    public enum RibbonControlStyle { Default, Office2010 }
+    public enum RibbonQuickAccessToolbarLocation { Default, Above, Below }
 
     public partial class RibbonForm : Form
     {
@@ -62,9 +64,15 @@ namespace DevExpress.XtraBars.Ribbon
     public partial class RibbonPage
     {
         public string Text { get; set; }
+        public List<RibbonPageGroup> Groups { get; } = new List<RibbonPageGroup>();
     }
 
-    public partial class RibbonControl : Panel
+    public partial class RibbonPageGroup
+    {
+        public BarItemLinkCollection ItemLinks { get; } = new BarItemLinkCollection();
+    }
+
+    public partial class RibbonControl : Panel, System.ComponentModel.ISupportInitialize
     {
         private readonly FlowLayoutPanel itemPanel = new FlowLayoutPanel { Dock = DockStyle.Fill, AutoSize = true };
         private RibbonViewInfo viewInfo;
@@ -74,6 +82,7 @@ namespace DevExpress.XtraBars.Ribbon
         public RibbonControl()
         {
             Height = 96;
+            Dock = DockStyle.Top;
             Controls.Add(itemPanel);
         }
 
@@ -108,6 +117,10 @@ namespace DevExpress.XtraBars.Ribbon
         }
         public RibbonStatusBar StatusBar { get; set; }
         public List<BarItem> Items { get; } = new List<BarItem>();
+        public List<RibbonPage> Pages { get; } = new List<RibbonPage>();
+        public BarItem ExpandCollapseItem { get; } = new BarButtonItem();
+        public RibbonControlStyle RibbonStyle { get; set; }
+        public RibbonQuickAccessToolbarLocation ToolbarLocation { get; set; }
         public RibbonControl MergedRibbon { get; private set; }
         public RibbonViewInfo ViewInfo { get { return viewInfo ??= CreateViewInfo(); } }
         public RibbonQuickAccessToolbar Toolbar { get; } = new RibbonQuickAccessToolbar();
@@ -139,6 +152,23 @@ namespace DevExpress.XtraBars.Ribbon
         public event RibbonMergeEventHandler UnMerge;
 
         protected virtual RibbonViewInfo CreateViewInfo() { return new RibbonViewInfo(this); }
+
+        void System.ComponentModel.ISupportInitialize.BeginInit() { }
+
+        void System.ComponentModel.ISupportInitialize.EndInit() { }
+
+        protected override void OnCreateControl()
+        {
+            base.OnCreateControl();
+            foreach (BarItem item in Pages.SelectMany(page => page.Groups).SelectMany(group => group.ItemLinks))
+            {
+                if (item.Visibility == BarItemVisibility.Never)
+                    continue;
+                Button button = new Button { Text = item.Caption, AutoSize = true };
+                button.Click += (sender, e) => item.PerformClick();
+                itemPanel.Controls.Add(button);
+            }
+        }
 
         public void ForceInitialize() { viewInfo = CreateViewInfo(); }
 

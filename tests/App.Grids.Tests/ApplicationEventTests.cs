@@ -48,7 +48,13 @@ namespace App.Grids.Tests
                 {
                     try { whenShown(application); }
                     catch (Exception ex) { failure = ex; }
-                    finally { application.ShellForm.Close(); }
+                    finally
+                    {
+                        for (int attempt = 0; attempt < 10 && !application.ShellForm.IsDisposed; attempt++)
+                        {
+                            application.ShellForm.Close();
+                        }
+                    }
                 }));
                 application.Run(arguments);
             });
@@ -64,7 +70,7 @@ namespace App.Grids.Tests
         [Fact]
         public void EveryCompareAndSwapEventKeepsConcurrentSubscribersOnTheFieldItsCommentNames()
         {
-            GridsApplication application = new GridsApplication();
+            using GridsApplication application = new GridsApplication();
             string[,] events =
             {
                 { "ShutdownRequested", "shutdownHandler" }, { "StateChanged", "Changed" }, { "BackstageItemSelected", "backstageHandler" },
@@ -120,7 +126,8 @@ namespace App.Grids.Tests
         [Fact]
         public void ASecondStartHandsItsFilesToTheRunningWindow()
         {
-            string path = Path.GetTempFileName();
+            File.Delete(DockingApplication.SettingsPath);
+            string path = PdfDocumentTests.MakePdf("handed over");
             RunApplication(new GridsApplication(), application =>
             {
                 application.ShellForm.WindowState = FormWindowState.Minimized;
@@ -129,12 +136,14 @@ namespace App.Grids.Tests
                 Assert.True(next.BringToForeground);
                 Assert.Equal(FormWindowState.Normal, application.ShellForm.WindowState);
                 Assert.Contains(Path.GetFullPath(path), application.Settings.OpenDocuments);
+                Assert.Equal(path, application.DocumentManager.View.ActiveDocument.Tag);
             });
         }
 
         [Fact]
         public void MainWindowEventsCanBeCancelledAndReachTheApplication()
         {
+            File.Delete(DockingApplication.SettingsPath);
             RunApplication(new GridsApplication(), application =>
             {
                 MainRibbonForm form = application.ShellForm;
@@ -163,7 +172,9 @@ namespace App.Grids.Tests
                 form.BackstageShown += (sender, e) => shown = true;
                 application.BackstageItemSelected += (sender, e) => selected++;
                 form.Ribbon.ShowApplicationDropDown();
-                application.SecondaryBackstageButton.PerformClick();
+                BackstageViewButtonItem item = new BackstageViewButtonItem();
+                form.BackstageView.AddItem(item);
+                item.PerformClick();
                 Assert.True(shown);
                 Assert.Equal(1, selected);
             });
@@ -189,6 +200,7 @@ namespace App.Grids.Tests
         [Fact]
         public void TheRefreshTimerResetsActiveOperationsAndASkinChangeReachesTheLookAndFeelHandlers()
         {
+            File.Delete(DockingApplication.SettingsPath);
             RunningOperation operation = new RunningOperation();
             RunApplication(new GridsApplication(), application =>
             {
