@@ -19,7 +19,10 @@ namespace App.Grids
         private readonly ApplicationSettings settings = ApplicationSettings.Load<ApplicationSettings>(SettingsPath);
 
         internal GridsApplication()
-            : base(aboutAssemblyInfoTitle: "App.Grids")
+            : base(aboutAssemblyInfoTitle: "App.Grids",
+                   aboutAssemblyInfoDescription: "PDF documents and a file manager of banded grids.",
+                   aboutAssemblyInfoProduct: "App.Grids",
+                   aboutAssemblyInfoCopyright: "Copyright (c) the App.Grids developers")
         {
         }
 
