@@ -19,6 +19,8 @@ namespace App.Grids
 
         public WorkspaceSettings Workspaces { get; set; } = new WorkspaceSettings();
 
+        public ColumnLayoutInfo FileLayout { get; set; } = new ColumnLayoutInfo();
+
         public static T Load<T>(string path) where T : ApplicationSettings, new()
         {
             if (!File.Exists(path))

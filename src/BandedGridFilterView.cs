@@ -8,7 +8,7 @@ namespace App.Grids {
     using DevExpress.Skins;
     using DevExpress.Utils;
     using DevExpress.Utils.Drawing;
-    using SimpleFramework.Classes.Settings;
+    using App.Grids;
     using DevExpress.XtraBars.Docking2010;
     using DevExpress.XtraBars.Navigation;
     using DevExpress.XtraEditors;
@@ -20,9 +20,9 @@ namespace App.Grids {
         private NavigationPaneHost navigationFrame;
         private NavigationPage generalPage, filePage, pagesPage, emptyPage;
         private BandedGridLayoutPanel viewModel;
-        private BandedGridPanel2 gridPanel;
-        private BandedGridSetupControl setupControl;
-        private BandedGridPanel bandedGridPanel;
+        private BandedGridPanel2 generalPanel;
+        private BandedGridSetupControl fileControl;
+        private BandedGridPanel pagesPanel;
         private FilterControl filterControl;
         private AdvBandedGridView pagesGridView;
         private int highlightedRowHandle = GridControl.InvalidRowHandle;
@@ -194,7 +194,7 @@ namespace App.Grids {
 
         private void OnViewModelRefreshed(object sender, EventArgs e) {
             try {
-                gridPanel.State = viewModel.Visibility;
+                generalPanel.State = viewModel.Visibility;
             }
 
             catch (Exception exception) {

@@ -82,7 +82,7 @@ namespace App.Grids {
                 markerColor = Color.FromArgb((int)row ["CorGridNota"]);
             }
             if (markerColor.ToArgb() == 0) {
-                DataRow parentRow = row.GetParentRow("GrayNota");
+                DataRow parentRow = row.GetParentRow(StringTable.Get(2912));
                 if (parentRow != null) {
                     if (parentRow ["CorGridNota"] is Color) {
                         markerColor = (Color)parentRow ["CorGridNota"];

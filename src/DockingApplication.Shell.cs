@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using System.ComponentModel;
+using System.Data;
 using System.Drawing;
 using System.IO;
 using System.Linq;
@@ -296,6 +297,7 @@ namespace App.Grids
         {
             try
             {
+                DockManager?.Save();
                 Settings.Save(SettingsPath);
             }
             catch (Exception ex)
@@ -364,9 +366,13 @@ namespace App.Grids
             try
             {
                 string path = Convert.ToString(((BaseDocument)document).Tag);
-                if (path.Length > 0 && !DockManager.KnownFiles.Contains(path))
+                DataTable files = DockManager.DataSet.Tables[StringTable.Get(2596)];
+                if (path.Length > 0 && files.Rows.Find(path) == null)
                 {
-                    DockManager.KnownFiles.Add(path);
+                    DataRow row = files.NewRow();
+                    row[StringTable.Get(2607)] = path;
+                    row[StringTable.Get(2624)] = DateTime.Now;
+                    files.Rows.Add(row);
                 }
             }
             catch (Exception ex)

@@ -8,22 +8,30 @@ namespace App.Grids
     {
         internal static void Run(Control control) { control.SuspendLayout(); }
         internal static void Apply(Control control) { control.SuspendLayout(); }
+        internal static void Call(Control control) { control.SuspendLayout(); }
+        internal static void Invoke(Control control) { control.SuspendLayout(); }
     }
 
     internal static class LayoutResumer
     {
         internal static void Run(Control control) { control.ResumeLayout(); }
         internal static void Apply(Control control) { control.ResumeLayout(); }
+        internal static void Call(Control control) { control.ResumeLayout(); }
+        internal static void Invoke(Control control) { control.ResumeLayout(); }
     }
 
     internal static class GradientHolder
     {
         internal static Control.ControlCollection Run(Control control) { return control.Controls; }
+        internal static Control.ControlCollection Apply(Control control) { return control.Controls; }
+        internal static Control.ControlCollection Call(Control control) { return control.Controls; }
+        internal static Control.ControlCollection Invoke(Control control) { return control.Controls; }
     }
 
     internal static class ControlAddSetter
     {
         internal static void Apply(Control.ControlCollection controls, Control control) { controls.Add(control); }
+        internal static void Invoke(Control.ControlCollection controls, Control control) { controls.Add(control); }
     }
 
     internal static class ServiceHolder121
@@ -35,11 +43,13 @@ namespace App.Grids
     internal static class ServiceHolder76
     {
         internal static void Apply(ScrollableControl control, bool value) { control.AutoScroll = value; }
+        internal static void Invoke(ScrollableControl control, bool value) { control.AutoScroll = value; }
     }
 
     internal static class InstanceHolder0932
     {
         internal static void Apply(Control control, Padding value) { control.Margin = value; }
+        internal static void Invoke(Control control, Padding value) { control.Margin = value; }
     }
 
     internal static class Holder068

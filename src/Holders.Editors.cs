@@ -27,6 +27,7 @@ namespace App.Grids
     internal static class Trellis
     {
         internal static void Apply(LabelControlAppearance appearance, Color color) { appearance.ForeColor = color; }
+        internal static void Invoke(AppearanceObject appearance, Color color) { appearance.ForeColor = color; }
     }
 
     internal static class LabelAutoSizeSetter
@@ -65,16 +66,20 @@ namespace App.Grids
     internal static class Nailhead
     {
         internal static void Apply(RepositoryItemTextEdit properties, bool value) { properties.AutoHeight = value; }
+        internal static void Invoke(RepositoryItemTextEdit properties, bool value) { properties.AutoHeight = value; }
     }
 
     internal static class StateHolder60
     {
         internal static void Apply(RepositoryItemTextEdit properties, DefaultBoolean value) { properties.AllowNullInput = value; }
+        internal static void Invoke(RepositoryItemTextEdit properties, DefaultBoolean value) { properties.AllowNullInput = value; }
     }
 
     internal static class InstanceHolder1062
     {
         internal static void Apply(RepositoryItemTextEdit properties, bool value) { properties.UseReadOnlyAppearance = value; }
+        internal static void Invoke(RepositoryItemTextEdit properties, bool value) { properties.UseReadOnlyAppearance = value; }
+        internal static void Invoke(RepositoryItemPictureEdit properties, bool value) { properties.UseReadOnlyAppearance = value; }
     }
 
     internal static class SimpleButtonConverter
@@ -140,5 +145,7 @@ namespace App.Grids
     internal static class HyperLinkFontSetter
     {
         internal static void Invoke(ProgressBarControl bar, Font font) { bar.Font = font; }
+        internal static void Invoke(System.Windows.Forms.Control control, Font font) { control.Font = font; }
+        internal static void Apply(System.Windows.Forms.Control control, Font font) { control.Font = font; }
     }
 }

@@ -19,6 +19,7 @@ namespace App.Grids
     internal static class ServiceHolder33
     {
         internal static LayoutControlGroup Apply(LayoutControl layout) { return layout.Root; }
+        internal static LayoutControlGroup Invoke(LayoutControl layout) { return layout.Root; }
     }
 
     internal static class RootGroupGetter
@@ -29,6 +30,7 @@ namespace App.Grids
     internal static class InstanceHolder95
     {
         internal static LayoutControlItem Apply(LayoutControl layout) { return layout.AddItem(); }
+        internal static LayoutControlItem Invoke(LayoutControl layout) { return layout.AddItem(); }
     }
 
     internal static class InstanceHolder0642
@@ -107,6 +109,7 @@ namespace App.Grids
     {
         internal static void Apply(LayoutControlItem item, bool value) { item.TextVisible = value; }
         internal static void Invoke(LayoutControlItem item, bool value) { item.TextVisible = value; }
+        internal static void Invoke(BaseLayoutItem item, bool value) { item.TextVisible = value; }
     }
 
     internal static class InstanceHolder091

@@ -67,6 +67,7 @@ namespace App.Grids
     internal static class Quill
     {
         internal static UserLookAndFeel Call() { return UserLookAndFeel.Default; }
+        internal static UserLookAndFeel Invoke() { return UserLookAndFeel.Default; }
     }
 
     internal static class ComponentHolder115

@@ -12,6 +12,8 @@ namespace App.Grids
     internal static class InstanceHolder22
     {
         internal static void Invoke(RibbonControl ribbon, bool value) { ribbon.ShowCategoryInCaption = value; }
+        internal static void Invoke(System.Windows.Forms.Control control, bool value) { control.AllowDrop = value; }
+        internal static void Apply(System.Windows.Forms.Control control, bool value) { control.AllowDrop = value; }
     }
 
     internal static class Nutmeg

@@ -53,5 +53,13 @@ namespace App.Grids
                 throw new ArgumentNullException(null, message);
             }
         }
+
+        internal static void NotNull(object value, string name)
+        {
+            if (value == null)
+            {
+                throw new ArgumentNullException(name);
+            }
+        }
     }
 }

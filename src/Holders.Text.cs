@@ -54,6 +54,7 @@ namespace App.Grids
     internal static class ComponentHolder107
     {
         internal static Font Call(string familyName, float size, FontStyle style, GraphicsUnit unit, byte charset) { return new Font(familyName, size, style, unit, charset); }
+        internal static Font Invoke(string familyName, float size, FontStyle style, GraphicsUnit unit, byte charset) { return new Font(familyName, size, style, unit, charset); }
     }
 
     internal static class AdapterToken
@@ -69,6 +70,7 @@ namespace App.Grids
     internal static class PaddingHeightGetter
     {
         internal static int Run(ref Size size) { return size.Height; }
+        internal static int Invoke(ref Size size) { return size.Height; }
     }
 
     internal static class PaddingWidthGetter

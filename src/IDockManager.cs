@@ -1,5 +1,5 @@
 using System;
-using System.Collections.Generic;
+using System.Data;
 using System.IO;
 using System.Linq;
 using System.Resources;
@@ -16,10 +16,42 @@ namespace App.Grids
     /// </summary>
     public class IDockManager
     {
+        private readonly DockingApplication application;
+
         public IDockManager(DockingApplication application, DocumentManager documentManager, Control hostForm)
         {
+            this.application = application;
             DocumentManager = documentManager;
             HostForm = hostForm;
+            DataTable files = DataSet.Tables.Add(StringTable.Get(2596));
+            files.PrimaryKey = new[] { files.Columns.Add(StringTable.Get(2607), typeof(string)) };
+            files.Columns.Add("artifact_file_name", typeof(string), "[" + StringTable.Get(2607) + "]");
+            files.Columns.Add(StringTable.Get(2753), typeof(int));
+            files.Columns.Add(StringTable.Get(2875), typeof(int));
+            files.Columns.Add(StringTable.Get(2624), typeof(DateTime));
+            files.Columns.Add("Back Color", typeof(string));
+            files.Columns.Add("CorGridNota", typeof(string), "[Back Color]");
+            DataTable values = DataSet.Tables.Add(StringTable.Get(2818));
+            values.Columns.Add(StringTable.Get(2839), typeof(int)).AutoIncrement = true;
+            values.Columns.Add(StringTable.Get(2844), typeof(int));
+            values.Columns.Add(StringTable.Get(2855), typeof(string));
+            values.Columns.Add(StringTable.Get(2864), typeof(string));
+            values.Columns.Add("Back Color", typeof(string), "[" + StringTable.Get(2864) + "]");
+            values.Columns.Add("CorGridNota", typeof(string), "[" + StringTable.Get(2864) + "]");
+            DataTable links = DataSet.Tables.Add(StringTable.Get(2770));
+            links.Columns.Add(StringTable.Get(2839), typeof(int)).AutoIncrement = true;
+            links.Columns.Add(StringTable.Get(2844), typeof(int));
+            links.Columns.Add(StringTable.Get(2855), typeof(string));
+            DataTable fileLinks = DataSet.Tables.Add(StringTable.Get(2888));
+            fileLinks.Columns.Add(StringTable.Get(2607), typeof(string));
+            fileLinks.Columns.Add(StringTable.Get(2905), typeof(int));
+            DataSet.Relations.Add(StringTable.Get(2888), files.Columns[StringTable.Get(2607)], fileLinks.Columns[StringTable.Get(2607)]);
+            DataSet.Relations.Add(StringTable.Get(2912), values.Columns[StringTable.Get(2839)], files.Columns[StringTable.Get(2753)]);
+            if (File.Exists(DataPath))
+            {
+                DataSet.ReadXml(DataPath, XmlReadMode.IgnoreSchema);
+                DataSet.AcceptChanges();
+            }
             application.QueryControl += new EventHandler<QueryControlEventArgs>(OnQueryControl);
         }
 
@@ -37,10 +69,38 @@ namespace App.Grids
 
         public Control HostForm { get; }
 
+        public static string DataPath
+        {
+            get { return Path.Combine(DockingApplication.ApplicationDirectory, "Data.xml"); }
+        }
+
         /// <summary>
-        /// The files of the documents the application has registered.
+        /// The file manager's data: the files the application has registered, their values and links.
         /// </summary>
-        public List<string> KnownFiles { get; } = new List<string>();
+        public DataSet DataSet { get; } = new DataSet("Data");
+
+        public DataSet Data
+        {
+            get { return DataSet; }
+        }
+
+        public object LayoutInfo
+        {
+            get { return application.Settings.FileLayout; }
+        }
+
+        public event EventHandler SaveRequested;
+
+        /// <summary>
+        /// Lets the views put their state into the settings, and saves the data set.
+        /// </summary>
+        public void Save()
+        {
+            SaveRequested?.Invoke(this, EventArgs.Empty);
+            Directory.CreateDirectory(DockingApplication.ApplicationDirectory);
+            DataSet.WriteXml(DataPath, XmlWriteMode.WriteSchema);
+            DataSet.AcceptChanges();
+        }
 
         /// <summary>
         /// Opens the given files, or with none given and prompt set, the files the user picks.

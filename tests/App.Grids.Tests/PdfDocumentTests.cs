@@ -61,7 +61,8 @@ namespace App.Grids.Tests
             {
                 application.DocumentOpened += (sender, e) => opened++;
                 Assert.Equal(new[] { "first file text", "second file text" }, application.DocumentManager.View.Documents.Select(ShownText));
-                Assert.Equal(new[] { first, second }, application.DockManager.KnownFiles);
+                Assert.NotNull(application.DockManager.DataSet.Tables[StringTable.Get(2596)].Rows.Find(first));
+                Assert.NotNull(application.DockManager.DataSet.Tables[StringTable.Get(2596)].Rows.Find(second));
                 Assert.Equal(new[] { false, true }, application.DocumentManager.View.Documents.Select(document => ((PdfViewerForm)document.Control).Ribbon.Enabled));
 
                 application.DockManager.OpenDocuments(new[] { third }, false);
@@ -80,7 +81,7 @@ namespace App.Grids.Tests
                 Func<string> shown = AnswerNextDialog(application.ShellForm, DialogResult.OK);
                 application.DockManager.OpenFiles(new[] { bad });
                 Assert.NotNull(shown());
-                Assert.DoesNotContain(bad, application.DockManager.KnownFiles);
+                Assert.Null(application.DockManager.DataSet.Tables[StringTable.Get(2596)].Rows.Find(bad));
             });
         }
 
