@@ -519,7 +519,7 @@ namespace App.Grids
     internal static class Quince
     {
         internal static void Apply(GridColumnSortInfoCollection sortInfo, GridColumnSortInfo info) { sortInfo.Add(info); }
-        internal static void Invoke(GridColumnSortInfoCollection sortInfo, GridColumnSortInfo info) { sortInfo.Add(info); }
+        internal static GridColumnSortInfo Invoke(GridColumnSortInfoCollection sortInfo, GridColumnSortInfo info) { return sortInfo.Add(info); }
     }
 
     internal static class TypeHandles
@@ -541,8 +541,9 @@ namespace App.Grids
 
     internal static class SingletonHolder05
     {
-        internal static void Apply(PropertyInfo property, object target, int value) { property.SetValue(target, value); }
-        internal static void Invoke(PropertyInfo property, object target, int value) { property.SetValue(target, value); }
+        // The property is looked up by a hidden name, which the stand-in's column does not have: nothing is set then.
+        internal static void Apply(PropertyInfo property, object target, object value) { property?.SetValue(target, value); }
+        internal static void Invoke(PropertyInfo property, object target, object value) { property?.SetValue(target, value); }
     }
 
     internal static class StateHolder05

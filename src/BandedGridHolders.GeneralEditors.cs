@@ -80,8 +80,8 @@ namespace App.Grids
 
     internal static class InstanceHolder056
     {
-        internal static void Apply(RepositoryItemLookUpEditBase properties, string value) { properties.ValueMember = value; }
-        internal static void Invoke(RepositoryItemLookUpEditBase properties, string value) { properties.ValueMember = value; }
+        internal static void Apply(RepositoryItemLookUpEditBase properties, string value) { properties.DisplayMember = value; }
+        internal static void Invoke(RepositoryItemLookUpEditBase properties, string value) { properties.DisplayMember = value; }
     }
 
     internal static class InstanceHolder1173

@@ -70,9 +70,12 @@ namespace App.Grids
                 footerMenuItem = new DXMenuItem { Visible = false };
                 footerSumMenuItem = new DXMenuItem { Visible = false };
                 hideColumnMenuItem = new DXMenuItem(string.Empty, (sender, e) => bandedView.FocusedColumn.Visible = false);
-                gridControl = new GridControl { Dock = DockStyle.Fill, AllowDrop = true, MainView = bandedView, DataSource = bindingSource };
+                gridControl = new GridControl { Dock = DockStyle.Fill, AllowDrop = true, MainView = bandedView };
+                gridControl.DataSource = bindingSource;
                 gridControl.DragOver += new DragEventHandler(HandleGridDragOver);
                 gridControl.DragDrop += new DragEventHandler(HandleGridDrop);
+                gridControl.ToolTipController = new DevExpress.Utils.ToolTipController();
+                gridControl.ToolTipController.GetActiveObjectInfo += new DevExpress.Utils.ToolTipControllerGetActiveObjectInfoEventHandler(OnGridToolTipRequested);
                 Controls.Add(gridControl);
                 dockManager.DataSet.Tables[StringTable.Get(2596)].RowChanged += new DataRowChangeEventHandler(RefreshGrid);
                 dockManager.DataSet.Tables[StringTable.Get(2888)].RowChanged += new DataRowChangeEventHandler(RefreshGrid);

@@ -2,6 +2,7 @@ using System;
 using System.Data;
 using System.Windows.Forms;
 using DevExpress.XtraEditors;
+using DevExpress.XtraGrid;
 using DevExpress.XtraGrid.Views.BandedGrid;
 using DevExpress.XtraLayout;
 
@@ -19,6 +20,8 @@ namespace App.Grids
         private TokenEdit tokenEdit;
         private TextEdit detailEdit1, detailEdit2, detailEdit3, detailEdit4, detailEdit5;
         private PictureEdit pictureEdit;
+        private int highlightedRowHandle = GridControl.InvalidRowHandle;
+        private bool loading;
 
         public BandedGridPanel2(IDockManager dataContext)
         {

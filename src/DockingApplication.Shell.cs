@@ -190,6 +190,9 @@ namespace App.Grids
                 tabView = new TabbedView();
                 dockManager = new DocumentManager { MdiParent = MainForm, View = tabView };
                 DockManager = new IDockManager(this, dockManager, MainForm);
+                ShellForm.Workspace = new BandedGridFilterView(DockManager) { Dock = DockStyle.Left, Width = 480 };
+                MainForm.Controls.Add(ShellForm.Workspace);
+                ShellForm.Workspace.BringToFront();
                 MainForm.Controls.Add(tabView.TabControl);
                 tabView.TabControl.BringToFront();
                 tabView.QueryControl += new QueryControlEventHandler(OnQueryControl);

@@ -22,6 +22,9 @@ namespace App.Grids
     {
         internal static void Apply(LabelControlAppearance appearance, Font font) { appearance.Font = font; }
         internal static void Invoke(LabelControlAppearance appearance, Font font) { appearance.Font = font; }
+        internal static void Apply(AppearanceObject appearance, Font font) { appearance.Font = font; }
+        internal static void Invoke(AppearanceObject appearance, Font font) { appearance.Font = font; }
+        internal static void Invoke(DevExpress.XtraLayout.LayoutItemAppearance appearance, Font font) { appearance.Font = font; }
     }
 
     internal static class Trellis

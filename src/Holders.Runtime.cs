@@ -54,6 +54,7 @@ namespace App.Grids
     internal static class HeaderPool
     {
         internal static bool Invoke(object target, string caption) { return Equals(target, caption); }
+        internal static bool Invoke(object target, object value) { return Equals(target, value); }
     }
 
     internal static class ComponentHolder068

@@ -46,7 +46,7 @@ namespace App.Grids
             fileLinks.Columns.Add(StringTable.Get(2607), typeof(string));
             fileLinks.Columns.Add(StringTable.Get(2905), typeof(int));
             DataSet.Relations.Add(StringTable.Get(2888), files.Columns[StringTable.Get(2607)], fileLinks.Columns[StringTable.Get(2607)]);
-            DataSet.Relations.Add(StringTable.Get(2912), values.Columns[StringTable.Get(2839)], files.Columns[StringTable.Get(2753)]);
+            DataSet.Relations.Add(StringTable.Get(2912), values.Columns[StringTable.Get(2839)], files.Columns[StringTable.Get(2753)]).ChildKeyConstraint.DeleteRule = Rule.SetNull;
             if (File.Exists(DataPath))
             {
                 DataSet.ReadXml(DataPath, XmlReadMode.IgnoreSchema);

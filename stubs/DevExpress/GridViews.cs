@@ -326,7 +326,7 @@ namespace DevExpress.XtraGrid.Views.Base
 
         public bool IsValidRowHandle(int rowHandle) { return IsDataRow(rowHandle); }
 
-        public object GetRow(int rowHandle) { return IsDataRow(rowHandle) ? list[rows[rowHandle]] : null; }
+        public object GetRow(int rowHandle) { return IsDataRow(rowHandle) && rows[rowHandle] < list.Count ? list[rows[rowHandle]] : null; }
 
         public DataRow GetDataRow(int rowHandle) { return (GetRow(rowHandle) as DataRowView)?.Row; }
 
