@@ -237,6 +237,8 @@ namespace App.Grids
             [16824] = 250, // name field width
             [16832] = 1, // InsertType.Bottom
             [16836] = 1, // ContentAlignment has no 0; TopLeft
+            [18532] = 1, // a values row is a droppable row (values or links)
+            [18536] = 1, // a values row is a droppable row (values or links)
         };
 
         internal static double GetDouble(int key)

@@ -298,7 +298,7 @@ namespace DevExpress.XtraEditors.Filtering
         public RepositoryItem ColumnEditor { get; protected set; }
         public FilterColumnClauseClass ClauseClass { get; protected set; }
 
-        public override string ToString() { return ColumnCaption; }
+        public override string ToString() { return ColumnCaption ?? FieldName; }
     }
 
     public partial class UnboundFilterColumn : FilterColumn

@@ -304,18 +304,6 @@ namespace DevExpress.XtraGrid
                 e.Handled = args.Handled;
             }
 
-            protected override void OnRowPrePaint(DataGridViewRowPrePaintEventArgs e)
-            {
-                base.OnRowPrePaint(e);
-                GridView view = View;
-                if (view == null || e.Handled)
-                    return;
-                Utils.Drawing.GraphicsCache cache = new Utils.Drawing.GraphicsCache(e.Graphics);
-                RowObjectCustomDrawEventArgs args = new RowObjectCustomDrawEventArgs(cache, e.RowBounds, view.GetRowCellAppearance(e.RowIndex, null), e.RowIndex);
-                view.RaiseCustomDrawRowPreview(args);
-                e.Handled = args.Handled;
-            }
-
             protected override void OnRowPostPaint(DataGridViewRowPostPaintEventArgs e)
             {
                 base.OnRowPostPaint(e);
@@ -324,7 +312,11 @@ namespace DevExpress.XtraGrid
                     return;
                 string previewText = view.GetRowPreviewDisplayText(e.RowIndex);
                 int previewHeight = e.RowBounds.Height - RowTemplate.Height;
-                if (string.IsNullOrWhiteSpace(previewText) || previewHeight <= 0)
+                if (previewHeight <= 0)
+                    return;
+                RowObjectCustomDrawEventArgs args = new RowObjectCustomDrawEventArgs(new Utils.Drawing.GraphicsCache(e.Graphics), new Rectangle(e.RowBounds.X, e.RowBounds.Bottom - previewHeight, e.RowBounds.Width, previewHeight), view.GetRowCellAppearance(e.RowIndex, null), e.RowIndex);
+                view.RaiseCustomDrawRowPreview(args);
+                if (args.Handled || string.IsNullOrWhiteSpace(previewText))
                     return;
                 Rectangle previewBounds = new Rectangle(e.RowBounds.X + RowHeadersWidth, e.RowBounds.Bottom - previewHeight, e.RowBounds.Width - RowHeadersWidth, previewHeight);
                 Utils.AppearanceObject appearance = view.GetRowCellAppearance(e.RowIndex, null);

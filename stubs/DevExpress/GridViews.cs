@@ -647,7 +647,10 @@ namespace DevExpress.XtraGrid.Views.Grid.ViewInfo
                     return null;
                 DataGridView surface = view.GridControl?.Surface;
                 Rectangle bounds = surface != null && rowHandle < surface.RowCount ? surface.GetRowDisplayRectangle(rowHandle, false) : Rectangle.Empty;
-                return new GridRowInfo(rowHandle, bounds, view.GetRowCellAppearance(rowHandle, null));
+                AppearanceObject appearance = view.GetRowCellAppearance(rowHandle, null);
+                appearance.BackColor = appearance.BackColor.IsEmpty ? SystemColors.Window : appearance.BackColor;
+                appearance.ForeColor = appearance.ForeColor.IsEmpty ? SystemColors.WindowText : appearance.ForeColor;
+                return new GridRowInfo(rowHandle, bounds, appearance);
             }
         }
     }
