@@ -91,6 +91,6 @@ namespace App.Grids
 
     internal static class BandedGridHitInfoFactory
     {
-        internal static readonly BandedGridHitInfo Empty = new BandedGridHitInfo();
+        internal static readonly BandedGridHitInfo Empty = null;
     }
 }
