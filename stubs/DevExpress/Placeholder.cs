@@ -2,4 +2,3 @@
 namespace DevExpress.XtraBars.Docking { internal sealed class NamespacePlaceholder { } }
 namespace DevExpress.XtraBars.Ribbon.Gallery { internal sealed class NamespacePlaceholder { } }
 namespace DevExpress.XtraPrinting.Native { internal sealed class NamespacePlaceholder { } }
-namespace DevExpress.XtraPrinting { internal sealed class NamespacePlaceholder { } }
