@@ -142,13 +142,7 @@ namespace DevExpress.XtraLayout
 
         public LayoutControlItem AddItem(BaseLayoutItem baseItem, InsertType insertType)
         {
-            LayoutControlItem item = new LayoutControlItem { Parent = this };
-            int index = Items.IndexOf(baseItem);
-            if (index < 0)
-                Items.Add(item);
-            else
-                Items.Insert(insertType == InsertType.Top || insertType == InsertType.Left ? index : index + 1, item);
-            return item;
+            return (LayoutControlItem)AddItem(new LayoutControlItem(), baseItem, insertType);
         }
 
         public BaseLayoutItem AddItem(BaseLayoutItem item, BaseLayoutItem baseItem, InsertType insertType)
