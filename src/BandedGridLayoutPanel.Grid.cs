@@ -176,7 +176,10 @@ namespace App.Grids
             }
             if (withLinks)
             {
-                parts.AddRange(row.GetChildRows(StringTable.Get(2888)).Select(link => Convert.ToString(link[StringTable.Get(2905)])));
+                DataRow[] links = dockManager.DataSet.Tables[StringTable.Get(2770)].Select();
+                parts.AddRange(row.GetChildRows(StringTable.Get(2888))
+                    .SelectMany(fileLink => links.Where(link => Equals(link[StringTable.Get(2839)], fileLink[StringTable.Get(2905)])))
+                    .Select(link => Convert.ToString(link[StringTable.Get(2855)])));
             }
             if (withDate && row[StringTable.Get(2624)] is DateTime date)
             {

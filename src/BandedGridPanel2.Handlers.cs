@@ -118,6 +118,7 @@ namespace App.Grids
 
             Color color = (Color)colorEdit.EditValue;
             Easement.Invoke(state, "Back Color", color.IsEmpty ? (object)DBNull.Value : color.Name);
+            Easement.Invoke(state, "CorGridNota", color.IsEmpty ? (object)DBNull.Value : color.ToArgb());
         }
 
         private void Rating_EditValueChanged(object sender, EventArgs e)

@@ -30,7 +30,7 @@ namespace App.Grids
             files.Columns.Add(StringTable.Get(2875), typeof(int));
             files.Columns.Add(StringTable.Get(2624), typeof(DateTime));
             files.Columns.Add("Back Color", typeof(string));
-            files.Columns.Add("CorGridNota", typeof(string), "[Back Color]");
+            files.Columns.Add("CorGridNota", typeof(int));
             DataTable values = DataSet.Tables.Add(StringTable.Get(2818));
             values.Columns.Add(StringTable.Get(2839), typeof(int)).AutoIncrement = true;
             values.Columns.Add(StringTable.Get(2844), typeof(int));

@@ -26,15 +26,19 @@ namespace DevExpress.XtraBars.Docking2010.Views
 {
     public partial class BaseDocument
     {
+        private string caption;
+
         public Control Control { get; set; }
         public object Tag { get; set; }
-        public string Caption { get; set; }
+        public string Caption { get { return caption; } set { caption = value; CaptionChanged?.Invoke(this, EventArgs.Empty); } }
         public Form Form { get { return Control?.FindForm(); } }
         public BaseView Manager { get; internal set; }
         public DocumentProperties Properties { get; } = new DocumentProperties();
         public System.Drawing.Size? FloatSize { get; set; }
         public bool IsFloating { get { return Manager != null && Manager.FloatDocuments.Contains(this); } }
         public bool IsVisible { get { return Manager != null && (Manager.Documents.Contains(this) || IsFloating); } }
+
+        internal event EventHandler CaptionChanged;
     }
 
     public partial class DocumentProperties
@@ -193,6 +197,15 @@ namespace DevExpress.XtraBars.Docking2010.Views.Tabbed
             }
             pages[document] = page;
             TabControl.TabPages.Add(page);
+            document.CaptionChanged -= OnDocumentCaptionChanged;
+            document.CaptionChanged += OnDocumentCaptionChanged;
+        }
+
+        private void OnDocumentCaptionChanged(object sender, EventArgs e)
+        {
+            BaseDocument document = (BaseDocument)sender;
+            if (pages.TryGetValue(document, out TabPage page))
+                page.Text = document.Caption;
         }
 
         protected override void SelectDocument(BaseDocument document)

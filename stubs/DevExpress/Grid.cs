@@ -165,6 +165,8 @@ namespace DevExpress.XtraGrid
                 {
                     if (RowCount != rowCount)
                         RowCount = rowCount;
+                    if (RowCount > 0)
+                        UpdateRowHeightInfo(0, true);
                 }
                 finally
                 {
@@ -311,7 +313,7 @@ namespace DevExpress.XtraGrid
                 if (view == null)
                     return;
                 string previewText = view.GetRowPreviewDisplayText(e.RowIndex);
-                int previewHeight = e.RowBounds.Height - RowTemplate.Height;
+                int previewHeight = PreviewHeight(view, e.RowIndex);
                 if (previewHeight <= 0)
                     return;
                 RowObjectCustomDrawEventArgs args = new RowObjectCustomDrawEventArgs(new Utils.Drawing.GraphicsCache(e.Graphics), new Rectangle(e.RowBounds.X, e.RowBounds.Bottom - previewHeight, e.RowBounds.Width, previewHeight), view.GetRowCellAppearance(e.RowIndex, null), e.RowIndex);
@@ -329,9 +331,16 @@ namespace DevExpress.XtraGrid
                 GridView view = View;
                 if (view == null)
                     return;
-                RowHeightEventArgs args = new RowHeightEventArgs(e.RowIndex, e.Height);
+                RowHeightEventArgs args = new RowHeightEventArgs(e.RowIndex, RowTemplate.Height);
                 view.RaiseCalcRowHeight(args);
-                e.Height = Math.Max(args.RowHeight, e.MinimumHeight);
+                e.Height = Math.Max(args.RowHeight, e.MinimumHeight) + PreviewHeight(view, e.RowIndex);
+            }
+
+            // The preview section below a row's cells takes one line for each line of the row's preview text.
+            private int PreviewHeight(GridView view, int rowIndex)
+            {
+                string previewText = view.GetRowPreviewDisplayText(rowIndex);
+                return string.IsNullOrEmpty(previewText) ? 0 : previewText.Split('\n').Length * (view.GetRowCellAppearance(rowIndex, null).Font ?? Font).Height;
             }
 
             protected override void OnPaint(PaintEventArgs e)

@@ -541,9 +541,17 @@ namespace DevExpress.XtraGrid.Views.Grid
         {
             AppearanceObject appearance = Appearance.Row.Clone();
             if (IsRowSelected(rowHandle))
+            {
                 appearance.Merge(Appearance.SelectedRow);
+                if (Appearance.SelectedRow.BackColor.IsEmpty)
+                    appearance.BackColor = SystemColors.Highlight;
+            }
             if (rowHandle == FocusedRowHandle)
+            {
                 appearance.Merge(Appearance.FocusedRow);
+                if (Appearance.FocusedRow.BackColor.IsEmpty)
+                    appearance.BackColor = SystemColors.Highlight;
+            }
             if (column == null)
                 return appearance;
             RowCellStyleEventArgs args = new RowCellStyleEventArgs(rowHandle, column, appearance);

@@ -69,6 +69,8 @@ namespace DevExpress.XtraPdfViewer
         public void SaveDocument(string path)
         {
             File.WriteAllBytes(path, documentBytes);
+            DocumentFilePath = path;
+            DocumentChanged?.Invoke(this, new PdfDocumentChangedEventArgs());
         }
     }
 }

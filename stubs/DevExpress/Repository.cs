@@ -1,6 +1,7 @@
 // Stand-in for DevExpress: repository items (look-up, spin, date, colour, rating, token, memo) and the editors built on them.
 using System;
 using System.Collections;
+using System.Collections.Generic;
 using System.ComponentModel;
 using System.Drawing;
 using System.Linq;
@@ -86,7 +87,20 @@ namespace DevExpress.XtraEditors
     {
         public RepositoryItemTokenEdit Properties { get; } = new RepositoryItemTokenEdit();
 
-        public object EditValue { get { return Text; } set { Text = Convert.ToString(value); } }
+        // Shows each token's description for its value in the edit value, and hands a typed description back as its value.
+        public object EditValue
+        {
+            get
+            {
+                IEnumerable<string> parts = Text.Split(Properties.EditValueSeparatorChar).Select(part => part.Trim()).Where(part => part.Length > 0);
+                return string.Join(Properties.EditValueSeparatorChar.ToString(), parts.Select(part => Convert.ToString(Properties.Tokens.FirstOrDefault(token => token.Description == part)?.Value ?? part)));
+            }
+            set
+            {
+                IEnumerable<string> parts = Convert.ToString(value).Split(Properties.EditValueSeparatorChar);
+                Text = string.Join(Properties.EditValueSeparatorChar + " ", parts.Select(part => Properties.Tokens.FirstOrDefault(token => Convert.ToString(token.Value) == part)?.Description ?? part));
+            }
+        }
 
         public event EventHandler EditValueChanged { add { TextChanged += value; } remove { TextChanged -= value; } }
     }

@@ -129,19 +129,29 @@ namespace App.Grids.Tests
         }
 
         [Fact]
-        public void PaintedFileRowsShowTheirCellsAndSourceFileTakesTheRowsOrItsValuesBackColour()
+        public void PaintedFileRowsShowTheirCellsAndSourceFileTakesTheRowsOrItsValuesBackColourAndTheMarkerThePickedColour()
         {
             Hosted(host =>
             {
                 DataTable values = host.DockManager.DataSet.Tables[StringTable.Get(2818)];
                 DataRow value = values.Rows.Add(null, null, "value", "Blue");
-                host.AddFile(PdfDocumentTests.MakePdf("own"))["Back Color"] = "Red";
-                host.AddFile(PdfDocumentTests.MakePdf("parent"))[StringTable.Get(2753)] = value[StringTable.Get(2839)];
                 host.AddFile(PdfDocumentTests.MakePdf("none"));
+                host.AddFile(PdfDocumentTests.MakePdf("own"));
+                host.AddFile(PdfDocumentTests.MakePdf("parent"))[StringTable.Get(2753)] = value[StringTable.Get(2839)];
+                host.Grid.FocusedRowHandle = 1;
+                Field<ColorPickEdit>(Field<BandedGridPanel2>(host.View, "generalPanel"), "colorEdit").EditValue = Color.Red;
                 Dictionary<int, bool> painted = new Dictionary<int, bool>();
                 host.Grid.CustomDrawCell += (sender, e) => { if (e.Column.FieldName == "Source File") painted[e.RowHandle] = e.Handled; };
                 host.Surface.Refresh();
-                Assert.Equal(new[] { true, true, false }, Enumerable.Range(0, 3).Select(handle => painted[handle]));
+                Assert.Equal(new[] { false, true, true }, Enumerable.Range(0, 3).Select(handle => painted[handle]));
+
+                using (Bitmap bitmap = new Bitmap(host.Surface.Width, host.Surface.Height))
+                {
+                    host.Surface.DrawToBitmap(bitmap, new Rectangle(Point.Empty, bitmap.Size));
+                    Func<int, Color> marker = rowIndex => bitmap.GetPixel(1, host.Surface.GetRowDisplayRectangle(rowIndex, false).Bottom - 2);
+                    Assert.Equal(Color.Red.ToArgb(), marker(1).ToArgb());
+                    Assert.NotEqual(Color.Red.ToArgb(), marker(0).ToArgb());
+                }
             });
         }
 
@@ -217,6 +227,8 @@ namespace App.Grids.Tests
                 Assert.Equal(new object[] { first[StringTable.Get(2839)], first[StringTable.Get(2839)], DBNull.Value }, files.Select(file => file[StringTable.Get(2753)]));
                 Assert.Equal(new[] { 2, 2, 0 }, files.Select(file => file.GetChildRows(StringTable.Get(2888)).Length));
                 Assert.False(data.HasChanges());
+                MethodInfo detailText = typeof(BandedGridLayoutPanel).GetMethod("CreateDetailText", BindingFlags.NonPublic | BindingFlags.Instance);
+                Assert.Equal("first one two", detailText.Invoke(host.Panel, new object[] { files[0], true, true, false }));
 
                 raise(drop, new[] { second }, overThird);
                 Assert.Equal(new object[] { first[StringTable.Get(2839)], second[StringTable.Get(2839)] }, files.Skip(1).Select(file => file[StringTable.Get(2753)]));

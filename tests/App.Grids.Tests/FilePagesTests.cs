@@ -215,14 +215,14 @@ namespace App.Grids.Tests
                 Assert.Equal(firstValue[Id], lookUp.EditValue);
                 Assert.Equal(Color.Red, color.EditValue);
                 Assert.Equal(3m, rating.EditValue);
-                Assert.Equal(Convert.ToString(firstLink[Id]), tokens.EditValue);
+                Assert.Equal("first link", tokens.Text);
                 Assert.Equal(Path.GetFileName(pdf), Field<TextEdit>(page, "detailEdit1").Text);
                 Assert.NotNull(Field<PictureEdit>(page, "pictureEdit").Image);
 
                 lookUp.EditValue = secondValue[Id];
                 color.EditValue = Color.Blue;
                 rating.EditValue = 5;
-                tokens.EditValue = secondLink[Id] + "," + secondLink[Id];
+                tokens.Text = "second link, second link";
                 Assert.Equal(new object[] { secondValue[Id], "Blue", 5 }, new[] { file[Value], file["Back Color"], file[Rating] });
                 Assert.Equal(new[] { secondLink[Id] }, file.GetChildRows(FileLinks).Select(link => link[LinkId]));
 

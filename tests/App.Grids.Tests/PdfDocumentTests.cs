@@ -129,21 +129,19 @@ namespace App.Grids.Tests
         [Fact]
         public void SaveAsPrintAndFlushWorkOnTheShownFile()
         {
-            string file = MakePdf("kept"), other = MakePdf("changed");
+            string file = MakePdf("kept");
             Start(application =>
             {
                 BaseDocument document = application.DocumentManager.View.Documents.Single();
                 PdfViewerForm form = (PdfViewerForm)document.Control;
-                string copy = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".pdf");
-                form.pdfViewer.SaveDocument(copy);
-                Assert.Equal(File.ReadAllBytes(file), File.ReadAllBytes(copy));
-
                 form.Cancel();
                 Assert.Equal(file, PrinterStandIn.PrintedFiles.Last());
 
-                form.pdfViewer.LoadDocument(other);
-                Assert.Equal(other, form.DocumentPath);
-                Assert.Equal(Path.GetFileName(other), document.Caption);
+                string copy = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".pdf");
+                form.pdfViewer.SaveDocument(copy);
+                Assert.Equal(File.ReadAllBytes(file), File.ReadAllBytes(copy));
+                Assert.Equal(copy, form.DocumentPath);
+                Assert.Equal(Path.GetFileName(copy), ((TabbedView)application.DocumentManager.View).TabControl.SelectedTab.Text);
 
                 form.Flush();
                 Assert.Single(application.DocumentManager.View.Documents);
