@@ -313,7 +313,7 @@ namespace DevExpress.XtraGrid
                 if (view == null)
                     return;
                 string previewText = view.GetRowPreviewDisplayText(e.RowIndex);
-                int previewHeight = PreviewHeight(view, e.RowIndex);
+                int previewHeight = PreviewHeight(view, e.RowIndex, previewText);
                 if (previewHeight <= 0)
                     return;
                 RowObjectCustomDrawEventArgs args = new RowObjectCustomDrawEventArgs(new Utils.Drawing.GraphicsCache(e.Graphics), new Rectangle(e.RowBounds.X, e.RowBounds.Bottom - previewHeight, e.RowBounds.Width, previewHeight), view.GetRowCellAppearance(e.RowIndex, null), e.RowIndex);
@@ -333,13 +333,12 @@ namespace DevExpress.XtraGrid
                     return;
                 RowHeightEventArgs args = new RowHeightEventArgs(e.RowIndex, RowTemplate.Height);
                 view.RaiseCalcRowHeight(args);
-                e.Height = Math.Max(args.RowHeight, e.MinimumHeight) + PreviewHeight(view, e.RowIndex);
+                e.Height = Math.Max(args.RowHeight, e.MinimumHeight) + PreviewHeight(view, e.RowIndex, view.GetRowPreviewDisplayText(e.RowIndex));
             }
 
             // The preview section below a row's cells takes one line for each line of the row's preview text.
-            private int PreviewHeight(GridView view, int rowIndex)
+            private int PreviewHeight(GridView view, int rowIndex, string previewText)
             {
-                string previewText = view.GetRowPreviewDisplayText(rowIndex);
                 return string.IsNullOrEmpty(previewText) ? 0 : previewText.Split('\n').Length * (view.GetRowCellAppearance(rowIndex, null).Font ?? Font).Height;
             }
 
