@@ -59,7 +59,7 @@ namespace App.Grids {
             DataRow row = view.GetDataRow(e.RowHandle);
             GridViewInfo viewInfo = (GridViewInfo)view.GetViewInfo();
             Rectangle textBounds = new Rectangle(e.Bounds.X + viewInfo.IndicatorWidth, e.Bounds.Y, e.Bounds.Width - viewInfo.IndicatorWidth, e.Bounds.Height);
-            GridRowInfo rowInfo = viewInfo.RowsInfo [view.GetVisibleIndex(e.RowHandle)];
+            GridRowInfo rowInfo = viewInfo.RowsInfo.GetInfoByHandle(e.RowHandle);
             e.Appearance.BackColor = rowInfo != null ? rowInfo.Appearance.BackColor : view.PaintAppearance.Row.BackColor;
             e.Appearance.ForeColor = rowInfo != null ? rowInfo.Appearance.ForeColor : view.PaintAppearance.Row.ForeColor;
             e.Appearance.ForeColor = ColorHelper.ChangeBrightness(e.Appearance.ForeColor, ColorHelper.IsDark(e.Appearance.ForeColor) ? 0.3f : -0.3f);
@@ -93,7 +93,7 @@ namespace App.Grids {
                 }
             }
             if (markerColor.ToArgb() != 0) {
-                Brush markerBrush = new SolidBrush(markerColor);
+                using Brush markerBrush = new SolidBrush(markerColor);
                 Rectangle markerBounds = new Rectangle(e.Bounds.X, e.Bounds.Y, view.Columns ["Impostos"].VisibleWidth, e.Bounds.Height);
                 e.Cache.FillRectangle(markerBrush, markerBounds);
             }

@@ -112,6 +112,7 @@ namespace App.Grids
         {
             if (e.MenuType == GridMenuType.Column)
                 e.Menu = new GridViewMenu(e.HitInfo.View);
+            e.Menu ??= new GridViewMenu(e.HitInfo.View);
             if (sortAscMenuItem.Visible)
             {
                 sortAscMenuItem.BeginGroup = e.Menu.Items.Count > 0;

@@ -106,6 +106,7 @@ namespace App.Grids
                 {
                     e.Menu = new GridViewColumnMenu(e.HitInfo.View);
                 }
+                e.Menu ??= new GridViewMenu(e.HitInfo.View);
                 if (bandsMenuItem.Visible)
                 {
                     bandsMenuItem.BeginGroup = e.Menu.Items.Count > NumberCodes.GetInt32(10380);

@@ -276,7 +276,6 @@ namespace App.Grids {
                     ServiceHolder24.Invoke (gridControl, bindingSource);
                     searchControl = Orchard.Call ();
                     Alcove.Invoke (searchControl, gridControl);
-                    InstanceHolder147.Invoke (searchControl, layoutControl);
                     HyperLinkFontSetter.Invoke (searchControl, ComponentHolder107.Call (StringTable.Get (3863), NumberCodes.GetSingle (10148), (global::System.Drawing.FontStyle)NumberCodes.GetInt32 (10152), (global::System.Drawing.GraphicsUnit)NumberCodes.GetInt32 (10156), (byte)NumberCodes.GetInt32 (10160)));
                     Dingle.Invoke (searchControl, new global::DevExpress.XtraEditors.QueryIsSearchColumnEventHandler (OnQueryIsSearchColumn));
                     groupByMenuItem = MenuItemFactory.Call ();
@@ -334,6 +333,7 @@ namespace App.Grids {
                     InstanceHolder1452.Invoke (exportButton, new global::System.EventHandler (OnExportClick));
                     bool exportButtonAdded = StateHolder54.Invoke (InstanceHolder075.Invoke (buttonPanel), exportButton);
                     layoutControl = TaskHolder.Call ();
+                    InstanceHolder147.Invoke (searchControl, layoutControl);
                     ServiceHolder76.Invoke (layoutControl, NumberCodes.GetInt32 (10316) != 0);
                     InstanceHolder0932.Invoke (layoutControl, new global::System.Windows.Forms.Padding (NumberCodes.GetInt32 (10320)));
                     OverlayHolder.Invoke (ServiceHolder33.Invoke (layoutControl), new global::DevExpress.XtraLayout.Utils.Padding (NumberCodes.GetInt32 (10324)));

@@ -4,6 +4,7 @@ using DevExpress.Utils;
 using DevExpress.Utils.Drawing;
 using DevExpress.Utils.Menu;
 using DevExpress.XtraEditors;
+using DevExpress.XtraGrid.Menu;
 using DevExpress.XtraGrid.Views.BandedGrid;
 using DevExpress.XtraGrid.Views.BandedGrid.ViewInfo;
 using DevExpress.XtraGrid.Views.Grid;
@@ -95,6 +96,8 @@ namespace App.Grids
             {
                 args.Allow = args.HitInfo.Column != null;
             }
+
+            args.Menu ??= new GridViewMenu(args.HitInfo.View);
 
             if (this.groupByMenuItem.Visible)
             {

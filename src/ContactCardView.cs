@@ -121,13 +121,15 @@ namespace App.Grids
                             BackColor = Color.Transparent
                         };
 
-                        pictureEdit1.Image =
-                            (Image)
+                        using Icon icon =
                             new Icon(
                                 args
                                     .Image,
                                 100,
-                                100)
+                                100);
+                        pictureEdit1.Image =
+                            (Image)
+                            icon
                                 .ToBitmap();
 
                         pictureEdit1.Size = pictureEdit1.CalcBestSize();

@@ -30,8 +30,6 @@ public abstract partial class DockingApplication : Microsoft.VisualBasic.Applica
             {
                 if (Yoke.IsAlive(e.Document.Control))
                 {
-                    CloseDocumentView(e.Document);
-
                     closingHandler = DocumentClosing;
                     closingHandler?.Invoke(this, e);
 
@@ -73,6 +71,8 @@ public abstract partial class DockingApplication : Microsoft.VisualBasic.Applica
                         if (e.Cancel)
                             return;
                     }
+
+                    CloseDocumentView(e.Document);
                 }
             }
 

@@ -18,6 +18,7 @@ namespace App.Grids
         private const int SC_MINIMIZE = 0xF020;
         private const int SC_MAXIMIZE = 0xF030;
         private const int SC_RESTORE = 0xF120;
+        private const int SC_MASK = 0xFFF0;
 
         public static int FirstSlot;
         public static int SecondSlot;
@@ -168,7 +169,7 @@ namespace App.Grids
 
             BackstageItemSelectEventArgs args = new BackstageItemSelectEventArgs(BackstageView.SelectedTab, itemInfo.Item as BackstageViewTabItem);
             handler(BackstageView, args);
-            if (args.Cancel)
+            if (!args.Cancel)
                 return;
 
             DXMouseEventArgs.GetMouseArgs(e).Handled = true;
@@ -205,7 +206,7 @@ namespace App.Grids
             }
 
             bool cancel = false;
-            int command = m.WParam.ToInt32();
+            int command = m.WParam.ToInt32() & SC_MASK;
             if (command == SC_MINIMIZE)
                 cancel = RaiseCancelable(Minimizing);
             else if (command == SC_MAXIMIZE)
@@ -220,7 +221,7 @@ namespace App.Grids
             if (m.Msg != WM_SYSCOMMAND)
                 return;
 
-            command = m.WParam.ToInt32();
+            command = m.WParam.ToInt32() & SC_MASK;
             if (command == SC_MINIMIZE)
                 RaiseNotification(Minimized);
             else if (command == SC_MAXIMIZE)
@@ -247,6 +248,7 @@ namespace App.Grids
         {
             if (disposing)
             {
+                UserLookAndFeel.Default.StyleChanged -= new EventHandler(OnLookAndFeelStyleChanged);
                 if (barAndDockingController != null)
                 {
                     barAndDockingController.Dispose();

@@ -334,10 +334,6 @@ namespace DevExpress.XtraGrid.Views.Base
 
         public int GetRowHandle(int dataSourceIndex) { return handles.TryGetValue(dataSourceIndex, out int handle) ? handle : GridControl.InvalidRowHandle; }
 
-        public int GetVisibleIndex(int rowHandle) { return IsDataRow(rowHandle) ? rowHandle : -1; }
-
-        public int GetVisibleRowHandle(int visibleIndex) { return IsDataRow(visibleIndex) ? visibleIndex : GridControl.InvalidRowHandle; }
-
         public object GetRowCellValue(int rowHandle, GridColumn column) { return IsDataRow(rowHandle) && column != null ? GetListValue(rows[rowHandle], column) : null; }
 
         public object GetRowCellValue(int rowHandle, string fieldName) { return IsDataRow(rowHandle) ? GetListValue(rows[rowHandle], fieldName) : null; }
@@ -603,7 +599,7 @@ namespace DevExpress.XtraGrid.Views.Grid
         {
             GridHitInfo hitInfo = CalcHitInfo(point);
             GridMenuType menuType = hitInfo.InColumnPanel ? GridMenuType.Column : hitInfo.InRow ? GridMenuType.Row : GridMenuType.User;
-            GridViewMenu menu = menuType == GridMenuType.Column ? new GridViewColumnMenu(this) : new GridViewMenu(this);
+            GridViewMenu menu = menuType == GridMenuType.Column ? new GridViewColumnMenu(this) : null;
             PopupMenuShowingEventArgs args = new PopupMenuShowingEventArgs(menuType, menu, hitInfo, point);
             PopupMenuShowing?.Invoke(this, args);
             if (args.Allow && args.Menu != null && args.Menu.Items.Count > 0)
@@ -646,20 +642,18 @@ namespace DevExpress.XtraGrid.Views.Grid.ViewInfo
 
         public GridRowInfoCollection(GridView view) { this.view = view; }
 
-        public GridRowInfo this[int visibleIndex]
+        /// <summary>The row's info while it is on screen, else null.</summary>
+        public GridRowInfo GetInfoByHandle(int rowHandle)
         {
-            get
-            {
-                int rowHandle = view.GetVisibleRowHandle(visibleIndex);
-                if (!view.IsDataRow(rowHandle))
-                    return null;
-                DataGridView surface = view.GridControl?.Surface;
-                Rectangle bounds = surface != null && rowHandle < surface.RowCount ? surface.GetRowDisplayRectangle(rowHandle, false) : Rectangle.Empty;
-                AppearanceObject appearance = view.GetRowCellAppearance(rowHandle, null);
-                appearance.BackColor = appearance.BackColor.IsEmpty ? SystemColors.Window : appearance.BackColor;
-                appearance.ForeColor = appearance.ForeColor.IsEmpty ? SystemColors.WindowText : appearance.ForeColor;
-                return new GridRowInfo(rowHandle, bounds, appearance);
-            }
+            DataGridView surface = view.GridControl?.Surface;
+            int first = surface != null && surface.RowCount > 0 ? surface.FirstDisplayedScrollingRowIndex : 0;
+            if (surface == null || !view.IsDataRow(rowHandle) || rowHandle < first || rowHandle >= first + surface.DisplayedRowCount(true))
+                return null;
+            Rectangle bounds = surface.GetRowDisplayRectangle(rowHandle, false);
+            AppearanceObject appearance = view.GetRowCellAppearance(rowHandle, null);
+            appearance.BackColor = appearance.BackColor.IsEmpty ? SystemColors.Window : appearance.BackColor;
+            appearance.ForeColor = appearance.ForeColor.IsEmpty ? SystemColors.WindowText : appearance.ForeColor;
+            return new GridRowInfo(rowHandle, bounds, appearance);
         }
     }
 

@@ -3,11 +3,13 @@ using System.Collections.ObjectModel;
 using System.ComponentModel;
 using System.Drawing;
 using System.IO;
+using System.Linq;
 using System.Reflection;
 using System.Threading;
 using System.Threading.Tasks;
 using System.Windows.Forms;
 using DevExpress.LookAndFeel;
+using DevExpress.Utils;
 using DevExpress.XtraBars.Ribbon;
 using Microsoft.VisualBasic.ApplicationServices;
 using Xunit;
@@ -160,6 +162,8 @@ namespace App.Grids.Tests
                 Assert.Equal(1, minimized);
                 windowProcedure.Invoke(form, command(0xF120));
                 Assert.Equal(1, restored);
+                windowProcedure.Invoke(form, command(0xF122));
+                Assert.Equal(2, restored);
 
                 Keys seen = Keys.None;
                 EventHandler<QueryArgs> onKey = (sender, e) => { seen = ((CommandKeyEventArgs)e).KeyData; ((CommandKeyEventArgs)e).Handled = true; };
@@ -177,6 +181,21 @@ namespace App.Grids.Tests
                 item.PerformClick();
                 Assert.True(shown);
                 Assert.Equal(1, selected);
+
+                BackstageViewTabItem tab = new BackstageViewTabItem();
+                form.BackstageView.AddItem(tab);
+                Rectangle tabBounds = form.BackstageView.Controls[0].Controls.Cast<Control>().Single(control => control.Tag == tab).Bounds;
+                bool cancel = false;
+                application.ErrorOccurred += (sender, e) => e.Cancel = cancel;
+                Func<bool> pressTab = () =>
+                {
+                    DXMouseEventArgs press = new DXMouseEventArgs(new MouseEventArgs(MouseButtons.Left, 1, tabBounds.X + 5, tabBounds.Y + 5, 0));
+                    typeof(Control).GetMethod("OnMouseDown", Private).Invoke(form.BackstageView, new object[] { press });
+                    return press.Handled;
+                };
+                Assert.False(pressTab());
+                cancel = true;
+                Assert.True(pressTab());
             });
         }
 

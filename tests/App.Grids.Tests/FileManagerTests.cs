@@ -9,12 +9,14 @@ using System.Threading;
 using System.Windows.Forms;
 using DevExpress.Data.Filtering;
 using DevExpress.Utils;
+using DevExpress.Utils.Menu;
 using DevExpress.XtraBars.Docking2010;
 using DevExpress.XtraBars.Docking2010.Views.Tabbed;
 using DevExpress.XtraBars.Navigation;
 using DevExpress.XtraEditors;
 using DevExpress.XtraGrid;
 using DevExpress.XtraGrid.Views.BandedGrid;
+using DevExpress.XtraGrid.Views.Grid;
 using Xunit;
 
 namespace App.Grids.Tests
@@ -50,6 +52,17 @@ namespace App.Grids.Tests
         private static T Field<T>(object owner, string name)
         {
             return (T)owner.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(owner);
+        }
+
+        /// <summary>Releases the right button over the surface's point and gives back the items of the menu the grid shows there.</summary>
+        internal static DXMenuItem[] RightClick(GridView view, DataGridView surface, Point point)
+        {
+            DXMenuItem[] items = null;
+            PopupMenuShowingEventHandler record = (sender, e) => { items = e.Menu.Items.ToArray(); e.Allow = false; };
+            view.PopupMenuShowing += record;
+            typeof(Control).GetMethod("OnMouseUp", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(surface, new object[] { new MouseEventArgs(MouseButtons.Right, 1, point.X, point.Y, 0) });
+            view.PopupMenuShowing -= record;
+            return items;
         }
 
         private static IEnumerable<Button> Buttons(Control parent)
@@ -125,6 +138,9 @@ namespace App.Grids.Tests
 
                 host.Surface.Rows[0].Cells[StringTable.Get(5472)].Value = true;
                 Assert.Equal(1, row[StringTable.Get(2875)]);
+
+                Point rowPoint = host.Surface.PointToClient(host.CellOnScreen(0, StringTable.Get(2855)));
+                Assert.Contains(Field<DXMenuItem>(host.Panel, "sortAscMenuItem"), RightClick(host.Grid, host.Surface, rowPoint));
             });
         }
 
@@ -151,6 +167,20 @@ namespace App.Grids.Tests
                     Func<int, Color> marker = rowIndex => bitmap.GetPixel(1, host.Surface.GetRowDisplayRectangle(rowIndex, false).Bottom - 2);
                     Assert.Equal(Color.Red.ToArgb(), marker(1).ToArgb());
                     Assert.NotEqual(Color.Red.ToArgb(), marker(0).ToArgb());
+                }
+
+                // Scrolled down, a row's visible index passes the count of the rows on screen.
+                for (int file = 0; file < 15; file++)
+                    host.AddFile(PdfDocumentTests.MakePdf("more"));
+                int last = host.Surface.RowCount - 1;
+                host.Grid.FocusedRowHandle = last;
+                host.Surface.FirstDisplayedScrollingRowIndex = last;
+                Assert.True(host.Surface.DisplayedRowCount(true) <= last);
+                using (Bitmap bitmap = new Bitmap(host.Surface.Width, host.Surface.Height))
+                {
+                    host.Surface.DrawToBitmap(bitmap, new Rectangle(Point.Empty, bitmap.Size));
+                    Rectangle lastRow = host.Surface.GetRowDisplayRectangle(last, false);
+                    Assert.Equal(SystemColors.Highlight.ToArgb(), bitmap.GetPixel(lastRow.Right - 3, lastRow.Bottom - 3).ToArgb());
                 }
             });
         }

@@ -117,6 +117,9 @@ namespace App.Grids.Tests
                 Assert.Equal(0, view.RowCount);
                 search.Text = string.Empty;
                 Assert.Equal(before + 2, view.RowCount);
+                DataGridView surface = (DataGridView)view.GridControl.Controls[0];
+                Rectangle firstRow = surface.GetCellDisplayRectangle(0, 0, false);
+                Assert.Contains(Field<DevExpress.Utils.Menu.DXMenuItem>(page, "groupByMenuItem"), FileManagerTests.RightClick(view, surface, new Point(firstRow.X + 5, firstRow.Y + 5)));
 
                 string target = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".txt");
                 System.Windows.Forms.Timer answer = new System.Windows.Forms.Timer { Interval = 200 };

@@ -115,6 +115,10 @@ namespace App.Grids.Tests
                 Assert.Equal(new[] { "one", "three" }, view.Documents.Select(ShownText));
                 Assert.Equal("three", ShownText(view.ActiveDocument));
                 Assert.Equal(1, closed);
+                bool veto = true;
+                application.BeforeDocumentClose += (sender, e) => { e.Cancel = veto; veto = false; };
+                Assert.False(view.Controller.Close(view.ActiveDocument));
+                Assert.Same(((PdfViewerForm)view.ActiveDocument.Control).Ribbon, application.ShellForm.Ribbon.MergedRibbon);
 
                 BaseDocument modified = view.AddDocument(new ModifiedOperation());
                 Func<string> prompt = AnswerNextDialog(application.ShellForm, DialogResult.Cancel);
