@@ -110,9 +110,8 @@ namespace App.Grids
         }
         private void OnPopupMenuShowing(object sender, PopupMenuShowingEventArgs e)
         {
-            if (e.MenuType == GridMenuType.Column)
+            if (e.MenuType == GridMenuType.Column || e.Menu == null)
                 e.Menu = new GridViewMenu(e.HitInfo.View);
-            e.Menu ??= new GridViewMenu(e.HitInfo.View);
             if (sortAscMenuItem.Visible)
             {
                 sortAscMenuItem.BeginGroup = e.Menu.Items.Count > 0;

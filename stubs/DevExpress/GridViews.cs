@@ -646,8 +646,10 @@ namespace DevExpress.XtraGrid.Views.Grid.ViewInfo
         public GridRowInfo GetInfoByHandle(int rowHandle)
         {
             DataGridView surface = view.GridControl?.Surface;
-            int first = surface != null && surface.RowCount > 0 ? surface.FirstDisplayedScrollingRowIndex : 0;
-            if (surface == null || !view.IsDataRow(rowHandle) || rowHandle < first || rowHandle >= first + surface.DisplayedRowCount(true))
+            if (surface == null || surface.RowCount == 0 || !view.IsDataRow(rowHandle))
+                return null;
+            int first = surface.FirstDisplayedScrollingRowIndex;
+            if (rowHandle < first || rowHandle >= first + surface.DisplayedRowCount(true))
                 return null;
             Rectangle bounds = surface.GetRowDisplayRectangle(rowHandle, false);
             AppearanceObject appearance = view.GetRowCellAppearance(rowHandle, null);
