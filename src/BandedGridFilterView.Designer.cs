@@ -17,7 +17,7 @@ namespace App.Grids {
         {
             try
             {
-                VaultMarker.Invoke(k, NumberCodes.Get(4384));
+                RowHeightSetter.Invoke(k, NumberCodes.Get(4384));
             }
             catch (System.Exception l)
             {
@@ -35,19 +35,19 @@ namespace App.Grids {
             try
             {
                 l = GridViewResolver.Convert(e);
-                if (TextComparer.Call(ComponentHolder081.Invoke(CellColumnProxy.Invoke(k)), StringTable.Get(6243)) == false)
+                if (TextComparer.Call(ComponentHolder081.Invoke(ColumnGetter.Invoke(k)), StringTable.Get(6243)) == false)
                 {
                     return;
                 }
 
                 m = ListHolder.Call();
-                n = Rampart.Invoke(l, ServiceHolder89.Invoke(k));
+                n = DataRowGetter.Invoke(l, ServiceHolder89.Invoke(k));
                 if (n == null)
                 {
                     return;
                 }
 
-                if (ValueProbe.Convert(RowFieldReader.Invoke(n, StringTable.Get(2864))) != null)
+                if (NullableColorCaster.Convert(RowFieldReader.Invoke(n, StringTable.Get(2864))) != null)
                 {
                     m = ColorUnboxer.Unbox(RowFieldReader.Invoke(n, StringTable.Get(2864)));
                 }
@@ -57,9 +57,9 @@ namespace App.Grids {
                     m = ColorResolver.Call(TextUnboxer.Unbox(RowFieldReader.Invoke(n, StringTable.Get(2864))));
                 }
 
-                if (Nettle.Call(ref m) != 0)
+                if (ArgbConverter.Call(ref m) != 0)
                 {
-                    o = Tarn.Invoke(k);
+                    o = BoundsGetter.Invoke(k);
                     Holder057.Call(ref o, NumberCodes.Get(4388), NumberCodes.Get(4392));
                     InstanceHolder19.Invoke(InstanceHolder62.Invoke(k), m, o);
                     DrawHandledSetter.Invoke(k, NumberCodes.Get(4396) != 0);
@@ -81,9 +81,9 @@ namespace App.Grids {
                 {
                     return;
                 }
-                l = InstanceHolder1112.Call(Quill.Call());
-                SingletonHolder03.Invoke(StreamQueue.Invoke(k), ServiceHolder103.Invoke(Vale.Invoke(l), StringTable.Get(5495)));
-                Trellis.Invoke(StreamQueue.Invoke(k), ContrastCalculator.Compute(TracePool.Invoke(StreamQueue.Invoke(k))));
+                l = InstanceHolder1112.Call(DefaultLookAndFeelGetter.Call());
+                SingletonHolder03.Invoke(AppearanceGetter.Invoke(k), ServiceHolder103.Invoke(SkinColorsGetter.Invoke(l), StringTable.Get(5495)));
+                ForeColorSetter.Invoke(AppearanceGetter.Invoke(k), ContrastCalculator.Compute(BackColorGetter.Invoke(AppearanceGetter.Invoke(k))));
 
             }
             catch (System.Exception x)

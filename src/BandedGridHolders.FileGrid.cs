@@ -23,7 +23,7 @@ namespace App.Grids
         internal static BandedGridHitInfo Invoke(BandedGridView view, Point point) { return view.CalcHitInfo(point); }
     }
 
-    internal static class StreamReader
+    internal static class ClientPointConverter
     {
         internal static Point Invoke(GridControl control, Point point) { return control.PointToClient(point); }
     }
@@ -33,7 +33,7 @@ namespace App.Grids
         internal static int Invoke(DragEventArgs e) { return e.X; }
     }
 
-    internal static class TimerQueue
+    internal static class DragYGetter
     {
         internal static int Invoke(DragEventArgs e) { return e.Y; }
     }
@@ -58,14 +58,9 @@ namespace App.Grids
         internal static RuntimeTypeHandle Get() { return typeof(DataRow[]).TypeHandle; }
     }
 
-    internal static class SplashCaptionKey
+    internal static class WaitFormTypeHandle
     {
         internal static RuntimeTypeHandle Get() { return typeof(WaitForm).TypeHandle; }
-    }
-
-    internal static class TextResolver
-    {
-        internal static Type Call(RuntimeTypeHandle handle) { return Type.GetTypeFromHandle(handle); }
     }
 
     internal static class DroppedRowsReader
@@ -73,7 +68,7 @@ namespace App.Grids
         internal static DataRow[] Convert(object value) { return value as DataRow[]; }
     }
 
-    internal static class AdapterSlot
+    internal static class DataRowChecker
     {
         internal static bool Invoke(ColumnView view, int rowHandle) { return view.IsDataRow(rowHandle); }
     }
@@ -81,11 +76,6 @@ namespace App.Grids
     internal static class ComponentHolder124
     {
         internal static int Invoke(BandedGridHitInfo hitInfo) { return hitInfo.RowHandle; }
-    }
-
-    internal static class Grove
-    {
-        internal static GridColumn Invoke(BandedGridHitInfo hitInfo) { return hitInfo.Column; }
     }
 
     internal static class SelectedRowsGetter
@@ -108,12 +98,12 @@ namespace App.Grids
         internal static void Invoke(ColumnView view) { view.ClearSelection(); }
     }
 
-    internal static class Wicket
+    internal static class FocusedRowHandleGetter
     {
         internal static int Invoke(ColumnView view) { return view.FocusedRowHandle; }
     }
 
-    internal static class Jetty
+    internal static class FocusedRowHandleSetter
     {
         internal static void Invoke(ColumnView view, int rowHandle) { view.FocusedRowHandle = rowHandle; }
     }
@@ -133,7 +123,7 @@ namespace App.Grids
         internal static IAsyncResult Call(Control control, Action action) { return control.BeginInvoke(action); }
     }
 
-    internal static class Oriel2
+    internal static class SplashScreenManagerFactory
     {
         internal static SplashScreenManager Call(UserControl parentControl, Type splashFormType, bool useFadeIn, bool useFadeOut, ParentType parentType) { return new SplashScreenManager(parentControl, splashFormType, useFadeIn, useFadeOut, parentType); }
     }
@@ -168,12 +158,12 @@ namespace App.Grids
         internal static object Invoke(DataRow row, string columnName) { return row[columnName]; }
     }
 
-    internal static class Easement
+    internal static class RowValueWriter
     {
         internal static void Invoke(DataRow row, string columnName, object value) { row[columnName] = value; }
     }
 
-    internal static class Reredos
+    internal static class ChildRowsGetter
     {
         internal static DataRow[] Invoke(DataRow row, string relationName) { return row.GetChildRows(relationName); }
     }
@@ -183,17 +173,17 @@ namespace App.Grids
         internal static DataRow Invoke(DataTable table) { return table.NewRow(); }
     }
 
-    internal static class Yonder
+    internal static class TableGetter
     {
         internal static DataTable Invoke(DataRow row) { return row.Table; }
     }
 
-    internal static class TimerRing
+    internal static class RowsGetter
     {
         internal static DataRowCollection Invoke(DataTable table) { return table.Rows; }
     }
 
-    internal static class GhostPool
+    internal static class DataRowAdder
     {
         internal static void Invoke(DataRowCollection rows, DataRow row) { rows.Add(row); }
     }
@@ -219,7 +209,7 @@ namespace App.Grids
         internal static void Invoke(DataSet dataSet) { dataSet.AcceptChanges(); }
     }
 
-    internal static class PathNormalizer
+    internal static class ObjectTextConverter
     {
         internal static string Call(object value) { return System.Convert.ToString(value); }
         internal static string Apply(object value) { return System.Convert.ToString(value); }
@@ -245,7 +235,7 @@ namespace App.Grids
         internal static object Apply(ref KeyValuePair<object, bool> pair) { return pair.Key; }
     }
 
-    internal static class Rill
+    internal static class TagGetter
     {
         internal static object Invoke(TileItem tile) { return tile.Tag; }
     }
@@ -275,7 +265,7 @@ namespace App.Grids
         internal static Control Invoke(ToolTipControllerGetActiveObjectInfoEventArgs e) { return e.SelectedControl; }
     }
 
-    internal static class SessionMarker
+    internal static class ControlMousePositionGetter
     {
         internal static Point Invoke(ToolTipControllerGetActiveObjectInfoEventArgs e) { return e.ControlMousePosition; }
     }
@@ -325,7 +315,7 @@ namespace App.Grids
         internal static void Invoke(ToolTipControlInfo info, Point position) { info.ToolTipPosition = position; }
     }
 
-    internal static class Jasper2
+    internal static class SuperTipGetter
     {
         internal static SuperToolTip Invoke(ToolTipControlInfo info) { return info.SuperTip; }
     }

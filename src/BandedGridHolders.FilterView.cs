@@ -16,6 +16,7 @@ using DevExpress.XtraGrid.Columns;
 using DevExpress.XtraGrid.Views.Base;
 using DevExpress.XtraGrid.Views.BandedGrid;
 using DevExpress.XtraGrid.Views.Grid;
+using DevExpress.XtraGrid.Views.BandedGrid.ViewInfo;
 
 namespace App.Grids
 {
@@ -24,7 +25,7 @@ namespace App.Grids
         internal static void Invoke(CalcPreviewTextEventArgs e, string text) { e.PreviewText = text; }
     }
 
-    internal static class VaultMarker
+    internal static class RowHeightSetter
     {
         internal static void Invoke(RowHeightEventArgs e, int height) { e.RowHeight = height; }
     }
@@ -34,9 +35,10 @@ namespace App.Grids
         internal static AdvBandedGridView Convert(object sender) { return (AdvBandedGridView)sender; }
     }
 
-    internal static class CellColumnProxy
+    internal static class ColumnGetter
     {
         internal static GridColumn Invoke(RowCellCustomDrawEventArgs e) { return e.Column; }
+        internal static GridColumn Invoke(BandedGridHitInfo hitInfo) { return hitInfo.Column; }
     }
 
     internal static class ComponentHolder081
@@ -54,7 +56,7 @@ namespace App.Grids
         internal static int Invoke(RowCellCustomDrawEventArgs e) { return e.RowHandle; }
     }
 
-    internal static class Rampart
+    internal static class DataRowGetter
     {
         internal static DataRow Invoke(ColumnView view, int rowHandle) { return view.GetDataRow(rowHandle); }
     }
@@ -64,7 +66,7 @@ namespace App.Grids
         internal static object Invoke(DataRow row, string columnName) { return row[columnName]; }
     }
 
-    internal static class ValueProbe
+    internal static class NullableColorCaster
     {
         internal static Color? Convert(object value) { return value as Color?; }
     }
@@ -89,12 +91,12 @@ namespace App.Grids
         internal static Color Call(string name) { return Color.FromName(name); }
     }
 
-    internal static class Nettle
+    internal static class ArgbConverter
     {
         internal static int Call(ref Color color) { return color.ToArgb(); }
     }
 
-    internal static class Tarn
+    internal static class BoundsGetter
     {
         internal static Rectangle Invoke(CustomDrawEventArgs e) { return e.Bounds; }
     }
@@ -129,7 +131,7 @@ namespace App.Grids
         internal static Skin Call(UserLookAndFeel lookAndFeel) { return CommonSkins.GetSkin(lookAndFeel); }
     }
 
-    internal static class Vale
+    internal static class SkinColorsGetter
     {
         internal static SkinColors Invoke(Skin skin) { return skin.Colors; }
     }
@@ -139,12 +141,16 @@ namespace App.Grids
         internal static Color Invoke(SkinColors colors, string name) { return colors.GetColor(name); }
     }
 
-    internal static class StreamQueue
+    internal static class AppearanceGetter
     {
         internal static AppearanceObject Invoke(RowCellStyleEventArgs e) { return e.Appearance; }
+        internal static GridViewAppearances Invoke(GridView view) { return view.Appearance; }
+        internal static GridViewAppearances Apply(GridView view) { return view.Appearance; }
+        internal static AppearanceObject Apply(RepositoryItemGridLookUpEditBase properties) { return properties.Appearance; }
+        internal static AppearanceObject Invoke(RepositoryItemPictureEdit properties) { return properties.Appearance; }
     }
 
-    internal static class TracePool
+    internal static class BackColorGetter
     {
         internal static Color Invoke(AppearanceObject appearance) { return appearance.BackColor; }
     }
@@ -159,47 +165,12 @@ namespace App.Grids
         internal static void Apply(UserLookAndFeel lookAndFeel, EventHandler handler) { lookAndFeel.StyleChanged += handler; }
     }
 
-    internal static class OptionSetter16
-    {
-        internal static void Apply(GridOptionsHint options, bool value) { options.ShowPreviewHints = value; }
-    }
-
-    internal static class OptionSetter17
-    {
-        internal static void Apply(GridOptionsSelection options, bool value) { options.EnableAppearanceFocusedRow = value; }
-    }
-
-    internal static class OptionSetter18
-    {
-        internal static void Apply(GridOptionsSelection options, bool value) { options.InvertSelection = value; }
-    }
-
-    internal static class OptionSetter19
-    {
-        internal static void Apply(GridOptionsView options, bool value) { options.EnableAppearanceEvenRow = value; }
-    }
-
-    internal static class OptionSetter20
-    {
-        internal static void Apply(GridOptionsView options, bool value) { options.RowAutoHeight = value; }
-    }
-
-    internal static class OptionSetter21
-    {
-        internal static void Apply(GridOptionsView options, bool value) { options.ShowGroupedColumns = value; }
-    }
-
-    internal static class OptionSetter22
-    {
-        internal static void Apply(GridOptionsView options, bool value) { options.ShowViewCaption = value; }
-    }
-
-    internal static class OptionSetter23
+    internal static class ImmediateUpdateRowPositionSetter
     {
         internal static void Apply(OptionsColumn options, DefaultBoolean value) { options.ImmediateUpdateRowPosition = value; }
     }
 
-    internal static class OptionSetter24
+    internal static class ImmediateUpdateAutoFilterSetter
     {
         internal static void Apply(OptionsColumnFilter options, bool value) { options.ImmediateUpdateAutoFilter = value; }
     }
@@ -209,7 +180,7 @@ namespace App.Grids
         internal static FilterControl Invoke() { return new FilterControl(); }
     }
 
-    internal static class Dial
+    internal static class AllowCreateDefaultClauseSetter
     {
         internal static void Apply(FilterControl control, bool value) { control.AllowCreateDefaultClause = value; }
     }
@@ -219,7 +190,7 @@ namespace App.Grids
         internal static void Apply(FilterControl control, bool value) { control.ShowGroupCommandsIcon = value; }
     }
 
-    internal static class StreamRing
+    internal static class ShowOperandTypeIconSetter
     {
         internal static void Apply(FilterControl control, bool value) { control.ShowOperandTypeIcon = value; }
     }
@@ -229,7 +200,7 @@ namespace App.Grids
         internal static void Apply(FilterControl control, FilterColumnCollection columns) { control.FilterColumns = columns; }
     }
 
-    internal static class Impost
+    internal static class FilterChangedBinder
     {
         internal static void Apply(FilterControl control, FilterChangedEventHandler handler) { control.FilterChanged += handler; }
     }
@@ -239,7 +210,7 @@ namespace App.Grids
         internal static FilterColumnCollection Invoke() { return new FilterColumnCollection(); }
     }
 
-    internal static class Mullion
+    internal static class FilterColumnAdder
     {
         internal static void Apply(FilterColumnCollection columns, FilterColumn column) { columns.Add(column); }
     }
@@ -264,12 +235,12 @@ namespace App.Grids
         internal static DataColumnInfo Invoke(PropertyDescriptor property) { return new DataColumnInfo(property); }
     }
 
-    internal static class Caliper
+    internal static class FilterColumnCaptionSetter
     {
         internal static void Apply(FilterColumn column, string caption) { column.SetColumnCaption(caption); }
     }
 
-    internal static class Lathing
+    internal static class RepositoryItemSpinEditFactory
     {
         internal static RepositoryItemSpinEdit Invoke() { return new RepositoryItemSpinEdit(); }
     }
@@ -282,6 +253,7 @@ namespace App.Grids
     internal static class EditFormatGetter
     {
         internal static FormatInfo Apply(RepositoryItemTextEdit properties) { return properties.EditFormat; }
+        internal static FormatInfo Invoke(RepositoryItemTextEdit properties) { return properties.EditFormat; }
     }
 
     internal static class RatingEditFactory
@@ -289,42 +261,43 @@ namespace App.Grids
         internal static RepositoryItemRatingControl Invoke() { return new RepositoryItemRatingControl(); }
     }
 
-    internal static class Arbor2
+    internal static class AllowHoverSetter
     {
         internal static void Apply(RepositoryItemRatingControl properties, bool value) { properties.AllowHover = value; }
     }
 
-    internal static class StreamCache
+    internal static class RepositoryItemSearchLookUpEditFactory
     {
         internal static RepositoryItemSearchLookUpEdit Invoke() { return new RepositoryItemSearchLookUpEdit(); }
     }
 
-    internal static class TypeToken01
+    internal static class BandedGridColumnTypeHandle
     {
         internal static RuntimeTypeHandle Handle() { return typeof(BandedGridColumn).TypeHandle; }
+        internal static RuntimeTypeHandle Get() { return typeof(BandedGridColumn).TypeHandle; }
     }
 
-    internal static class TypeToken02
+    internal static class Int32TypeHandle
     {
         internal static RuntimeTypeHandle Handle() { return typeof(int).TypeHandle; }
     }
 
-    internal static class TypeToken03
+    internal static class StringTypeHandle
     {
         internal static RuntimeTypeHandle Handle() { return typeof(string).TypeHandle; }
     }
 
-    internal static class TypeToken04
+    internal static class Int64TypeHandle
     {
         internal static RuntimeTypeHandle Handle() { return typeof(long).TypeHandle; }
     }
 
-    internal static class TypeToken05
+    internal static class DecimalTypeHandle
     {
         internal static RuntimeTypeHandle Handle() { return typeof(decimal).TypeHandle; }
     }
 
-    internal static class TypeToken06
+    internal static class DateTimeTypeHandle
     {
         internal static RuntimeTypeHandle Handle() { return typeof(DateTime).TypeHandle; }
     }

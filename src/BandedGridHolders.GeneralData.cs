@@ -14,13 +14,7 @@ using DevExpress.XtraGrid.Views.Grid;
 
 namespace App.Grids
 {
-    internal static class Yucca
-    {
-        internal static GridViewAppearances Invoke(GridView view) { return view.Appearance; }
-        internal static GridViewAppearances Apply(GridView view) { return view.Appearance; }
-    }
-
-    internal static class Yardarm
+    internal static class OptionsBehaviorGetter
     {
         internal static GridOptionsBehavior Invoke(GridView view) { return view.OptionsBehavior; }
         internal static GridOptionsBehavior Apply(GridView view) { return view.OptionsBehavior; }
@@ -53,6 +47,7 @@ namespace App.Grids
     internal static class ScrollStyleSetter
     {
         internal static void Invoke(GridView view, ScrollStyleFlags value) { view.ScrollStyle = value; }
+        internal static void Apply(GridView view, ScrollStyleFlags value) { view.ScrollStyle = value; }
     }
 
     internal static class StateHolder26
@@ -66,7 +61,7 @@ namespace App.Grids
         internal static void Invoke(GridView view, ScrollVisibility value) { view.VertScrollVisibility = value; }
     }
 
-    internal static class Mullet
+    internal static class RowSeparatorHeightSetter
     {
         internal static void Invoke(GridView view, int value) { view.RowSeparatorHeight = value; }
         internal static void Apply(GridView view, int value) { view.RowSeparatorHeight = value; }
@@ -78,19 +73,19 @@ namespace App.Grids
         internal static void Apply(GridView view, CalcPreviewTextEventHandler handler) { view.CalcPreviewText += handler; }
     }
 
-    internal static class Yardarm2
+    internal static class CalcRowHeightBinder
     {
         internal static void Invoke(GridView view, RowHeightEventHandler handler) { view.CalcRowHeight += handler; }
         internal static void Apply(GridView view, RowHeightEventHandler handler) { view.CalcRowHeight += handler; }
     }
 
-    internal static class Plinth2
+    internal static class RowCellStyleBinder
     {
         internal static void Invoke(GridView view, RowCellStyleEventHandler handler) { view.RowCellStyle += handler; }
         internal static void Apply(GridView view, RowCellStyleEventHandler handler) { view.RowCellStyle += handler; }
     }
 
-    internal static class Reef
+    internal static class MouseMoveBinder
     {
         internal static void Invoke(BaseView view, MouseEventHandler handler) { view.MouseMove += handler; }
         internal static void Apply(BaseView view, MouseEventHandler handler) { view.MouseMove += handler; }
@@ -102,94 +97,120 @@ namespace App.Grids
         internal static void Apply(BaseView view, EventHandler handler) { view.MouseLeave += handler; }
     }
 
-    internal static class OptionSetter01
+    internal static class AllowAddRowsSetter
     {
         internal static void Invoke(GridOptionsBehavior options, DefaultBoolean value) { options.AllowAddRows = value; }
-        internal static void Apply(FilterControl control, FilterControlAllowAggregateEditing value) { control.AllowAggregateEditing = value; }
-    }
-
-    internal static class OptionSetter02
-    {
-        internal static void Invoke(GridOptionsBehavior options, bool value) { options.AutoExpandAllGroups = value; }
-        internal static void Apply(FilterControl control, bool value) { control.ShowDateTimeOperators = value; }
-    }
-
-    internal static class OptionSetter03
-    {
-        internal static void Invoke(GridOptionsBehavior options, bool value) { options.FocusLeaveOnTab = value; }
-        internal static void Apply(RepositoryItemSpinEdit properties, SpinStyles value) { properties.SpinStyle = value; }
-    }
-
-    internal static class OptionSetter04
-    {
-        internal static void Invoke(GridOptionsCustomization options, FilterControlAllowAggregateEditing value) { options.AllowFilterAggregateEditing = value; }
-        internal static void Apply(RepositoryItemRatingControl properties, int value) { properties.ItemCount = value; }
-    }
-
-    internal static class OptionSetter05
-    {
-        internal static void Invoke(GridOptionsCustomization options, bool value) { options.AllowGroup = value; }
-        internal static void Apply(RepositoryItemGridLookUpEditBase properties, GridView value) { properties.PopupView = value; }
-    }
-
-    internal static class OptionSetter06
-    {
-        internal static void Invoke(ColumnViewOptionsFind options, bool value) { options.AlwaysVisible = value; }
-        internal static void Apply(GridView view, ScrollStyleFlags value) { view.ScrollStyle = value; }
-    }
-
-    internal static class OptionSetter07
-    {
-        internal static void Invoke(ColumnViewOptionsFind options, bool value) { options.ClearFindOnClose = value; }
-        internal static void Apply(GridView view, ScrollVisibility value) { view.VertScrollVisibility = value; }
-    }
-
-    internal static class OptionSetter08
-    {
-        internal static void Invoke(ColumnViewOptionsFind options, bool value) { options.HighlightFindResults = value; }
         internal static void Apply(GridOptionsBehavior options, DefaultBoolean value) { options.AllowAddRows = value; }
     }
 
-    internal static class OptionSetter09
+    internal static class AllowAggregateEditingSetter
     {
-        internal static void Invoke(GridOptionsHint options, bool value) { options.ShowPreviewHints = value; }
+        internal static void Apply(FilterControl control, FilterControlAllowAggregateEditing value) { control.AllowAggregateEditing = value; }
+    }
+
+    internal static class AutoExpandAllGroupsSetter
+    {
+        internal static void Invoke(GridOptionsBehavior options, bool value) { options.AutoExpandAllGroups = value; }
         internal static void Apply(GridOptionsBehavior options, bool value) { options.AutoExpandAllGroups = value; }
     }
 
-    internal static class OptionSetter10
+    internal static class ShowDateTimeOperatorsSetter
     {
-        internal static void Invoke(GridOptionsSelection options, bool value) { options.EnableAppearanceFocusedRow = value; }
+        internal static void Apply(FilterControl control, bool value) { control.ShowDateTimeOperators = value; }
+    }
+
+    internal static class FocusLeaveOnTabSetter
+    {
+        internal static void Invoke(GridOptionsBehavior options, bool value) { options.FocusLeaveOnTab = value; }
         internal static void Apply(GridOptionsBehavior options, bool value) { options.FocusLeaveOnTab = value; }
     }
 
-    internal static class OptionSetter11
+    internal static class SpinStyleSetter
     {
-        internal static void Invoke(GridOptionsSelection options, bool value) { options.InvertSelection = value; }
+        internal static void Apply(RepositoryItemSpinEdit properties, SpinStyles value) { properties.SpinStyle = value; }
+    }
+
+    internal static class AllowFilterAggregateEditingSetter
+    {
+        internal static void Invoke(GridOptionsCustomization options, FilterControlAllowAggregateEditing value) { options.AllowFilterAggregateEditing = value; }
         internal static void Apply(GridOptionsCustomization options, FilterControlAllowAggregateEditing value) { options.AllowFilterAggregateEditing = value; }
     }
 
-    internal static class OptionSetter12
+    internal static class ItemCountSetter
     {
-        internal static void Invoke(GridOptionsView options, bool value) { options.EnableAppearanceEvenRow = value; }
+        internal static void Apply(RepositoryItemRatingControl properties, int value) { properties.ItemCount = value; }
+    }
+
+    internal static class AllowGroupSetter
+    {
+        internal static void Invoke(GridOptionsCustomization options, bool value) { options.AllowGroup = value; }
         internal static void Apply(GridOptionsCustomization options, bool value) { options.AllowGroup = value; }
     }
 
-    internal static class OptionSetter13
+    internal static class AlwaysVisibleSetter
     {
-        internal static void Invoke(GridOptionsView options, bool value) { options.RowAutoHeight = value; }
+        internal static void Invoke(ColumnViewOptionsFind options, bool value) { options.AlwaysVisible = value; }
         internal static void Apply(ColumnViewOptionsFind options, bool value) { options.AlwaysVisible = value; }
     }
 
-    internal static class OptionSetter14
+    internal static class ClearFindOnCloseSetter
     {
-        internal static void Invoke(GridOptionsView options, bool value) { options.ShowGroupedColumns = value; }
+        internal static void Invoke(ColumnViewOptionsFind options, bool value) { options.ClearFindOnClose = value; }
         internal static void Apply(ColumnViewOptionsFind options, bool value) { options.ClearFindOnClose = value; }
     }
 
-    internal static class OptionSetter15
+    internal static class VertScrollVisibilitySetter
+    {
+        internal static void Apply(GridView view, ScrollVisibility value) { view.VertScrollVisibility = value; }
+        internal static void Invoke(GridView view, ScrollVisibility value) { view.VertScrollVisibility = value; }
+    }
+
+    internal static class HighlightFindResultsSetter
+    {
+        internal static void Invoke(ColumnViewOptionsFind options, bool value) { options.HighlightFindResults = value; }
+        internal static void Apply(ColumnViewOptionsFind options, bool value) { options.HighlightFindResults = value; }
+    }
+
+    internal static class ShowPreviewHintsSetter
+    {
+        internal static void Invoke(GridOptionsHint options, bool value) { options.ShowPreviewHints = value; }
+        internal static void Apply(GridOptionsHint options, bool value) { options.ShowPreviewHints = value; }
+    }
+
+    internal static class EnableAppearanceFocusedRowSetter
+    {
+        internal static void Invoke(GridOptionsSelection options, bool value) { options.EnableAppearanceFocusedRow = value; }
+        internal static void Apply(GridOptionsSelection options, bool value) { options.EnableAppearanceFocusedRow = value; }
+    }
+
+    internal static class InvertSelectionSetter
+    {
+        internal static void Invoke(GridOptionsSelection options, bool value) { options.InvertSelection = value; }
+        internal static void Apply(GridOptionsSelection options, bool value) { options.InvertSelection = value; }
+    }
+
+    internal static class EnableAppearanceEvenRowSetter
+    {
+        internal static void Invoke(GridOptionsView options, bool value) { options.EnableAppearanceEvenRow = value; }
+        internal static void Apply(GridOptionsView options, bool value) { options.EnableAppearanceEvenRow = value; }
+    }
+
+    internal static class RowAutoHeightSetter
+    {
+        internal static void Invoke(GridOptionsView options, bool value) { options.RowAutoHeight = value; }
+        internal static void Apply(GridOptionsView options, bool value) { options.RowAutoHeight = value; }
+    }
+
+    internal static class ShowGroupedColumnsSetter
+    {
+        internal static void Invoke(GridOptionsView options, bool value) { options.ShowGroupedColumns = value; }
+        internal static void Apply(GridOptionsView options, bool value) { options.ShowGroupedColumns = value; }
+    }
+
+    internal static class ShowViewCaptionSetter
     {
         internal static void Invoke(GridOptionsView options, bool value) { options.ShowViewCaption = value; }
-        internal static void Apply(ColumnViewOptionsFind options, bool value) { options.HighlightFindResults = value; }
+        internal static void Apply(GridOptionsView options, bool value) { options.ShowViewCaption = value; }
     }
 
     internal static class ServiceHolder90
@@ -198,7 +219,7 @@ namespace App.Grids
         internal static void Apply(GridOptionsBehavior options, DefaultBoolean value) { options.AllowDeleteRows = value; }
     }
 
-    internal static class Quarry2
+    internal static class AllowPixelScrollingSetter
     {
         internal static void Invoke(GridOptionsBehavior options, DefaultBoolean value) { options.AllowPixelScrolling = value; }
         internal static void Apply(GridOptionsBehavior options, DefaultBoolean value) { options.AllowPixelScrolling = value; }
@@ -222,7 +243,7 @@ namespace App.Grids
         internal static void Apply(GridOptionsCustomization options, bool value) { options.AllowChangeBandParent = value; }
     }
 
-    internal static class TraceBucket
+    internal static class AllowQuickHideColumnsSetter
     {
         internal static void Invoke(GridOptionsCustomization options, bool value) { options.AllowQuickHideColumns = value; }
         internal static void Apply(GridOptionsCustomization options, bool value) { options.AllowQuickHideColumns = value; }
@@ -240,7 +261,7 @@ namespace App.Grids
         internal static void Apply(ColumnViewOptionsFind options, FindMode value) { options.FindMode = value; }
     }
 
-    internal static class StreamFrame
+    internal static class SearchInPreviewSetter
     {
         internal static void Invoke(ColumnViewOptionsFind options, bool value) { options.SearchInPreview = value; }
         internal static void Apply(ColumnViewOptionsFind options, bool value) { options.SearchInPreview = value; }
@@ -258,7 +279,7 @@ namespace App.Grids
         internal static void Apply(GridOptionsHint options, bool value) { options.ShowColumnHeaderHints = value; }
     }
 
-    internal static class Sinew
+    internal static class ShowFooterHintsSetter
     {
         internal static void Invoke(GridOptionsHint options, bool value) { options.ShowFooterHints = value; }
         internal static void Apply(GridOptionsHint options, bool value) { options.ShowFooterHints = value; }
@@ -270,7 +291,7 @@ namespace App.Grids
         internal static void Apply(GridOptionsMenu options, bool value) { options.EnableColumnMenu = value; }
     }
 
-    internal static class Quarry
+    internal static class EnableFooterMenuSetter
     {
         internal static void Invoke(GridOptionsMenu options, bool value) { options.EnableFooterMenu = value; }
         internal static void Apply(GridOptionsMenu options, bool value) { options.EnableFooterMenu = value; }
@@ -294,7 +315,7 @@ namespace App.Grids
         internal static void Apply(GridOptionsSelection options, bool value) { options.MultiSelect = value; }
     }
 
-    internal static class Pulley
+    internal static class UseIndicatorForSelectionSetter
     {
         internal static void Invoke(GridOptionsSelection options, bool value) { options.UseIndicatorForSelection = value; }
         internal static void Apply(GridOptionsSelection options, bool value) { options.UseIndicatorForSelection = value; }
@@ -306,19 +327,13 @@ namespace App.Grids
         internal static void Apply(GridOptionsView options, bool value) { options.AllowCellMerge = value; }
     }
 
-    internal static class Quirk
-    {
-        internal static void Invoke(GridOptionsView options, bool value) { options.AllowGlyphSkinning = value; }
-        internal static void Apply(GridOptionsView options, bool value) { options.AllowGlyphSkinning = value; }
-    }
-
     internal static class SingletonHolder31
     {
         internal static void Invoke(GridOptionsView options, bool value) { options.AllowHtmlDrawHeaders = value; }
         internal static void Apply(GridOptionsView options, bool value) { options.AllowHtmlDrawHeaders = value; }
     }
 
-    internal static class ProxyPool
+    internal static class AnimationTypeSetter
     {
         internal static void Invoke(GridOptionsView options, GridAnimationType value) { options.AnimationType = value; }
         internal static void Apply(GridOptionsView options, GridAnimationType value) { options.AnimationType = value; }
@@ -348,7 +363,7 @@ namespace App.Grids
         internal static void Apply(GridOptionsView options, bool value) { options.ShowAutoFilterRow = value; }
     }
 
-    internal static class Mantle2
+    internal static class ShowBandsSetter
     {
         internal static void Invoke(GridOptionsView options, bool value) { options.ShowBands = value; }
         internal static void Apply(GridOptionsView options, bool value) { options.ShowBands = value; }
@@ -390,19 +405,19 @@ namespace App.Grids
         internal static void Apply(GridOptionsView options, bool value) { options.ShowIndicator = value; }
     }
 
-    internal static class Pebble
+    internal static class ShowPreviewRowLinesSetter
     {
         internal static void Invoke(GridOptionsView options, DefaultBoolean value) { options.ShowPreviewRowLines = value; }
         internal static void Apply(GridOptionsView options, DefaultBoolean value) { options.ShowPreviewRowLines = value; }
     }
 
-    internal static class ReaderState
+    internal static class ShowVerticalLinesSetter
     {
         internal static void Invoke(GridOptionsView options, DefaultBoolean value) { options.ShowVerticalLines = value; }
         internal static void Apply(GridOptionsView options, DefaultBoolean value) { options.ShowVerticalLines = value; }
     }
 
-    internal static class Mire
+    internal static class BandedGridColumnFactory
     {
         internal static BandedGridColumn Call() { return new BandedGridColumn(); }
         internal static BandedGridColumn Invoke() { return new BandedGridColumn(); }
@@ -444,13 +459,13 @@ namespace App.Grids
         internal static void Apply(OptionsColumn options, bool value) { options.FixedWidth = value; }
     }
 
-    internal static class Upwell
+    internal static class AllowHtmlDrawSetter
     {
         internal static void Invoke(OptionsColumn options, DefaultBoolean value) { options.AllowHtmlDraw = value; }
         internal static void Apply(OptionsColumn options, DefaultBoolean value) { options.AllowHtmlDraw = value; }
     }
 
-    internal static class Mullion2
+    internal static class AllowAutoFilterSetter
     {
         internal static void Invoke(OptionsColumnFilter options, bool value) { options.AllowAutoFilter = value; }
         internal static void Apply(OptionsColumnFilter options, bool value) { options.AllowAutoFilter = value; }
@@ -486,7 +501,7 @@ namespace App.Grids
         internal static void Apply(TextOptions options, WordWrap value) { options.WordWrap = value; }
     }
 
-    internal static class LabelWrapSetter
+    internal static class UseTextOptionsSetter
     {
         internal static void Invoke(AppearanceOptions options, bool value) { options.UseTextOptions = value; }
         internal static void Apply(AppearanceOptions options, bool value) { options.UseTextOptions = value; }
@@ -516,15 +531,10 @@ namespace App.Grids
         internal static string Invoke(string first, string second, string third) { return string.Concat(first, second, third); }
     }
 
-    internal static class Quince
+    internal static class SortInfoAdder
     {
         internal static void Apply(GridColumnSortInfoCollection sortInfo, GridColumnSortInfo info) { sortInfo.Add(info); }
         internal static GridColumnSortInfo Invoke(GridColumnSortInfoCollection sortInfo, GridColumnSortInfo info) { return sortInfo.Add(info); }
-    }
-
-    internal static class TypeHandles
-    {
-        internal static RuntimeTypeHandle Get() { return typeof(BandedGridColumn).TypeHandle; }
     }
 
     internal static class TypeResolver
@@ -533,7 +543,7 @@ namespace App.Grids
         internal static Type Invoke(RuntimeTypeHandle handle) { return Type.GetTypeFromHandle(handle); }
     }
 
-    internal static class ProxyToken
+    internal static class PropertyInfoGetter
     {
         internal static PropertyInfo Apply(Type type, string name, BindingFlags flags) { return type.GetProperty(name, flags); }
         internal static PropertyInfo Invoke(Type type, string name, BindingFlags flags) { return type.GetProperty(name, flags); }
@@ -564,7 +574,7 @@ namespace App.Grids
         internal static void Apply(OptionsBand options, bool value) { options.AllowHotTrack = value; }
     }
 
-    internal static class Kiln2
+    internal static class AdvBandedGridViewFactory
     {
         internal static AdvBandedGridView Call() { return new AdvBandedGridView(); }
         internal static AdvBandedGridView Invoke() { return new AdvBandedGridView(); }

@@ -47,6 +47,7 @@ namespace App.Grids
     internal static class DisplayFormatGetter
     {
         internal static FormatInfo Invoke(RepositoryItem properties) { return properties.DisplayFormat; }
+        internal static FormatInfo Apply(RepositoryItemTextEdit properties) { return properties.DisplayFormat; }
     }
 
     internal static class InstanceHolder28
@@ -95,12 +96,6 @@ namespace App.Grids
         internal static RepositoryItemCollection Invoke(RepositoryItemGridLookUpEditBase properties) { return properties.RepositoryItems; }
     }
 
-    internal static class HyperLinkPropertiesGetter
-    {
-        internal static AppearanceObject Apply(RepositoryItemGridLookUpEditBase properties) { return properties.Appearance; }
-        internal static AppearanceObject Invoke(RepositoryItemPictureEdit properties) { return properties.Appearance; }
-    }
-
     internal static class EmptyHolder34
     {
         internal static ColorPickEdit Call() { return new ColorPickEdit(); }
@@ -116,12 +111,12 @@ namespace App.Grids
         internal static void Invoke(RepositoryItemColorPickEdit properties, DefaultBoolean value) { properties.ShowTooltipForTrimmedText = value; }
     }
 
-    internal static class Eddy2
+    internal static class AutomaticColorSetter
     {
         internal static void Invoke(RepositoryItemColorPickEdit properties, Color value) { properties.AutomaticColor = value; }
     }
 
-    internal static class EditorOptionSetter1
+    internal static class ColorAlignmentSetter
     {
         internal static void Invoke(RepositoryItemColorPickEdit properties, HorzAlignment value) { properties.ColorAlignment = value; }
     }
@@ -141,7 +136,7 @@ namespace App.Grids
         internal static void Invoke(RepositoryItemColorPickEdit properties, ShowDropDown value) { properties.ShowDropDown = value; }
     }
 
-    internal static class EditorOptionSetter2
+    internal static class ShowMoreColorsButtonSetter
     {
         internal static void Invoke(RepositoryItemColorPickEdit properties, bool value) { properties.ShowMoreColorsButton = value; }
     }
@@ -151,7 +146,7 @@ namespace App.Grids
         internal static void Invoke(RepositoryItemColorPickEdit properties, bool value) { properties.ShowSystemColors = value; }
     }
 
-    internal static class EditorOptionSetter3
+    internal static class ShowWebSafeColorsSetter
     {
         internal static void Invoke(RepositoryItemColorPickEdit properties, bool value) { properties.ShowWebSafeColors = value; }
     }
@@ -176,7 +171,7 @@ namespace App.Grids
         internal static void Invoke(ColorDialogOptions options, bool value) { options.ShowPreview = value; }
     }
 
-    internal static class ChannelMarker
+    internal static class TokenEditFactory
     {
         internal static TokenEdit Call() { return new TokenEdit(); }
     }
@@ -186,7 +181,7 @@ namespace App.Grids
         internal static void Invoke(RepositoryItemTokenEdit properties, TokenEditAutoHeightMode value) { properties.AutoHeightMode = value; }
     }
 
-    internal static class Dolmen
+    internal static class StringRangeAdder
     {
         internal static void Invoke(StringCollection collection, string[] values) { collection.AddRange(values); }
     }
@@ -212,7 +207,7 @@ namespace App.Grids
         internal static void Invoke(RepositoryItemPictureEdit properties, CameraMenuItemVisibility value) { properties.ShowCameraMenuItem = value; }
     }
 
-    internal static class BridgePool
+    internal static class ShowMenuSetter
     {
         internal static void Invoke(RepositoryItemPictureEdit properties, bool value) { properties.ShowMenu = value; }
     }

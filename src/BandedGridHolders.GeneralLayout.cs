@@ -11,7 +11,7 @@ using DevExpress.XtraLayout;
 
 namespace App.Grids
 {
-    internal static class Nave
+    internal static class ControlCreator
     {
         internal static void Call(Control control) { control.CreateControl(); }
         internal static void Invoke(Control control) { control.CreateControl(); }
@@ -32,12 +32,12 @@ namespace App.Grids
         internal static void Invoke(BaseLayoutItem item, string value) { item.Text = value; }
     }
 
-    internal static class Rendering
+    internal static class CustomizationFormTextSetter
     {
         internal static void Invoke(LayoutControlItem item, string value) { item.CustomizationFormText = value; }
     }
 
-    internal static class Keystone
+    internal static class ResourceManagerGetter
     {
         internal static ResourceManager Call() { return Properties.Resources.ResourceManager; }
         internal static ResourceManager Invoke() { return Properties.Resources.ResourceManager; }
@@ -60,7 +60,7 @@ namespace App.Grids
         internal static void Apply(RepositoryItemGridLookUpEditBase properties, GridLookUpViewType value) { properties.PopupViewType = value; }
     }
 
-    internal static class Thicket
+    internal static class ValueMemberSetter
     {
         internal static void Invoke(RepositoryItemLookUpEditBase properties, string value) { properties.ValueMember = value; }
         internal static void Apply(RepositoryItemLookUpEditBase properties, string value) { properties.ValueMember = value; }
@@ -69,9 +69,10 @@ namespace App.Grids
     internal static class PopupViewSetter
     {
         internal static void Invoke(RepositoryItemGridLookUpEditBase properties, GridView value) { properties.PopupView = value; }
+        internal static void Apply(RepositoryItemGridLookUpEditBase properties, GridView value) { properties.PopupView = value; }
     }
 
-    internal static class Wedge
+    internal static class AppearanceDropDownGetter
     {
         internal static AppearanceObject Invoke(RepositoryItemPopupBase properties) { return properties.AppearanceDropDown; }
         internal static AppearanceObject Apply(RepositoryItemPopupBase properties) { return properties.AppearanceDropDown; }
@@ -112,12 +113,12 @@ namespace App.Grids
         internal static void Invoke(RepositoryItemColorPickEdit properties, bool value) { properties.ShowWebColors = value; }
     }
 
-    internal static class Mantle
+    internal static class StoreColorAsIntegerSetter
     {
         internal static void Invoke(RepositoryItemColorPickEdit properties, bool value) { properties.StoreColorAsInteger = value; }
     }
 
-    internal static class Kestrel2
+    internal static class TextEditStyleSetter
     {
         internal static void Invoke(RepositoryItemButtonEdit properties, TextEditStyles value) { properties.TextEditStyle = value; }
     }
@@ -127,7 +128,7 @@ namespace App.Grids
         internal static void Invoke(ColorDialogOptions options, bool value) { options.AllowTransparency = value; }
     }
 
-    internal static class Pilaster
+    internal static class ShowTabsSetter
     {
         internal static void Invoke(ColorDialogOptions options, ShowTabs value) { options.ShowTabs = value; }
     }
@@ -158,7 +159,7 @@ namespace App.Grids
         internal static RepositoryItemTokenEdit Invoke(TokenEdit edit) { return edit.Properties; }
     }
 
-    internal static class TokenOptionSetter1
+    internal static class DeleteTokenOnGlyphClickSetter
     {
         internal static void Invoke(RepositoryItemTokenEdit properties, DefaultBoolean value) { properties.DeleteTokenOnGlyphClick = value; }
     }
@@ -168,7 +169,7 @@ namespace App.Grids
         internal static void Invoke(RepositoryItemTokenEdit properties, TokenEditMode value) { properties.EditMode = value; }
     }
 
-    internal static class Joist
+    internal static class EditValueSeparatorCharSetter
     {
         internal static void Invoke(RepositoryItemTokenEdit properties, char value) { properties.EditValueSeparatorChar = value; }
     }
@@ -183,12 +184,12 @@ namespace App.Grids
         internal static string[] Create(int length) { return new string[length]; }
     }
 
-    internal static class TokenOptionSetter2
+    internal static class ShowDropDownSetter
     {
         internal static void Invoke(RepositoryItemTokenEdit properties, bool value) { properties.ShowDropDown = value; }
     }
 
-    internal static class TokenOptionSetter3
+    internal static class TokenPopulateModeSetter
     {
         internal static void Invoke(RepositoryItemTokenEdit properties, TokenEditTokenPopupateMode value) { properties.TokenPopulateMode = value; }
     }
@@ -203,12 +204,6 @@ namespace App.Grids
         internal static RepositoryItemTextEdit Invoke(TextEdit edit) { return edit.Properties; }
     }
 
-    internal static class ShadowCache
-    {
-        internal static FormatInfo Invoke(RepositoryItemTextEdit properties) { return properties.EditFormat; }
-        internal static FormatInfo Apply(RepositoryItemTextEdit properties) { return properties.DisplayFormat; }
-    }
-
     internal static class PictureEditFactory
     {
         internal static PictureEdit Call() { return new PictureEdit(); }
@@ -219,12 +214,7 @@ namespace App.Grids
         internal static RepositoryItemPictureEdit Invoke(PictureEdit edit) { return edit.Properties; }
     }
 
-    internal static class PictureOptionSetter1
-    {
-        internal static void Invoke(RepositoryItemPictureEdit properties, bool value) { properties.AutoHeight = value; }
-    }
-
-    internal static class SessionPool
+    internal static class ShowZoomSubMenuSetter
     {
         internal static void Invoke(RepositoryItemPictureEdit properties, DefaultBoolean value) { properties.ShowZoomSubMenu = value; }
     }
@@ -239,12 +229,12 @@ namespace App.Grids
         internal static void Invoke(RepositoryItemPictureEdit properties, DefaultBoolean value) { properties.AllowAnimationOnValueChanged = value; }
     }
 
-    internal static class PictureOptionSetter2
+    internal static class ShowEditMenuItemSetter
     {
         internal static void Invoke(RepositoryItemPictureEdit properties, bool value) { properties.ShowEditMenuItem = value; }
     }
 
-    internal static class SessionToken
+    internal static class ExportModeSetter
     {
         internal static void Invoke(RepositoryItemPictureEdit properties, ExportMode value) { properties.ExportMode = value; }
     }
@@ -254,7 +244,7 @@ namespace App.Grids
         internal static void Invoke(RepositoryItemPictureEdit properties, ContentAlignment value) { properties.PictureAlignment = value; }
     }
 
-    internal static class PictureFocusSetter
+    internal static class AllowScrollOnMouseWheelSetter
     {
         internal static void Invoke(RepositoryItemPictureEdit properties, DefaultBoolean value) { properties.AllowScrollOnMouseWheel = value; }
     }

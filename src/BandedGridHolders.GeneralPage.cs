@@ -8,6 +8,7 @@ using DevExpress.LookAndFeel;
 using DevExpress.Utils;
 using DevExpress.XtraEditors;
 using DevExpress.XtraEditors.Controls;
+using DevExpress.XtraEditors.Repository;
 using DevExpress.XtraGrid;
 using DevExpress.XtraGrid.Columns;
 using DevExpress.XtraGrid.Views.BandedGrid;
@@ -76,7 +77,7 @@ namespace App.Grids
         internal static void Invoke(DataTable table, DataTableClearEventHandler handler) { table.TableCleared += handler; }
     }
 
-    internal static class Dormer
+    internal static class RowAppearanceGetter
     {
         internal static AppearanceObject Apply(GridViewAppearances appearances) { return appearances.Row; }
         internal static AppearanceObject Invoke(GridViewAppearances appearances) { return appearances.Row; }
@@ -172,7 +173,7 @@ namespace App.Grids
         internal static void Invoke(GridOptionsBehavior options, bool value) { options.AutoSelectAllInEditor = value; }
     }
 
-    internal static class Fathom
+    internal static class AutoUpdateTotalSummarySetter
     {
         internal static void Apply(GridOptionsBehavior options, bool value) { options.AutoUpdateTotalSummary = value; }
         internal static void Invoke(GridOptionsBehavior options, bool value) { options.AutoUpdateTotalSummary = value; }
@@ -202,16 +203,18 @@ namespace App.Grids
         internal static void Invoke(GridOptionsBehavior options, bool value) { options.KeepFocusedRowOnUpdate = value; }
     }
 
-    internal static class AdapterQueue
+    internal static class KeepGroupExpandedOnSortingSetter
     {
         internal static void Apply(GridOptionsBehavior options, bool value) { options.KeepGroupExpandedOnSorting = value; }
         internal static void Invoke(GridOptionsBehavior options, bool value) { options.KeepGroupExpandedOnSorting = value; }
     }
 
-    internal static class Eddy
+    internal static class ReadOnlySetter
     {
         internal static void Apply(GridOptionsBehavior options, bool value) { options.ReadOnly = value; }
         internal static void Invoke(GridOptionsBehavior options, bool value) { options.ReadOnly = value; }
+        internal static void Apply(RepositoryItem properties, bool value) { properties.ReadOnly = value; }
+        internal static void Invoke(RepositoryItem properties, bool value) { properties.ReadOnly = value; }
     }
 
     internal static class Holder119
@@ -220,7 +223,7 @@ namespace App.Grids
         internal static void Invoke(GridOptionsBehavior options, bool value) { options.SmartVertScrollBar = value; }
     }
 
-    internal static class Bezel
+    internal static class SummariesIgnoreNullValuesSetter
     {
         internal static void Apply(GridOptionsBehavior options, bool value) { options.SummariesIgnoreNullValues = value; }
         internal static void Invoke(GridOptionsBehavior options, bool value) { options.SummariesIgnoreNullValues = value; }
@@ -274,7 +277,7 @@ namespace App.Grids
         internal static void Invoke(ColumnViewOptionsFind options, bool value) { options.ShowClearButton = value; }
     }
 
-    internal static class Dentil
+    internal static class ShowCloseButtonSetter
     {
         internal static void Apply(ColumnViewOptionsFind options, bool value) { options.ShowCloseButton = value; }
         internal static void Invoke(ColumnViewOptionsFind options, bool value) { options.ShowCloseButton = value; }
@@ -298,19 +301,19 @@ namespace App.Grids
         internal static void Invoke(GridOptionsHint options, bool value) { options.ShowGroupHints = value; }
     }
 
-    internal static class GhostCache
+    internal static class ShowRowHintsSetter
     {
         internal static void Apply(GridOptionsHint options, bool value) { options.ShowRowHints = value; }
         internal static void Invoke(GridOptionsHint options, bool value) { options.ShowRowHints = value; }
     }
 
-    internal static class Fret
+    internal static class EnableGroupPanelMenuSetter
     {
         internal static void Apply(GridOptionsMenu options, bool value) { options.EnableGroupPanelMenu = value; }
         internal static void Invoke(GridOptionsMenu options, bool value) { options.EnableGroupPanelMenu = value; }
     }
 
-    internal static class Abacus
+    internal static class EnableGroupRowMenuSetter
     {
         internal static void Apply(GridOptionsMenu options, bool value) { options.EnableGroupRowMenu = value; }
         internal static void Invoke(GridOptionsMenu options, bool value) { options.EnableGroupRowMenu = value; }
@@ -340,7 +343,7 @@ namespace App.Grids
         internal static void Invoke(GridOptionsSelection options, bool value) { options.EnableAppearanceHideSelection = value; }
     }
 
-    internal static class Glade
+    internal static class AutoCalcPreviewLineCountSetter
     {
         internal static void Apply(GridOptionsView options, bool value) { options.AutoCalcPreviewLineCount = value; }
         internal static void Invoke(GridOptionsView options, bool value) { options.AutoCalcPreviewLineCount = value; }
@@ -394,7 +397,7 @@ namespace App.Grids
         internal static void Invoke(GridOptionsView options, WaitAnimationOptions value) { options.WaitAnimationOptions = value; }
     }
 
-    internal static class Hearth2
+    internal static class ColumnAdder
     {
         internal static int Apply(GridColumnCollection columns, GridColumn column) { return ((IList)columns).Add(column); }
         internal static int Invoke(GridColumnCollection columns, GridColumn column) { return ((IList)columns).Add(column); }
@@ -424,13 +427,13 @@ namespace App.Grids
         internal static void Invoke(GridColumn column, int value) { column.GroupIndex = value; }
     }
 
-    internal static class CodecRing
+    internal static class GroupIntervalSetter
     {
         internal static void Apply(GridColumn column, ColumnGroupInterval value) { column.GroupInterval = value; }
         internal static void Invoke(GridColumn column, ColumnGroupInterval value) { column.GroupInterval = value; }
     }
 
-    internal static class AdapterCache
+    internal static class MinWidthSetter
     {
         internal static void Apply(GridColumn column, int value) { column.MinWidth = value; }
         internal static void Invoke(GridColumn column, int value) { column.MinWidth = value; }
@@ -448,7 +451,7 @@ namespace App.Grids
         internal static void Invoke(GridColumn column, int value) { column.MaxWidth = value; }
     }
 
-    internal static class Gimbal
+    internal static class OptionsFilterGetter
     {
         internal static OptionsColumnFilter Apply(GridColumn column) { return column.OptionsFilter; }
         internal static OptionsColumnFilter Invoke(GridColumn column) { return column.OptionsFilter; }
@@ -499,7 +502,7 @@ namespace App.Grids
         internal static void Invoke(OptionsColumn options, bool value) { options.AllowMove = value; }
     }
 
-    internal static class ColumnOptionSetter1
+    internal static class AllowSortSetter
     {
         internal static void Invoke(OptionsColumn options, DefaultBoolean value) { options.AllowSort = value; }
     }
@@ -516,7 +519,7 @@ namespace App.Grids
         internal static void Invoke(OptionsColumn options, bool value) { options.ReadOnly = value; }
     }
 
-    internal static class ColumnOptionSetter2
+    internal static class AllowFilterSetter
     {
         internal static void Invoke(OptionsColumnFilter options, bool value) { options.AllowFilter = value; }
     }
@@ -527,13 +530,13 @@ namespace App.Grids
         internal static void Invoke(TextOptions options, HorzAlignment value) { options.HAlignment = value; }
     }
 
-    internal static class Buttress
+    internal static class TrimmingSetter
     {
         internal static void Apply(TextOptions options, Trimming value) { options.Trimming = value; }
         internal static void Invoke(TextOptions options, Trimming value) { options.Trimming = value; }
     }
 
-    internal static class Dowel
+    internal static class AppearanceOptionsGetter
     {
         internal static AppearanceOptions Apply(AppearanceObject appearance) { return appearance.Options; }
         internal static AppearanceOptions Invoke(AppearanceObject appearance) { return appearance.Options; }

@@ -22,12 +22,12 @@ namespace App.Grids
         internal static void Apply(NavigationPane pane, bool value) { pane.ShowToolTips = value; }
     }
 
-    internal static class Haunch
+    internal static class AllowTransitionAnimationSetter
     {
         internal static void Apply(NavigationPane pane, DefaultBoolean value) { pane.AllowTransitionAnimation = value; }
     }
 
-    internal static class Zinc2
+    internal static class ItemOrientationSetter
     {
         internal static void Apply(NavigationPane pane, Orientation value) { pane.ItemOrientation = value; }
     }
@@ -82,14 +82,9 @@ namespace App.Grids
         internal static void Apply(NavigationPageProperties properties, ItemShowMode value) { properties.ShowMode = value; }
     }
 
-    internal static class AppearanceGetter02
+    internal static class CaptionAppearanceGetter
     {
         internal static AppearanceObject Apply(NavigationPageProperties properties) { return properties.AppearanceCaption; }
-    }
-
-    internal static class StreamMarker
-    {
-        internal static ButtonsPanelControlAppearance Apply(NavigationPane pane) { return pane.AppearanceButton; }
     }
 
     internal static class IndexHolder
@@ -98,9 +93,10 @@ namespace App.Grids
         internal static AppearanceObject Invoke(ButtonsPanelControlAppearance appearances) { return appearances.Normal; }
     }
 
-    internal static class AppearanceGetter01
+    internal static class HoveredAppearanceGetter
     {
         internal static AppearanceObject Apply(ButtonsPanelControlAppearance appearances) { return appearances.Hovered; }
+        internal static AppearanceObject Invoke(ButtonsPanelControlAppearance appearances) { return appearances.Hovered; }
     }
 
     internal static class RangeHolder
@@ -154,7 +150,7 @@ namespace App.Grids
         internal static void Apply(NavigationPageBase page, string caption) { page.Caption = caption; }
     }
 
-    internal static class MirrorQueue
+    internal static class PagesGetter
     {
         internal static NavigationPageCollection Apply(NavigationPane pane) { return pane.Pages; }
     }
@@ -179,7 +175,7 @@ namespace App.Grids
         internal static void Apply(ButtonsPanel panel, ButtonEventHandler handler) { panel.ButtonClick += handler; }
     }
 
-    internal static class ButtonTagsGetter
+    internal static class ButtonsGetter
     {
         internal static BaseButtonCollection Apply(ButtonsPanel panel) { return panel.Buttons; }
     }
@@ -189,7 +185,7 @@ namespace App.Grids
         internal static void Apply(BaseButtonCollection buttons, int index, PanelButtonHandler handler) { ((BaseButton)buttons[index]).Tag = handler; }
     }
 
-    internal static class OptionSetter25
+    internal static class ButtonIndexSetter
     {
         internal static void Apply(PanelButtonHandler handler, int index) { handler.ButtonIndex = index; }
     }

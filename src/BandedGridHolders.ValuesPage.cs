@@ -6,6 +6,7 @@ using DevExpress.LookAndFeel;
 using DevExpress.Utils;
 using DevExpress.Utils.Menu;
 using DevExpress.XtraBars.Docking2010;
+using DevExpress.XtraBars.Navigation;
 using DevExpress.XtraEditors;
 using DevExpress.XtraGrid;
 using DevExpress.XtraGrid.Columns;
@@ -21,7 +22,7 @@ namespace App.Grids
         internal static GridControl Call() { return new GridControl(); }
     }
 
-    internal static class Setter01
+    internal static class UseDirectXPaintSetter
     {
         internal static void Invoke(GridControl control, DefaultBoolean value) { control.UseDirectXPaint = value; }
     }
@@ -31,7 +32,7 @@ namespace App.Grids
         internal static void Invoke(GridControl control, bool value) { control.UseEmbeddedNavigator = value; }
     }
 
-    internal static class Setter02
+    internal static class MainViewSetter
     {
         internal static void Invoke(BaseView view, GridControl control) { control.MainView = view; }
     }
@@ -61,7 +62,7 @@ namespace App.Grids
         internal static void Invoke(GridControl control, DragEventHandler handler) { control.DragOver += handler; }
     }
 
-    internal static class Setter22
+    internal static class DragDropBinder
     {
         internal static void Invoke(GridControl control, DragEventHandler handler) { control.DragDrop += handler; }
     }
@@ -76,104 +77,9 @@ namespace App.Grids
         internal static bool Invoke(GridControl control) { return control.Focus(); }
     }
 
-    internal static class Setter03
-    {
-        internal static void Invoke(GridView view, ScrollStyleFlags value) { view.ScrollStyle = value; }
-    }
-
-    internal static class Setter04
-    {
-        internal static void Invoke(GridView view, ScrollVisibility value) { view.VertScrollVisibility = value; }
-    }
-
-    internal static class Setter05
-    {
-        internal static void Invoke(GridOptionsBehavior options, DefaultBoolean value) { options.AllowAddRows = value; }
-    }
-
-    internal static class Setter06
-    {
-        internal static void Invoke(GridOptionsBehavior options, bool value) { options.AutoExpandAllGroups = value; }
-    }
-
-    internal static class Setter07
-    {
-        internal static void Invoke(GridOptionsBehavior options, bool value) { options.FocusLeaveOnTab = value; }
-    }
-
-    internal static class Setter08
-    {
-        internal static void Invoke(GridOptionsCustomization options, FilterControlAllowAggregateEditing value) { options.AllowFilterAggregateEditing = value; }
-    }
-
-    internal static class Setter09
-    {
-        internal static void Invoke(GridOptionsCustomization options, bool value) { options.AllowGroup = value; }
-    }
-
-    internal static class Setter10
-    {
-        internal static void Invoke(ColumnViewOptionsFind options, bool value) { options.AlwaysVisible = value; }
-    }
-
-    internal static class Setter11
-    {
-        internal static void Invoke(ColumnViewOptionsFind options, bool value) { options.ClearFindOnClose = value; }
-    }
-
-    internal static class Setter12
-    {
-        internal static void Invoke(ColumnViewOptionsFind options, bool value) { options.HighlightFindResults = value; }
-    }
-
-    internal static class Setter13
-    {
-        internal static void Invoke(GridOptionsHint options, bool value) { options.ShowPreviewHints = value; }
-    }
-
-    internal static class Setter14
-    {
-        internal static void Invoke(GridOptionsSelection options, bool value) { options.EnableAppearanceFocusedRow = value; }
-    }
-
-    internal static class Setter15
-    {
-        internal static void Invoke(GridOptionsSelection options, bool value) { options.InvertSelection = value; }
-    }
-
-    internal static class Setter16
-    {
-        internal static void Invoke(GridOptionsView options, bool value) { options.EnableAppearanceEvenRow = value; }
-    }
-
-    internal static class Setter17
-    {
-        internal static void Invoke(GridOptionsView options, bool value) { options.RowAutoHeight = value; }
-    }
-
-    internal static class Setter18
+    internal static class ShowGroupPanelSetter
     {
         internal static void Invoke(GridOptionsView options, bool value) { options.ShowGroupPanel = value; }
-    }
-
-    internal static class Setter19
-    {
-        internal static void Invoke(GridOptionsView options, bool value) { options.ShowViewCaption = value; }
-    }
-
-    internal static class Setter20
-    {
-        internal static void Invoke(OptionsColumn options, DefaultBoolean value) { options.AllowSort = value; }
-    }
-
-    internal static class Setter21
-    {
-        internal static void Invoke(OptionsColumnFilter options, bool value) { options.AllowFilter = value; }
-    }
-
-    internal static class TypeHandleSource
-    {
-        internal static RuntimeTypeHandle Get() { return typeof(BandedGridColumn).TypeHandle; }
     }
 
     internal static class InstanceHolder1013
@@ -181,7 +87,7 @@ namespace App.Grids
         internal static void Invoke(ColumnView view, FocusedRowChangedEventHandler handler) { view.FocusedRowChanged += handler; }
     }
 
-    internal static class TimerMarker
+    internal static class SelectionChangedBinder
     {
         internal static void Invoke(ColumnView view, SelectionChangedEventHandler handler) { view.SelectionChanged += handler; }
     }
@@ -201,17 +107,17 @@ namespace App.Grids
         internal static void Invoke(GridView view, PopupMenuShowingEventHandler handler) { view.PopupMenuShowing += handler; }
     }
 
-    internal static class Orchard
+    internal static class SearchControlFactory
     {
         internal static SearchControl Call() { return new SearchControl(); }
     }
 
-    internal static class Alcove
+    internal static class SearchClientSetter
     {
         internal static void Invoke(SearchControl searchControl, GridControl client) { searchControl.Client = client; }
     }
 
-    internal static class Dingle
+    internal static class QueryIsSearchColumnBinder
     {
         internal static void Invoke(SearchControl searchControl, QueryIsSearchColumnEventHandler handler) { searchControl.QueryIsSearchColumn += handler; }
     }
@@ -219,11 +125,6 @@ namespace App.Grids
     internal static class MenuItemFactory
     {
         internal static DXMenuItem Call() { return new DXMenuItem(); }
-    }
-
-    internal static class Setter23
-    {
-        internal static void Invoke(DXMenuItem item, string caption) { item.Caption = caption; }
     }
 
     internal static class ServiceHolder143
@@ -236,7 +137,7 @@ namespace App.Grids
         internal static void Invoke(DXMenuItem item, string hint) { item.Hint = hint; }
     }
 
-    internal static class Zodiac
+    internal static class ClickBinder
     {
         internal static void Invoke(DXMenuItem item, EventHandler handler) { item.Click += handler; }
     }
@@ -246,9 +147,11 @@ namespace App.Grids
         internal static WindowsUIButtonPanel Call() { return new WindowsUIButtonPanel(); }
     }
 
-    internal static class ModuleMarker
+    internal static class AllowGlyphSkinningSetter
     {
         internal static void Invoke(WindowsUIButtonPanel panel, bool value) { panel.AllowGlyphSkinning = value; }
+        internal static void Invoke(GridOptionsView options, bool value) { options.AllowGlyphSkinning = value; }
+        internal static void Apply(GridOptionsView options, bool value) { options.AllowGlyphSkinning = value; }
     }
 
     internal static class InstanceHolder0482
@@ -284,29 +187,20 @@ namespace App.Grids
     internal static class AppearanceButtonGetter
     {
         internal static ButtonsPanelControlAppearance Invoke(WindowsUIButtonPanel panel) { return panel.AppearanceButton; }
+        internal static ButtonsPanelControlAppearance Apply(NavigationPane pane) { return pane.AppearanceButton; }
     }
 
-    internal static class Getter01
-    {
-        internal static AppearanceObject Invoke(ButtonsPanelControlAppearance appearances) { return appearances.Hovered; }
-    }
-
-    internal static class LabelControlGetter
-    {
-        internal static AppearanceOptions Invoke(AppearanceObject appearance) { return appearance.Options; }
-    }
-
-    internal static class Setter25
+    internal static class UseBackColorSetter
     {
         internal static void Invoke(AppearanceOptions options, bool value) { options.UseBackColor = value; }
     }
 
-    internal static class Urn
+    internal static class UseForeColorSetter
     {
         internal static void Invoke(AppearanceOptions options, bool value) { options.UseForeColor = value; }
     }
 
-    internal static class Gorse
+    internal static class RgbColorFactory
     {
         internal static Color Call(int red, int green, int blue) { return Color.FromArgb(red, green, blue); }
     }
@@ -321,7 +215,7 @@ namespace App.Grids
         internal static bool Invoke(BaseButtonCollection buttons, IBaseButton button) { return buttons.Add(button); }
     }
 
-    internal static class Ivy
+    internal static class WindowsUIButtonFactory
     {
         internal static WindowsUIButton Call() { return new WindowsUIButton(); }
     }
@@ -331,14 +225,9 @@ namespace App.Grids
         internal static WindowsUISeparator Call() { return new WindowsUISeparator(); }
     }
 
-    internal static class Setter26
+    internal static class StyleSetter
     {
         internal static void Invoke(WindowsUIButton button, ButtonStyle value) { button.Style = value; }
-    }
-
-    internal static class Xylem
-    {
-        internal static void Invoke(WindowsUIButton button, string caption) { button.Caption = caption; }
     }
 
     internal static class ComponentHolder002
@@ -351,7 +240,7 @@ namespace App.Grids
         internal static void Invoke(WindowsUIButton button, EventHandler handler) { button.Click += handler; }
     }
 
-    internal static class Setter27
+    internal static class StyleChangedBinder
     {
         internal static void Invoke(UserLookAndFeel lookAndFeel, EventHandler handler) { lookAndFeel.StyleChanged += handler; }
     }

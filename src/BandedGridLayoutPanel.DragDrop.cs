@@ -18,11 +18,11 @@ namespace App.Grids
             try
             {
                 hitInfo = HitTester.Invoke(bandedView,
-                    StreamReader.Invoke(gridControl,
+                    ClientPointConverter.Invoke(gridControl,
                         new Point(ComponentHolder095.Invoke(e),
-                            TimerQueue.Invoke(e))));
+                            DragYGetter.Invoke(e))));
                 if (
-                    !AdapterSlot.Invoke(bandedView,
+                    !DataRowChecker.Invoke(bandedView,
                         ComponentHolder124.Invoke(hitInfo)))
                 {
                     ComponentHolder130.Invoke(e,
@@ -33,7 +33,7 @@ namespace App.Grids
                     DroppedRowsReader.Convert(
                         InstanceHolder43.Invoke(
                             ServiceHolder139.Invoke(e),
-                            TextResolver.Call(
+                            TypeResolver.Call(
                                 DragFormatKey.Get())));
                 if (droppedRows != null && droppedRows.Any(DragPredicates.Shared.IsVisibleDataRow))
                 {
@@ -71,18 +71,18 @@ namespace App.Grids
             try
             {
                 hitInfo = HitTester.Invoke(bandedView,
-                    StreamReader.Invoke(gridControl,
+                    ClientPointConverter.Invoke(gridControl,
                         new Point(ComponentHolder095.Invoke(e),
-                            TimerQueue.Invoke(e))));
+                            DragYGetter.Invoke(e))));
                 if (
-                    AdapterSlot.Invoke(bandedView,
+                    DataRowChecker.Invoke(bandedView,
                         ComponentHolder124.Invoke(hitInfo)))
                 {
                     droppedRows =
                         DroppedRowsReader.Convert(
                             InstanceHolder43.Invoke(
                                 ServiceHolder139.Invoke(e),
-                                TextResolver.Call(
+                                TypeResolver.Call(
                                     DragFormatKey.Get())));
                     if (droppedRows == null || (droppedRows.Any(DragPredicates.Shared.IsEnabledDataRow) == false))
                     {
@@ -92,8 +92,8 @@ namespace App.Grids
                     }
                     valueRows = droppedRows.Where(DragPredicates.Shared.HasDataRowState).ToArray();
                     linkRows = droppedRows.Where(DragPredicates.Shared.IsPinnedDataRow).ToArray();
-                    splash = Oriel2.Call(this,
-                        TextResolver.Call(SplashCaptionKey.Get()),
+                    splash = SplashScreenManagerFactory.Call(this,
+                        TypeResolver.Call(WaitFormTypeHandle.Get()),
                         (NumberCodes.Get(6236) != 0),
                         (NumberCodes.Get(6240) != 0),
                         (DevExpress.XtraSplashScreen.ParentType)NumberCodes.Get(6244));
@@ -117,8 +117,8 @@ namespace App.Grids
                                     index += NumberCodes.Get(6264))
                                 {
                                     handle = handles[index];
-                                    Easement.Invoke(
-                                        Rampart.Invoke(bandedView,
+                                    RowValueWriter.Invoke(
+                                        DataRowGetter.Invoke(bandedView,
                                             handle),
                                         StringTable.Get(2753),
                                         RowValueReader.Invoke(
@@ -135,10 +135,10 @@ namespace App.Grids
                                 {
                                     linkHandle = handles[index];
                                     targetRow =
-                                        Rampart.Invoke(bandedView,
+                                        DataRowGetter.Invoke(bandedView,
                                             linkHandle);
                                     existingLinks =
-                                        Reredos.Invoke(targetRow,
+                                        ChildRowsGetter.Invoke(targetRow,
                                                 StringTable.Get(2888))
                                             .ToArray();
                                     candidates = linkRows;
@@ -160,17 +160,17 @@ namespace App.Grids
                                                     Holder040.Invoke(
                                                         dockManager.DataSet),
                                                     StringTable.Get(2888)));
-                                        Easement.Invoke(newRow,
+                                        RowValueWriter.Invoke(newRow,
                                             StringTable.Get(2607),
                                             RowValueReader.Invoke(targetRow,
                                                 StringTable.Get(2607)));
-                                        Easement.Invoke(newRow,
+                                        RowValueWriter.Invoke(newRow,
                                             StringTable.Get(2905),
                                             RowValueReader.Invoke(
                                                 capture.row,
                                                 StringTable.Get(2839)));
-                                        GhostPool.Invoke(
-                                            TimerRing.Invoke(Yonder.Invoke(newRow)),
+                                        DataRowAdder.Invoke(
+                                            RowsGetter.Invoke(TableGetter.Invoke(newRow)),
                                             newRow);
                                     }
                                 }
@@ -233,14 +233,14 @@ namespace App.Grids
             {
                 if ((ServiceHolder59.Invoke(e) == gridControl))
                 {
-                    hitInfo = HitTester.Invoke(bandedView, SessionMarker.Invoke(e));
-                    if ((AdapterSlot.Invoke(bandedView, ComponentHolder124.Invoke(hitInfo)) && (Grove.Invoke(hitInfo) != null)))
+                    hitInfo = HitTester.Invoke(bandedView, ControlMousePositionGetter.Invoke(e));
+                    if ((DataRowChecker.Invoke(bandedView, ComponentHolder124.Invoke(hitInfo)) && (ColumnGetter.Invoke(hitInfo) != null)))
                     {
-                        row = Rampart.Invoke(bandedView, ComponentHolder124.Invoke(hitInfo));
+                        row = DataRowGetter.Invoke(bandedView, ComponentHolder124.Invoke(hitInfo));
                         if ((row != null))
                         {
-                            filePath = PathNormalizer.Call(RowValueReader.Invoke(row, StringTable.Get(2607)));
-                            if ((TextMatcher.Call(ComponentHolder081.Invoke(Grove.Invoke(hitInfo)), StringTable.Get(5383))))
+                            filePath = ObjectTextConverter.Call(RowValueReader.Invoke(row, StringTable.Get(2607)));
+                            if ((TextMatcher.Call(ComponentHolder081.Invoke(ColumnGetter.Invoke(hitInfo)), StringTable.Get(5383))))
                             {
                                 ComponentHolder011.Invoke(e, ToolTipInfoFactory.Call());
                                 ToolTipObjectSetter.Invoke(Holder087.Invoke(e), filePath);
@@ -254,8 +254,8 @@ namespace App.Grids
                                 SessionHolder.Invoke(StateHolder67.Invoke(setupArgs), PreviewRenderer.LoadImage(FileInfoReader.Call(filePath), (PreviewRenderer.ImageKind)NumberCodes.Get(6388)));
                                 StateHolder111.Invoke(StateHolder67.Invoke(setupArgs), filePath);
                                 SessionHolder.Invoke(ComponentHolder012.Invoke(setupArgs), PreviewRenderer.RenderPage(filePath, NumberCodes.Get(6392), NumberCodes.Get(6396), (PreviewRenderer.RenderMode)NumberCodes.Get(6400)));
-                                SuperTipSetup.Invoke(Jasper2.Invoke(Holder087.Invoke(e)), setupArgs);
-                                Holder099.Invoke(Jasper2.Invoke(Holder087.Invoke(e)), (NumberCodes.Get(6404)));
+                                SuperTipSetup.Invoke(SuperTipGetter.Invoke(Holder087.Invoke(e)), setupArgs);
+                                Holder099.Invoke(SuperTipGetter.Invoke(Holder087.Invoke(e)), (NumberCodes.Get(6404)));
                             }
                         }
                     }

@@ -15,7 +15,7 @@ namespace App.Grids
         {
             try
             {
-                return AdapterSlot.Invoke(bandedView, rowHandle);
+                return DataRowChecker.Invoke(bandedView, rowHandle);
             }
             catch (Exception ex)
             {
@@ -31,13 +31,13 @@ namespace App.Grids
             {
                 Holder138.Invoke(bandedView);
                 InstanceHolder182.Invoke(bandedView);
-                focusedHandle = Wicket.Invoke(bandedView);
+                focusedHandle = FocusedRowHandleGetter.Invoke(bandedView);
                 ViewResetter.Invoke(bandedView);
                 
                 try
                 {
-                    Jetty.Invoke(bandedView, NumberCodes.Get(8952));
-                    Jetty.Invoke(bandedView, focusedHandle);
+                    FocusedRowHandleSetter.Invoke(bandedView, NumberCodes.Get(8952));
+                    FocusedRowHandleSetter.Invoke(bandedView, focusedHandle);
                 }
                 finally
                 {
@@ -55,7 +55,7 @@ namespace App.Grids
         {
             try
             {
-                return AdapterSlot.Invoke(bandedView, rowHandle);
+                return DataRowChecker.Invoke(bandedView, rowHandle);
             }
             catch (Exception ex)
             {
@@ -68,7 +68,7 @@ namespace App.Grids
         {
             try
             {
-                return PathNormalizer.Apply(ComponentHolder099.Invoke(bandedView, rowHandle, StringTable.GetString(2607)));
+                return ObjectTextConverter.Apply(ComponentHolder099.Invoke(bandedView, rowHandle, StringTable.GetString(2607)));
             }
             catch (Exception ex)
             {
@@ -81,7 +81,7 @@ namespace App.Grids
         {
             try
             {
-                return AdapterSlot.Invoke(bandedView, rowHandle);
+                return DataRowChecker.Invoke(bandedView, rowHandle);
             }
             catch (Exception ex)
             {
@@ -94,7 +94,7 @@ namespace App.Grids
         {
             try
             {
-                return PathNormalizer.Apply(ComponentHolder099.Invoke(bandedView, rowHandle, StringTable.GetString(2607)));
+                return ObjectTextConverter.Apply(ComponentHolder099.Invoke(bandedView, rowHandle, StringTable.GetString(2607)));
             }
             catch (Exception ex)
             {
@@ -107,7 +107,7 @@ namespace App.Grids
         {
             try
             {
-                return AdapterSlot.Invoke(bandedView, rowHandle);
+                return DataRowChecker.Invoke(bandedView, rowHandle);
             }
             catch (Exception ex)
             {
@@ -120,7 +120,7 @@ namespace App.Grids
         {
             try
             {
-                return AdapterSlot.Invoke(bandedView, rowHandle);
+                return DataRowChecker.Invoke(bandedView, rowHandle);
             }
             catch (Exception ex)
             {
@@ -133,7 +133,7 @@ namespace App.Grids
         {
             try
             {
-                return AdapterSlot.Invoke(bandedView, rowHandle);
+                return DataRowChecker.Invoke(bandedView, rowHandle);
             }
             catch (Exception ex)
             {
@@ -172,7 +172,7 @@ namespace App.Grids
         {
             try
             {
-                return (ServiceHolder99.Invoke(ServiceHolder12.Invoke(selectionMap), Rill.Invoke(tile)) ? 1 : 0) == NumberCodes.Get(8956);
+                return (ServiceHolder99.Invoke(ServiceHolder12.Invoke(selectionMap), TagGetter.Invoke(tile)) ? 1 : 0) == NumberCodes.Get(8956);
             }
             catch (Exception ex)
             {
@@ -185,7 +185,7 @@ namespace App.Grids
         {
             try
             {
-                return (ServiceHolder99.Invoke(ServiceHolder12.Invoke(tileSelectionMap), Rill.Invoke(tile)) ? 1 : 0) == NumberCodes.Get(8960);
+                return (ServiceHolder99.Invoke(ServiceHolder12.Invoke(tileSelectionMap), TagGetter.Invoke(tile)) ? 1 : 0) == NumberCodes.Get(8960);
             }
             catch (Exception ex)
             {
@@ -286,9 +286,9 @@ namespace App.Grids
             {
                 try
                 {
-                    if (!TextMatcher.Apply(ParamHolder.Invoke(Yonder.Invoke(row)), StringTable.GetString(2818)))
+                    if (!TextMatcher.Apply(ParamHolder.Invoke(TableGetter.Invoke(row)), StringTable.GetString(2818)))
                     {
-                        return TextMatcher.Apply(ParamHolder.Invoke(Yonder.Invoke(row)), StringTable.GetString(2770));
+                        return TextMatcher.Apply(ParamHolder.Invoke(TableGetter.Invoke(row)), StringTable.GetString(2770));
                     }
                     return NumberCodes.Get(18532) != 0;
                 }
@@ -303,9 +303,9 @@ namespace App.Grids
             {
                 try
                 {
-                    if (!TextMatcher.Apply(ParamHolder.Invoke(Yonder.Invoke(row)), StringTable.GetString(2818)))
+                    if (!TextMatcher.Apply(ParamHolder.Invoke(TableGetter.Invoke(row)), StringTable.GetString(2818)))
                     {
-                        return TextMatcher.Apply(ParamHolder.Invoke(Yonder.Invoke(row)), StringTable.GetString(2770));
+                        return TextMatcher.Apply(ParamHolder.Invoke(TableGetter.Invoke(row)), StringTable.GetString(2770));
                     }
                     return NumberCodes.Get(18536) != 0;
                 }
@@ -320,7 +320,7 @@ namespace App.Grids
             {
                 try
                 {
-                    return TextMatcher.Apply(ParamHolder.Invoke(Yonder.Invoke(row)), StringTable.GetString(2818));
+                    return TextMatcher.Apply(ParamHolder.Invoke(TableGetter.Invoke(row)), StringTable.GetString(2818));
                 }
                 catch (Exception ex)
                 {
@@ -333,7 +333,7 @@ namespace App.Grids
             {
                 try
                 {
-                    return TextMatcher.Apply(ParamHolder.Invoke(Yonder.Invoke(row)), StringTable.GetString(2770));
+                    return TextMatcher.Apply(ParamHolder.Invoke(TableGetter.Invoke(row)), StringTable.GetString(2770));
                 }
                 catch (Exception ex)
                 {
@@ -346,9 +346,9 @@ namespace App.Grids
             {
                 try
                 {
-                    if (!TextMatcher.Apply(ParamHolder.Invoke(Yonder.Invoke(row)), StringTable.GetString(2818)))
+                    if (!TextMatcher.Apply(ParamHolder.Invoke(TableGetter.Invoke(row)), StringTable.GetString(2818)))
                     {
-                        return TextMatcher.Apply(ParamHolder.Invoke(Yonder.Invoke(row)), StringTable.GetString(2770));
+                        return TextMatcher.Apply(ParamHolder.Invoke(TableGetter.Invoke(row)), StringTable.GetString(2770));
                     }
                     return NumberCodes.Get(18540) != 0;
                 }
@@ -363,9 +363,9 @@ namespace App.Grids
             {
                 try
                 {
-                    if (!TextMatcher.Apply(ParamHolder.Invoke(Yonder.Invoke(row)), StringTable.GetString(2818)))
+                    if (!TextMatcher.Apply(ParamHolder.Invoke(TableGetter.Invoke(row)), StringTable.GetString(2818)))
                     {
-                        return TextMatcher.Apply(ParamHolder.Invoke(Yonder.Invoke(row)), StringTable.GetString(2770));
+                        return TextMatcher.Apply(ParamHolder.Invoke(TableGetter.Invoke(row)), StringTable.GetString(2770));
                     }
                     return NumberCodes.Get(18544) != 0;
                 }
@@ -380,7 +380,7 @@ namespace App.Grids
             {
                 try
                 {
-                    return TextMatcher.Apply(ParamHolder.Invoke(Yonder.Invoke(row)), StringTable.GetString(2818));
+                    return TextMatcher.Apply(ParamHolder.Invoke(TableGetter.Invoke(row)), StringTable.GetString(2818));
                 }
                 catch (Exception ex)
                 {
@@ -393,7 +393,7 @@ namespace App.Grids
             {
                 try
                 {
-                    return TextMatcher.Apply(ParamHolder.Invoke(Yonder.Invoke(row)), StringTable.GetString(2770));
+                    return TextMatcher.Apply(ParamHolder.Invoke(TableGetter.Invoke(row)), StringTable.GetString(2770));
                 }
                 catch (Exception ex)
                 {
@@ -428,7 +428,7 @@ namespace App.Grids
             {
                 try
                 {
-                    return AdapterSlot.Invoke(view, rowHandle);
+                    return DataRowChecker.Invoke(view, rowHandle);
                 }
                 catch (Exception ex)
                 {
@@ -450,7 +450,7 @@ namespace App.Grids
             {
                 try
                 {
-                    return AdapterSlot.Invoke(view, rowHandle);
+                    return DataRowChecker.Invoke(view, rowHandle);
                 }
                 catch (Exception ex)
                 {
@@ -463,7 +463,7 @@ namespace App.Grids
             {
                 try
                 {
-                    return Rampart.Invoke(view, rowHandle);
+                    return DataRowGetter.Invoke(view, rowHandle);
                 }
                 catch (Exception ex)
                 {
@@ -485,7 +485,7 @@ namespace App.Grids
             {
                 try
                 {
-                    return HeaderPool.Invoke(RowFieldReader.Invoke(row, StringTable.GetString(2839)), RowFieldReader.Invoke(other, StringTable.GetString(2905)));
+                    return EqualityChecker.Invoke(RowFieldReader.Invoke(row, StringTable.GetString(2839)), RowFieldReader.Invoke(other, StringTable.GetString(2905)));
                 }
                 catch (Exception ex)
                 {

@@ -44,12 +44,12 @@ namespace App.Grids
                     return;
                 }
 
-                string fileName = PathNormalizer.Call(RowValueReader.Invoke(state, Str(2607)));
+                string fileName = ObjectTextConverter.Call(RowValueReader.Invoke(state, Str(2607)));
                 object color = RowValueReader.Invoke(state, "Back Color");
                 gridLookUp.EditValue = RowValueReader.Invoke(state, Str(2753));
-                colorEdit.EditValue = NameProbe.Convert(color) != null ? ColorResolver.Call(TextUnboxer.Unbox(color)) : ValueProbe.Convert(color) ?? Color.Empty;
+                colorEdit.EditValue = NameProbe.Convert(color) != null ? ColorResolver.Call(TextUnboxer.Unbox(color)) : NullableColorCaster.Convert(color) ?? Color.Empty;
                 ratingControl.EditValue = RowValueReader.Invoke(state, Str(2875));
-                tokenEdit.EditValue = string.Join(tokenEdit.Properties.EditValueSeparatorChar.ToString(), Reredos.Invoke(state, Str(2888)).Select(link => Convert.ToString(RowValueReader.Invoke(link, Str(2905)))));
+                tokenEdit.EditValue = string.Join(tokenEdit.Properties.EditValueSeparatorChar.ToString(), ChildRowsGetter.Invoke(state, Str(2888)).Select(link => Convert.ToString(RowValueReader.Invoke(link, Str(2905)))));
                 detailEdit1.Text = Path.GetFileName(fileName);
                 detailEdit2.Text = FileTypes.GetTypeName(fileName);
                 detailEdit3.Text = Path.GetDirectoryName(fileName);
@@ -97,15 +97,15 @@ namespace App.Grids
                 return;
             }
 
-            Easement.Invoke(state, Str(2753), gridLookUp.EditValue ?? DBNull.Value);
+            RowValueWriter.Invoke(state, Str(2753), gridLookUp.EditValue ?? DBNull.Value);
         }
 
         private void GridLookUp_AddNewValue(object sender, AddNewValueEventArgs e)
         {
             DataTable values = GetTable(2818);
             DataRow newRow = ComponentHolder101.Invoke(values);
-            Easement.Invoke(newRow, Str(2855), e.Text);
-            GhostPool.Invoke(TimerRing.Invoke(values), newRow);
+            RowValueWriter.Invoke(newRow, Str(2855), e.Text);
+            DataRowAdder.Invoke(RowsGetter.Invoke(values), newRow);
             e.NewValue = RowValueReader.Invoke(newRow, Str(2839));
         }
 
@@ -117,8 +117,8 @@ namespace App.Grids
             }
 
             Color color = (Color)colorEdit.EditValue;
-            Easement.Invoke(state, "Back Color", color.IsEmpty ? (object)DBNull.Value : color.Name);
-            Easement.Invoke(state, "CorGridNota", color.IsEmpty ? (object)DBNull.Value : color.ToArgb());
+            RowValueWriter.Invoke(state, "Back Color", color.IsEmpty ? (object)DBNull.Value : color.Name);
+            RowValueWriter.Invoke(state, "CorGridNota", color.IsEmpty ? (object)DBNull.Value : color.ToArgb());
         }
 
         private void Rating_EditValueChanged(object sender, EventArgs e)
@@ -128,7 +128,7 @@ namespace App.Grids
                 return;
             }
 
-            Easement.Invoke(state, Str(2875), ratingControl.EditValue);
+            RowValueWriter.Invoke(state, Str(2875), ratingControl.EditValue);
         }
 
         private void TokenEdit_EditValueChanged(object sender, EventArgs e)
@@ -147,7 +147,7 @@ namespace App.Grids
                 }
             }
 
-            foreach (DataRow link in Reredos.Invoke(state, Str(2888)))
+            foreach (DataRow link in ChildRowsGetter.Invoke(state, Str(2888)))
             {
                 if (!linkIds.Remove(Convert.ToInt32(RowValueReader.Invoke(link, Str(2905)))))
                 {
@@ -159,9 +159,9 @@ namespace App.Grids
             foreach (int linkId in linkIds)
             {
                 DataRow newRow = ComponentHolder101.Invoke(fileLinks);
-                Easement.Invoke(newRow, Str(2607), RowValueReader.Invoke(state, Str(2607)));
-                Easement.Invoke(newRow, Str(2905), linkId);
-                GhostPool.Invoke(TimerRing.Invoke(fileLinks), newRow);
+                RowValueWriter.Invoke(newRow, Str(2607), RowValueReader.Invoke(state, Str(2607)));
+                RowValueWriter.Invoke(newRow, Str(2905), linkId);
+                DataRowAdder.Invoke(RowsGetter.Invoke(fileLinks), newRow);
             }
         }
 
@@ -172,25 +172,25 @@ namespace App.Grids
 
         private void BandedView_CalcRowHeight(object sender, RowHeightEventArgs e)
         {
-            VaultMarker.Invoke(e, Num(4384));
+            RowHeightSetter.Invoke(e, Num(4384));
         }
 
         private void BandedView_CustomDrawCell(object sender, RowCellCustomDrawEventArgs e)
         {
             AdvBandedGridView view = GridViewResolver.Convert(sender);
-            if (!TextComparer.Call(ComponentHolder081.Invoke(CellColumnProxy.Invoke(e)), Str(6243)))
+            if (!TextComparer.Call(ComponentHolder081.Invoke(ColumnGetter.Invoke(e)), Str(6243)))
             {
                 return;
             }
 
             Color color = ListHolder.Call();
-            DataRow row = Rampart.Invoke(view, ServiceHolder89.Invoke(e));
+            DataRow row = DataRowGetter.Invoke(view, ServiceHolder89.Invoke(e));
             if (row == null)
             {
                 return;
             }
 
-            if (ValueProbe.Convert(RowFieldReader.Invoke(row, Str(2864))) != null)
+            if (NullableColorCaster.Convert(RowFieldReader.Invoke(row, Str(2864))) != null)
             {
                 color = ColorUnboxer.Unbox(RowFieldReader.Invoke(row, Str(2864)));
             }
@@ -200,9 +200,9 @@ namespace App.Grids
                 color = ColorResolver.Call(TextUnboxer.Unbox(RowFieldReader.Invoke(row, Str(2864))));
             }
 
-            if (Nettle.Call(ref color) != 0)
+            if (ArgbConverter.Call(ref color) != 0)
             {
-                Rectangle bounds = Tarn.Invoke(e);
+                Rectangle bounds = BoundsGetter.Invoke(e);
                 Holder057.Call(ref bounds, Num(4388), Num(4392));
                 InstanceHolder19.Invoke(InstanceHolder62.Invoke(e), color, bounds);
                 DrawHandledSetter.Invoke(e, IsSet(4396));
@@ -216,9 +216,9 @@ namespace App.Grids
                 return;
             }
 
-            Skin skin = InstanceHolder1112.Call(Quill.Call());
-            SingletonHolder03.Invoke(StreamQueue.Invoke(e), ServiceHolder103.Invoke(Vale.Invoke(skin), Str(5495)));
-            Trellis.Invoke(StreamQueue.Invoke(e), ContrastCalculator.Compute(TracePool.Invoke(StreamQueue.Invoke(e))));
+            Skin skin = InstanceHolder1112.Call(DefaultLookAndFeelGetter.Call());
+            SingletonHolder03.Invoke(AppearanceGetter.Invoke(e), ServiceHolder103.Invoke(SkinColorsGetter.Invoke(skin), Str(5495)));
+            ForeColorSetter.Invoke(AppearanceGetter.Invoke(e), ContrastCalculator.Compute(BackColorGetter.Invoke(AppearanceGetter.Invoke(e))));
         }
 
         private void BandedView_MouseDown(object sender, MouseEventArgs e)

@@ -22,7 +22,7 @@ namespace App.Grids
     {
         protected override void OnFirstLoad()
         {
-            Nave.Call(this);
+            ControlCreator.Call(this);
             LayoutSuspender.Call(this);
             try
             {
@@ -45,8 +45,8 @@ namespace App.Grids
                 LayoutResumer.Call(this);
             }
 
-            ChangedEventSubscriber.Invoke(Quill.Call(), new EventHandler(Settings_Changed));
-            Settings_Changed(Quill.Call(), EventArgs.Empty);
+            ChangedEventSubscriber.Invoke(DefaultLookAndFeelGetter.Call(), new EventHandler(Settings_Changed));
+            Settings_Changed(DefaultLookAndFeelGetter.Call(), EventArgs.Empty);
             HookDataEvents();
         }
 
@@ -75,7 +75,7 @@ namespace App.Grids
             ThemeHolder.Invoke(InstanceHolder7.Invoke(group), MakeFont(key));
             ThemeHolder.Invoke(InstanceHolder0112.Invoke(group), MakeFont(key + 16));
             ItemTextSetter.Invoke(group, TreeHolder.Invoke(IDockManager.Resources, Str(textKey)));
-            GroupHintSetter.Invoke(group, InstanceHolder145.Invoke(Keystone.Call(), Str(hintKey)));
+            GroupHintSetter.Invoke(group, InstanceHolder145.Invoke(ResourceManagerGetter.Call(), Str(hintKey)));
             OverlayHolder.Invoke(group, new DevExpress.XtraLayout.Utils.Padding(Num(key + 32), Num(key + 36), Num(key + 40), Num(key + 44)));
         }
 
@@ -83,15 +83,15 @@ namespace App.Grids
         {
             LayoutControlItem item = ItemCreator.Invoke(group);
             InstanceHolder0292.Invoke(item, control);
-            Wharf.Invoke(item, IsSet(flagKey));
+            TextVisibleSetter.Invoke(item, IsSet(flagKey));
             ItemTextSetter.Invoke(item, TreeHolder.Invoke(IDockManager.Resources, Str(textKey)));
-            Rendering.Invoke(item, InstanceHolder145.Invoke(Keystone.Call(), Str(hintKey)));
+            CustomizationFormTextSetter.Invoke(item, InstanceHolder145.Invoke(ResourceManagerGetter.Call(), Str(hintKey)));
         }
 
         private LayoutControlGroup BuildLayoutControl()
         {
             layoutControl = TaskHolder.Call();
-            ControlAddSetter.Invoke(GradientHolder.Invoke(this), layoutControl);
+            ControlAdder.Invoke(GradientHolder.Invoke(this), layoutControl);
             ServiceHolder76.Invoke(layoutControl, IsSet(11964));
             InstanceHolder0932.Invoke(layoutControl, new System.Windows.Forms.Padding(Num(11968)));
             ServiceHolder121.Invoke(layoutControl, (DockStyle)Num(11972));
@@ -116,13 +116,13 @@ namespace App.Grids
             InstanceHolder282.Invoke(properties, IsSet(12048));
             InstanceHolder18.Invoke(properties, IsSet(12052));
             ServiceHolder26.Invoke(properties, (GridLookUpViewType)Num(12056));
-            Thicket.Invoke(properties, Str(2839));
+            ValueMemberSetter.Invoke(properties, Str(2839));
             InstanceHolder056.Invoke(properties, Str(2855));
             InstanceHolder1173.Invoke(properties, source);
             InstanceHolder018.Invoke(properties, string.Empty);
             InstanceHolder147.Invoke(gridLookUp, layoutControl);
-            HyperLinkFontSetter.Invoke(gridLookUp, MakeFont(12060));
-            ThemeHolder.Invoke(Wedge.Invoke(properties), MakeFont(12076));
+            FontSetter.Invoke(gridLookUp, MakeFont(12060));
+            ThemeHolder.Invoke(AppearanceDropDownGetter.Invoke(properties), MakeFont(12076));
             EditValueChangedBinder.Invoke(gridLookUp, new EventHandler(GridLookUp_EditValueChanged));
             StateHolder04.Invoke(gridLookUp, new AddNewValueEventHandler(GridLookUp_AddNewValue));
 
@@ -131,42 +131,42 @@ namespace App.Grids
             Holder029.Invoke(textItem, IsSet(12096));
             RepositoryItemAdder.Invoke(Holder031.Invoke(properties), textItem);
 
-            bandedView = Kiln2.Call();
+            bandedView = AdvBandedGridViewFactory.Call();
             PopupViewSetter.Invoke(properties, bandedView);
         }
 
         private void ConfigureBandedView()
         {
-            ThemeHolder.Invoke(Dormer.Invoke(Yucca.Invoke(bandedView)), MakeFont(12100));
+            ThemeHolder.Invoke(RowAppearanceGetter.Invoke(AppearanceGetter.Invoke(bandedView)), MakeFont(12100));
             InstanceHolder148.Invoke(bandedView, (BorderStyles)Num(12116));
             ComponentHolder019.Invoke(bandedView, (DrawFocusRectStyle)Num(12120));
             ScrollStyleSetter.Invoke(bandedView, (ScrollStyleFlags)Num(12124));
             StateHolder26.Invoke(bandedView, (ScrollVisibility)Num(12128));
             ScrollVisibilitySetter.Invoke(bandedView, (ScrollVisibility)Num(12132));
             InstanceHolder1282.Invoke(bandedView, Str(6059));
-            Mullet.Invoke(bandedView, Num(12136));
+            RowSeparatorHeightSetter.Invoke(bandedView, Num(12136));
 
-            var behavior = Yardarm.Invoke(bandedView);
-            OptionSetter01.Invoke(behavior, (DefaultBoolean)Num(12140));
+            var behavior = OptionsBehaviorGetter.Invoke(bandedView);
+            AllowAddRowsSetter.Invoke(behavior, (DefaultBoolean)Num(12140));
             ServiceHolder90.Invoke(behavior, (DefaultBoolean)Num(12144));
             CompassHolder.Invoke(behavior, (DefaultBoolean)Num(12148));
             InstanceHolder0332.Invoke(behavior, IsSet(12152));
             ComponentHolder004.Invoke(behavior, IsSet(12156));
-            Quarry2.Invoke(behavior, (DefaultBoolean)Num(12160));
-            OptionSetter02.Invoke(behavior, IsSet(12164));
+            AllowPixelScrollingSetter.Invoke(behavior, (DefaultBoolean)Num(12160));
+            AutoExpandAllGroupsSetter.Invoke(behavior, IsSet(12164));
             InstanceHolder0162.Invoke(behavior, IsSet(12168));
             InstanceHolder0022.Invoke(behavior, IsSet(12172));
-            Fathom.Invoke(behavior, IsSet(12176));
+            AutoUpdateTotalSummarySetter.Invoke(behavior, IsSet(12176));
             InstanceHolder24.Invoke(behavior, IsSet(12180));
             InstanceHolder1092.Invoke(behavior, (GridEditingMode)Num(12184));
             InstanceHolder140.Invoke(behavior, (EditorShowMode)Num(12188));
-            OptionSetter03.Invoke(behavior, IsSet(12192));
+            FocusLeaveOnTabSetter.Invoke(behavior, IsSet(12192));
             ServiceHolder22.Invoke(behavior, IsSet(12196));
             HelpHolder.Invoke(behavior, IsSet(12200));
-            AdapterQueue.Invoke(behavior, IsSet(12204));
-            Eddy.Invoke(behavior, IsSet(12208));
+            KeepGroupExpandedOnSortingSetter.Invoke(behavior, IsSet(12204));
+            ReadOnlySetter.Invoke(behavior, IsSet(12208));
             Holder119.Invoke(behavior, IsSet(12212));
-            Bezel.Invoke(behavior, IsSet(12216));
+            SummariesIgnoreNullValuesSetter.Invoke(behavior, IsSet(12216));
             FieldHolder.Invoke(StateHolder28.Invoke(bandedView), (DefaultBoolean)Num(12220));
 
             var customization = ComponentHolder050.Invoke(bandedView);
@@ -175,38 +175,38 @@ namespace App.Grids
             ServiceHolder110.Invoke(customization, IsSet(12232));
             InstanceHolder07.Invoke(customization, IsSet(12236));
             Holder073.Invoke(customization, IsSet(12240));
-            OptionSetter04.Invoke(customization, (FilterControlAllowAggregateEditing)Num(12244));
-            OptionSetter05.Invoke(customization, IsSet(12248));
-            TraceBucket.Invoke(customization, IsSet(12252));
+            AllowFilterAggregateEditingSetter.Invoke(customization, (FilterControlAllowAggregateEditing)Num(12244));
+            AllowGroupSetter.Invoke(customization, IsSet(12248));
+            AllowQuickHideColumnsSetter.Invoke(customization, IsSet(12252));
             StateHolder12.Invoke(customization, IsSet(12256));
             InstanceHolder0822.Invoke(customization, IsSet(12260));
 
             var find = StateHolder83.Invoke(bandedView);
             ComponentHolder036.Invoke(find, IsSet(12264));
-            OptionSetter06.Invoke(find, IsSet(12268));
-            OptionSetter07.Invoke(find, IsSet(12272));
+            AlwaysVisibleSetter.Invoke(find, IsSet(12268));
+            ClearFindOnCloseSetter.Invoke(find, IsSet(12272));
             SingletonHolder14.Invoke(find, (FindMode)Num(12276));
             InstanceHolder1393.Invoke(find, Str(2855));
-            OptionSetter08.Invoke(find, IsSet(12280));
-            StreamFrame.Invoke(find, IsSet(12284));
+            HighlightFindResultsSetter.Invoke(find, IsSet(12280));
+            SearchInPreviewSetter.Invoke(find, IsSet(12284));
             Holder088.Invoke(find, IsSet(12288));
-            Dentil.Invoke(find, IsSet(12292));
+            ShowCloseButtonSetter.Invoke(find, IsSet(12292));
             SingletonHolder09.Invoke(find, IsSet(12296));
 
             var hint = InstanceHolder0742.Invoke(bandedView);
             InstanceHolder172.Invoke(hint, IsSet(12300));
             InstanceHolder20.Invoke(hint, IsSet(12304));
             InstanceHolder41.Invoke(hint, IsSet(12308));
-            Sinew.Invoke(hint, IsSet(12312));
+            ShowFooterHintsSetter.Invoke(hint, IsSet(12312));
             InstanceHolder095.Invoke(hint, IsSet(12316));
-            OptionSetter09.Invoke(hint, IsSet(12320));
-            GhostCache.Invoke(hint, IsSet(12324));
+            ShowPreviewHintsSetter.Invoke(hint, IsSet(12320));
+            ShowRowHintsSetter.Invoke(hint, IsSet(12324));
 
             var menu = InstanceHolder1043.Invoke(bandedView);
             StateHolder125.Invoke(menu, IsSet(12328));
-            Quarry.Invoke(menu, IsSet(12332));
-            Fret.Invoke(menu, IsSet(12336));
-            Abacus.Invoke(menu, IsSet(12340));
+            EnableFooterMenuSetter.Invoke(menu, IsSet(12332));
+            EnableGroupPanelMenuSetter.Invoke(menu, IsSet(12336));
+            EnableGroupRowMenuSetter.Invoke(menu, IsSet(12340));
             PromptHolder.Invoke(menu, IsSet(12344));
             InstanceHolder1372.Invoke(menu, IsSet(12348));
             InstanceHolder062.Invoke(menu, IsSet(12352));
@@ -214,49 +214,49 @@ namespace App.Grids
 
             var selection = InstanceHolder0362.Invoke(bandedView);
             InstanceHolder041.Invoke(selection, IsSet(12360));
-            OptionSetter10.Invoke(selection, IsSet(12364));
+            EnableAppearanceFocusedRowSetter.Invoke(selection, IsSet(12364));
             InstanceHolder042.Invoke(selection, IsSet(12368));
-            OptionSetter11.Invoke(selection, IsSet(12372));
+            InvertSelectionSetter.Invoke(selection, IsSet(12372));
             ServiceHolder51.Invoke(selection, IsSet(12376));
-            Pulley.Invoke(selection, IsSet(12380));
+            UseIndicatorForSelectionSetter.Invoke(selection, IsSet(12380));
 
             var view = InstanceHolder14.Invoke(bandedView);
             SingletonHolder23.Invoke(view, IsSet(12384));
-            Quirk.Invoke(view, IsSet(12388));
+            AllowGlyphSkinningSetter.Invoke(view, IsSet(12388));
             SingletonHolder31.Invoke(view, IsSet(12392));
-            ProxyPool.Invoke(view, (GridAnimationType)Num(12396));
-            Glade.Invoke(view, IsSet(12400));
+            AnimationTypeSetter.Invoke(view, (GridAnimationType)Num(12396));
+            AutoCalcPreviewLineCountSetter.Invoke(view, IsSet(12400));
             ServiceHolder88.Invoke(view, IsSet(12404));
             InstanceHolder08.Invoke(view, (DefaultBoolean)Num(12408));
-            OptionSetter12.Invoke(view, IsSet(12412));
+            EnableAppearanceEvenRowSetter.Invoke(view, IsSet(12412));
             StateHolder01.Invoke(view, IsSet(12416));
             SingletonHolder35.Invoke(view, (GroupDrawMode)Num(12420));
             ComponentHolder114.Invoke(view, (GroupFooterShowMode)Num(12424));
             Holder014.Invoke(view, (FilterButtonShowMode)Num(12428));
             InstanceHolder0262.Invoke(view, (NewItemRowPosition)Num(12432));
-            OptionSetter13.Invoke(view, IsSet(12436));
+            RowAutoHeightSetter.Invoke(view, IsSet(12436));
             InstanceHolder83.Invoke(view, IsSet(12440));
             ComponentHolder047.Invoke(view, (ShowButtonModeEnum)Num(12444));
-            Mantle2.Invoke(view, IsSet(12448));
+            ShowBandsSetter.Invoke(view, IsSet(12448));
             SingletonHolder08.Invoke(view, IsSet(12452));
             StateHolder20.Invoke(view, IsSet(12456));
             InstanceHolder50.Invoke(view, (ShowFilterPanelMode)Num(12460));
             ServiceHolder32.Invoke(view, IsSet(12464));
             Holder116.Invoke(view, IsSet(12468));
-            OptionSetter14.Invoke(view, IsSet(12472));
+            ShowGroupedColumnsSetter.Invoke(view, IsSet(12472));
             SingletonHolder02.Invoke(view, (DefaultBoolean)Num(12476));
             StateHolder118.Invoke(view, IsSet(12480));
             InstanceHolder007.Invoke(view, IsSet(12484));
-            Pebble.Invoke(view, (DefaultBoolean)Num(12488));
-            ReaderState.Invoke(view, (DefaultBoolean)Num(12492));
-            OptionSetter15.Invoke(view, IsSet(12496));
+            ShowPreviewRowLinesSetter.Invoke(view, (DefaultBoolean)Num(12488));
+            ShowVerticalLinesSetter.Invoke(view, (DefaultBoolean)Num(12492));
+            ShowViewCaptionSetter.Invoke(view, IsSet(12496));
             Holder067.Invoke(view, (WaitAnimationOptions)Num(12500));
         }
 
         private BandedGridColumn AddColumn()
         {
-            BandedGridColumn column = Mire.Call();
-            Hearth2.Invoke(ColumnsGetter.Invoke(bandedView), column);
+            BandedGridColumn column = BandedGridColumnFactory.Call();
+            ColumnAdder.Invoke(ColumnsGetter.Invoke(bandedView), column);
             return column;
         }
 
@@ -271,18 +271,18 @@ namespace App.Grids
             InstanceHolder0842.Invoke(options, IsSet(key + 20));
             SingletonHolder15.Invoke(options, IsSet(key + 24));
             InstanceHolder39.Invoke(options, IsSet(key + 28));
-            ColumnOptionSetter1.Invoke(options, (DefaultBoolean)Num(key + 32));
+            AllowSortSetter.Invoke(options, (DefaultBoolean)Num(key + 32));
             InstanceHolder40.Invoke(options, IsSet(key + 36));
-            Upwell.Invoke(options, (DefaultBoolean)Num(key + 40));
+            AllowHtmlDrawSetter.Invoke(options, (DefaultBoolean)Num(key + 40));
             InstanceHolder014.Invoke(options, (DefaultBoolean)Num(key + 44));
             InstanceHolder092.Invoke(options, IsSet(key + 48));
 
-            var filter = Gimbal.Invoke(column);
-            Mullion2.Invoke(filter, IsSet(key + 52));
-            ColumnOptionSetter2.Invoke(filter, IsSet(key + 56));
+            var filter = OptionsFilterGetter.Invoke(column);
+            AllowAutoFilterSetter.Invoke(filter, IsSet(key + 52));
+            AllowFilterSetter.Invoke(filter, IsSet(key + 56));
             TimerHolder.Invoke(filter, (DefaultBoolean)Num(key + 60));
 
-            AdapterCache.Invoke(column, Num(key + 64));
+            MinWidthSetter.Invoke(column, Num(key + 64));
             Holder017.Invoke(column, Num(key + 68));
         }
 
@@ -291,9 +291,9 @@ namespace App.Grids
             var header = StateHolder34.Invoke(column);
             Holder007.Invoke(RadioHolder.Invoke(header), (HorzAlignment)Num(key));
             StateHolder121.Invoke(RadioHolder.Invoke(header), (VertAlignment)Num(key + 4));
-            Buttress.Invoke(RadioHolder.Invoke(header), (Trimming)Num(key + 8));
+            TrimmingSetter.Invoke(RadioHolder.Invoke(header), (Trimming)Num(key + 8));
             StateHolder27.Invoke(RadioHolder.Invoke(header), (WordWrap)Num(key + 12));
-            LabelWrapSetter.Invoke(Dowel.Invoke(header), IsSet(key + 16));
+            UseTextOptionsSetter.Invoke(AppearanceOptionsGetter.Invoke(header), IsSet(key + 16));
             ThemeHolder.Invoke(header, MakeFont(key + 20));
         }
 
@@ -302,7 +302,7 @@ namespace App.Grids
             ButtonHolder.Invoke(column, Str(captionKey));
             ServiceHolder65.Invoke(column, (UnboundColumnType)Num(key));
             ComponentHolder077.Invoke(column, IsSet(key + 4));
-            SingletonHolder05.Invoke(ProxyToken.Invoke(TypeResolver.Call(TypeHandles.Get()), Str(6280), (BindingFlags)Num(key + 8)), column, Num(key + 12));
+            SingletonHolder05.Invoke(PropertyInfoGetter.Invoke(TypeResolver.Call(BandedGridColumnTypeHandle.Get()), Str(6280), (BindingFlags)Num(key + 8)), column, Num(key + 12));
             ComponentHolder111.Invoke(column, Num(key + 16));
         }
 
@@ -310,10 +310,10 @@ namespace App.Grids
         {
             BandedGridColumn column1 = AddColumn();
             Holder024.Invoke(column1, Num(12504));
-            CodecRing.Invoke(column1, (ColumnGroupInterval)Num(12508));
+            GroupIntervalSetter.Invoke(column1, (ColumnGroupInterval)Num(12508));
             ButtonHolder.Invoke(column1, Str(2844));
             ComponentHolder077.Invoke(column1, IsSet(12512));
-            Quince.Invoke(StateHolder117.Invoke(bandedView), Holder025.Call(column1, (ColumnSortOrder)Num(12516)));
+            SortInfoAdder.Invoke(StateHolder117.Invoke(bandedView), Holder025.Call(column1, (ColumnSortOrder)Num(12516)));
 
             BandedGridColumn column2 = AddColumn();
             ApplyColumnOptions(column2, 12520);
@@ -328,7 +328,7 @@ namespace App.Grids
             ApplyColumnOptions(column4, 12740);
             ButtonHolder.Invoke(column4, Str(2855));
             ComponentHolder077.Invoke(column4, IsSet(12812));
-            Quince.Invoke(StateHolder117.Invoke(bandedView), Holder025.Call(column4, (ColumnSortOrder)Num(12816)));
+            SortInfoAdder.Invoke(StateHolder117.Invoke(bandedView), Holder025.Call(column4, (ColumnSortOrder)Num(12816)));
 
             BandedGridColumn column5 = AddColumn();
             ApplyHeaderAppearance(column5, 12820);
@@ -360,10 +360,10 @@ namespace App.Grids
         private void HookViewEvents()
         {
             InstanceHolder52.Invoke(bandedView, new CalcPreviewTextEventHandler(BandedView_CalcPreviewText));
-            Yardarm2.Invoke(bandedView, new RowHeightEventHandler(BandedView_CalcRowHeight));
+            CalcRowHeightBinder.Invoke(bandedView, new RowHeightEventHandler(BandedView_CalcRowHeight));
             Holder079.Invoke(bandedView, new RowCellCustomDrawEventHandler(BandedView_CustomDrawCell));
-            Plinth2.Invoke(bandedView, new RowCellStyleEventHandler(BandedView_RowCellStyle));
-            Reef.Invoke(bandedView, new MouseEventHandler(BandedView_MouseDown));
+            RowCellStyleBinder.Invoke(bandedView, new RowCellStyleEventHandler(BandedView_RowCellStyle));
+            MouseMoveBinder.Invoke(bandedView, new MouseEventHandler(BandedView_MouseDown));
             SingletonHolder16.Invoke(bandedView, new EventHandler(BandedView_Changed));
         }
 
@@ -372,33 +372,33 @@ namespace App.Grids
             colorEdit = EmptyHolder34.Call();
             var properties = Holder136.Invoke(colorEdit);
             ComponentHolder083.Invoke(properties, (DefaultBoolean)Num(13004));
-            PictureEditEnabledSetter.Invoke(properties, IsSet(13008));
+            ReadOnlySetter.Invoke(properties, IsSet(13008));
             StateHolder71.Invoke(properties, (DefaultBoolean)Num(13012));
             InstanceHolder025.Invoke(properties, (DefaultBoolean)Num(13016));
-            Nailhead.Invoke(properties, IsSet(13020));
+            AutoHeightSetter.Invoke(properties, IsSet(13020));
             StateHolder60.Invoke(properties, (DefaultBoolean)Num(13024));
-            Eddy2.Invoke(properties, ListHolder.Call());
-            EditorOptionSetter1.Invoke(properties, (HorzAlignment)Num(13028));
+            AutomaticColorSetter.Invoke(properties, ListHolder.Call());
+            ColorAlignmentSetter.Invoke(properties, (HorzAlignment)Num(13028));
             Holder006.Invoke(properties, (ColorText)Num(13032));
             ServiceHolder52.Invoke(properties, IsSet(13036));
             Holder001.Invoke(properties, IsSet(13040));
             InstanceHolder212.Invoke(properties, (ShowDropDown)Num(13044));
-            EditorOptionSetter2.Invoke(properties, IsSet(13048));
+            ShowMoreColorsButtonSetter.Invoke(properties, IsSet(13048));
             Holder032.Invoke(properties, IsSet(13052));
             OffsetHolder.Invoke(properties, IsSet(13056));
-            EditorOptionSetter3.Invoke(properties, IsSet(13060));
-            Mantle.Invoke(properties, IsSet(13064));
-            Kestrel2.Invoke(properties, (TextEditStyles)Num(13068));
+            ShowWebSafeColorsSetter.Invoke(properties, IsSet(13060));
+            StoreColorAsIntegerSetter.Invoke(properties, IsSet(13064));
+            TextEditStyleSetter.Invoke(properties, (TextEditStyles)Num(13068));
 
             var popup = EditorOptionsGetter.Invoke(properties);
             ServiceHolder05.Invoke(popup, IsSet(13072));
             InstanceHolder099.Invoke(popup, (ShowArrows)Num(13076));
             InstanceHolder0442.Invoke(popup, IsSet(13080));
             Holder027.Invoke(popup, IsSet(13084));
-            Pilaster.Invoke(popup, (ShowTabs)Num(13088));
+            ShowTabsSetter.Invoke(popup, (ShowTabs)Num(13088));
 
-            ThemeHolder.Invoke(Wedge.Invoke(properties), MakeFont(13092));
-            HyperLinkFontSetter.Invoke(colorEdit, MakeFont(13108));
+            ThemeHolder.Invoke(AppearanceDropDownGetter.Invoke(properties), MakeFont(13092));
+            FontSetter.Invoke(colorEdit, MakeFont(13108));
             EditValueChangedBinder.Invoke(colorEdit, new EventHandler(ColorEdit_EditValueChanged));
 
             AddItem(root, colorEdit, 13124, 9940, 10001);
@@ -419,23 +419,23 @@ namespace App.Grids
 
         private void BuildTokenEdit(LayoutControlGroup root)
         {
-            tokenEdit = ChannelMarker.Call();
+            tokenEdit = TokenEditFactory.Call();
             var properties = WindowHolder.Invoke(tokenEdit);
             InstanceHolder025.Invoke(properties, (DefaultBoolean)Num(13156));
             InstanceHolder0102.Invoke(properties, (TokenEditAutoHeightMode)Num(13160));
-            TokenOptionSetter1.Invoke(properties, (DefaultBoolean)Num(13164));
+            DeleteTokenOnGlyphClickSetter.Invoke(properties, (DefaultBoolean)Num(13164));
             ViewHolder.Invoke(properties, (TokenEditMode)Num(13168));
-            Joist.Invoke(properties, (char)Num(13172));
+            EditValueSeparatorCharSetter.Invoke(properties, (char)Num(13172));
 
             StringCollection separators = SeparatorsGetter.Invoke(properties);
             string[] separatorValues = StringArrayFactory.Create(Num(13176));
             separatorValues[Num(13180)] = Str(9672);
-            Dolmen.Invoke(separators, separatorValues);
+            StringRangeAdder.Invoke(separators, separatorValues);
 
-            TokenOptionSetter2.Invoke(properties, IsSet(13184));
-            TokenOptionSetter3.Invoke(properties, (TokenEditTokenPopupateMode)Num(13188));
+            ShowDropDownSetter.Invoke(properties, IsSet(13184));
+            TokenPopulateModeSetter.Invoke(properties, (TokenEditTokenPopupateMode)Num(13188));
             InstanceHolder147.Invoke(tokenEdit, layoutControl);
-            HyperLinkFontSetter.Invoke(tokenEdit, MakeFont(13192));
+            FontSetter.Invoke(tokenEdit, MakeFont(13192));
             EditValueChangedBinder.Invoke(tokenEdit, new EventHandler(TokenEdit_EditValueChanged));
             PopulateTokens();
 
@@ -452,36 +452,36 @@ namespace App.Grids
             InstanceHolder1062.Invoke(TextEditPropertiesGetter.Invoke(detailEdit1), IsSet(13264));
             StateHolder60.Invoke(TextEditPropertiesGetter.Invoke(detailEdit1), (DefaultBoolean)Num(13268));
             InstanceHolder147.Invoke(detailEdit1, layoutControl);
-            HyperLinkFontSetter.Invoke(detailEdit1, MakeFont(13272));
+            FontSetter.Invoke(detailEdit1, MakeFont(13272));
             AddItem(detailsGroup, detailEdit1, 13288, 6588, 10392);
 
             detailEdit2 = WizardHolder.Call();
             InstanceHolder1062.Invoke(TextEditPropertiesGetter.Invoke(detailEdit2), IsSet(13292));
             InstanceHolder147.Invoke(detailEdit2, layoutControl);
-            HyperLinkFontSetter.Invoke(detailEdit2, MakeFont(13296));
+            FontSetter.Invoke(detailEdit2, MakeFont(13296));
             AddItem(detailsGroup, detailEdit2, 13312, 6735, 7904);
 
             detailEdit3 = WizardHolder.Call();
             InstanceHolder1062.Invoke(TextEditPropertiesGetter.Invoke(detailEdit3), IsSet(13316));
             InstanceHolder147.Invoke(detailEdit3, layoutControl);
-            HyperLinkFontSetter.Invoke(detailEdit3, MakeFont(13320));
+            FontSetter.Invoke(detailEdit3, MakeFont(13320));
             AddItem(detailsGroup, detailEdit3, 13336, 6520, 9867);
 
             detailEdit4 = WizardHolder.Call();
             InstanceHolder1062.Invoke(TextEditPropertiesGetter.Invoke(detailEdit4), IsSet(13340));
             InstanceHolder147.Invoke(detailEdit4, layoutControl);
-            HyperLinkFontSetter.Invoke(detailEdit4, MakeFont(13344));
+            FontSetter.Invoke(detailEdit4, MakeFont(13344));
             AddItem(detailsGroup, detailEdit4, 13360, 6819, 10491);
 
             detailEdit5 = WizardHolder.Call();
             var properties = TextEditPropertiesGetter.Invoke(detailEdit5);
             InstanceHolder28.Invoke(DisplayFormatGetter.Invoke(properties), (FormatType)Num(13364));
             ColorHolder.Invoke(DisplayFormatGetter.Invoke(properties), Str(6090));
-            InstanceHolder28.Invoke(ShadowCache.Invoke(properties), (FormatType)Num(13368));
-            ColorHolder.Invoke(ShadowCache.Invoke(properties), Str(6090));
+            InstanceHolder28.Invoke(EditFormatGetter.Invoke(properties), (FormatType)Num(13368));
+            ColorHolder.Invoke(EditFormatGetter.Invoke(properties), Str(6090));
             InstanceHolder1062.Invoke(properties, IsSet(13372));
             InstanceHolder147.Invoke(detailEdit5, layoutControl);
-            HyperLinkFontSetter.Invoke(detailEdit5, MakeFont(13376));
+            FontSetter.Invoke(detailEdit5, MakeFont(13376));
             AddItem(detailsGroup, detailEdit5, 13392, 6950, 10564);
         }
 
@@ -489,36 +489,36 @@ namespace App.Grids
         {
             LayoutControlGroup previewGroup = GroupCreator.Invoke(layoutControl);
             ConfigureGroup(previewGroup, 13396, 10639, 7904);
-            Wharf.Invoke(previewGroup, IsSet(13444));
+            TextVisibleSetter.Invoke(previewGroup, IsSet(13444));
             ServiceHolder144.Invoke(SingletonHolder11.Invoke(previewGroup), (TextAlignModeGroup)Num(13448));
 
             pictureEdit = PictureEditFactory.Call();
             var properties = PictureEditGetter.Invoke(pictureEdit);
-            SingletonHolder03.Invoke(HyperLinkPropertiesGetter.Invoke(properties), ListHolder.Call());
+            SingletonHolder03.Invoke(AppearanceGetter.Invoke(properties), ListHolder.Call());
             InstanceHolder25.Invoke(pictureEdit, (BorderStyles)Num(13452));
-            PictureOptionSetter1.Invoke(properties, IsSet(13456));
-            PictureEditEnabledSetter.Invoke(properties, IsSet(13460));
+            AutoHeightSetter.Invoke(properties, IsSet(13456));
+            ReadOnlySetter.Invoke(properties, IsSet(13460));
             InstanceHolder025.Invoke(properties, (DefaultBoolean)Num(13464));
-            SessionPool.Invoke(properties, (DefaultBoolean)Num(13468));
+            ShowZoomSubMenuSetter.Invoke(properties, (DefaultBoolean)Num(13468));
             PictureEditScrollSetter.Invoke(properties, IsSet(13472));
             PictureEditAnimationSetter.Invoke(properties, (DefaultBoolean)Num(13476));
             Holder029.Invoke(properties, IsSet(13480));
-            PictureOptionSetter2.Invoke(properties, IsSet(13484));
-            SessionToken.Invoke(properties, (ExportMode)Num(13488));
+            ShowEditMenuItemSetter.Invoke(properties, IsSet(13484));
+            ExportModeSetter.Invoke(properties, (ExportMode)Num(13488));
             InstanceHolder018.Invoke(properties, Str(3779));
             PictureAlignmentSetter.Invoke(properties, (ContentAlignment)Num(13492));
             ComponentHolder131.Invoke(properties, (InterpolationMode)Num(13496));
             InstanceHolder0352.Invoke(properties, (PictureStoreMode)Num(13500));
             CameraMenuVisibilitySetter.Invoke(properties, (CameraMenuItemVisibility)Num(13504));
-            BridgePool.Invoke(properties, IsSet(13508));
-            PictureFocusSetter.Invoke(properties, (DefaultBoolean)Num(13512));
+            ShowMenuSetter.Invoke(properties, IsSet(13508));
+            AllowScrollOnMouseWheelSetter.Invoke(properties, (DefaultBoolean)Num(13512));
             GroupHolder.Invoke(properties, (PictureSizeMode)Num(13516));
             ComponentHolder034.Invoke(properties, (ZoomingOperationMode)Num(13520));
             InstanceHolder1062.Invoke(properties, IsSet(13524));
 
             LayoutControlItem pictureItem = ItemCreator.Invoke(previewGroup);
             InstanceHolder0292.Invoke(pictureItem, pictureEdit);
-            Wharf.Invoke(pictureItem, IsSet(13528));
+            TextVisibleSetter.Invoke(pictureItem, IsSet(13528));
         }
 
         private void HookDataEvents()

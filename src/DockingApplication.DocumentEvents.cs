@@ -28,7 +28,7 @@ public abstract partial class DockingApplication : Microsoft.VisualBasic.Applica
             // 2.1.We attempt to close the current document.
             if (e.Document.Control != null)
             {
-                if (Yoke.IsAlive(e.Document.Control))
+                if (ControlAliveChecker.IsAlive(e.Document.Control))
                 {
                     closingHandler = DocumentClosing;
                     closingHandler?.Invoke(this, e);
@@ -153,9 +153,9 @@ public abstract partial class DockingApplication : Microsoft.VisualBasic.Applica
                 closedHandler(this, e);
             }
 
-            if (Yoke.IsAlive(ShellForm))
+            if (ControlAliveChecker.IsAlive(ShellForm))
             {
-                if (!Yoke.IsAlive(ShellForm.Workspace))
+                if (!ControlAliveChecker.IsAlive(ShellForm.Workspace))
                 {
                     // Cleanup starts only when the workspace is gone and no docked or floating
                     // documents remain.

@@ -39,7 +39,7 @@ namespace App.Grids
 
                     // The host comes from the document itself, or else from the object
                     // ComponentHolder105 returns; with neither, the document is skipped.
-                    IRibbonHost host = ControlCaster.TryCast(document) ?? ControlCaster.TryCast(ComponentHolder105.Invoke(document));
+                    IRibbonHost host = RibbonHostCaster.TryCast(document) ?? RibbonHostCaster.TryCast(ComponentHolder105.Invoke(document));
                     if (host == null)
                     {
                         continue;
@@ -77,10 +77,10 @@ namespace App.Grids
                 return;
             }
 
-            IRibbonHost activeHost = ControlCaster.TryCast(activeDocument) ?? ControlCaster.TryCast(ComponentHolder105.Invoke(activeDocument));
+            IRibbonHost activeHost = RibbonHostCaster.TryCast(activeDocument) ?? RibbonHostCaster.TryCast(ComponentHolder105.Invoke(activeDocument));
             if (activeHost != null && (object)activeHost.Ribbon != null)
             {
-                DockLayoutApplier.Invoke(InstanceHolder117.Invoke(ShellForm), activeHost.Ribbon);
+                RibbonMerger.Invoke(InstanceHolder117.Invoke(ShellForm), activeHost.Ribbon);
             }
         }
     }

@@ -206,21 +206,21 @@ namespace App.Grids {
 
 			// LoadSplashImage is passed on only when a splash image was supplied.
 			if (options.SplashImage != null) {
-				InstanceHolder1412.Call(Nectar2.Invoke(), new System.Action(options.LoadSplashImage));
+				InstanceHolder1412.Call(TaskFactoryGetter.Invoke(), new System.Action(options.LoadSplashImage));
 			}
 
-			InstanceHolder1412.Call(Nectar2.Invoke(), new System.Action(ApplicationHandlers.DocumentFilters.Run));
+			InstanceHolder1412.Call(TaskFactoryGetter.Invoke(), new System.Action(ApplicationHandlers.DocumentFilters.Run));
 
 			// The result depends only on ProductKey. Activate is passed on only when this returns
 			// false.
 			this.isLicensed = EmptyHolder73.Invoke(options.ProductKey);
 			if (!this.isLicensed) {
-				InstanceHolder1412.Call(Nectar2.Invoke(), new System.Action(options.Activate));
+				InstanceHolder1412.Call(TaskFactoryGetter.Invoke(), new System.Action(options.Activate));
 			}
 
 			// This is handed to the same call as the steps above, after them, so it comes after
 			// filters and any activation step in call order.
-			InstanceHolder1412.Call(Nectar2.Invoke(), new System.Action(InitializeInBackground));
+			InstanceHolder1412.Call(TaskFactoryGetter.Invoke(), new System.Action(InitializeInBackground));
 
 			InstanceHolder1172.Invoke();
 			// Both fonts use the same family string. Only their size, style, unit and charset

@@ -94,10 +94,10 @@ namespace App.Grids
                 var document = StateHolder98.Invoke(e);
                 var mainForm = ControlHost.Resolve(this);
                 SizeSetter.Invoke(document,
-                                  new Size?(new Size(SignalPool.Invoke(mainForm) / NumberCodes.Get(1512), Lancet.Invoke(mainForm) / NumberCodes.Get(1516))));
+                                  new Size?(new Size(WidthGetter.Invoke(mainForm) / NumberCodes.Get(1512), HeightGetter.Invoke(mainForm) / NumberCodes.Get(1516))));
                 InstanceHolder1163.Invoke(DocumentAccessor.Invoke(document), (DefaultBoolean)NumberCodes.Get(1520));
-                Ardent.Invoke(DocumentAccessor.Invoke(document), (DefaultBoolean)NumberCodes.Get(1524));
-                Valve.Invoke(DocumentAccessor.Invoke(document), (DefaultBoolean)NumberCodes.Get(1528));
+                AllowFloatSetter.Invoke(DocumentAccessor.Invoke(document), (DefaultBoolean)NumberCodes.Get(1524));
+                AllowActivateSetter.Invoke(DocumentAccessor.Invoke(document), (DefaultBoolean)NumberCodes.Get(1528));
                 QueueHolder.Invoke(DocumentAccessor.Invoke(document), (DefaultBoolean)NumberCodes.Get(1532));
                 InstanceHolder1232.Invoke(DocumentAccessor.Invoke(document), (DefaultBoolean)NumberCodes.Get(1536));
             }

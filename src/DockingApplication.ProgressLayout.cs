@@ -53,7 +53,7 @@ namespace App.Grids
                 StateHolder64.Invoke(rootGroup, (DevExpress.Utils.DefaultBoolean) NumberCodes.GetInt32(1960));
                 ServiceHolder144.Invoke(SingletonHolder11.Invoke(rootGroup), (DevExpress.XtraLayout.TextAlignModeGroup) NumberCodes.GetInt32(1964));
                 OverlayHolder.Invoke(rootGroup, new DevExpress.XtraLayout.Utils.Padding(NumberCodes.GetInt32(1968)));
-                Pollard.Invoke(rootGroup, new DevExpress.XtraLayout.Utils.Padding(NumberCodes.GetInt32(1972)));
+                SpacingSetter.Invoke(rootGroup, new DevExpress.XtraLayout.Utils.Padding(NumberCodes.GetInt32(1972)));
                 // The caption and status rows live here. Their items are created from
                 // detailsGroup, so the progress bars never mix with them.
                 detailsGroup = SubGroupFactory.Invoke(rootGroup);
@@ -61,7 +61,7 @@ namespace App.Grids
                 StateHolder64.Invoke(detailsGroup, (DevExpress.Utils.DefaultBoolean) NumberCodes.GetInt32(1980));
                 ServiceHolder144.Invoke(SingletonHolder11.Invoke(detailsGroup), (DevExpress.XtraLayout.TextAlignModeGroup) NumberCodes.GetInt32(1984));
                 OverlayHolder.Invoke(detailsGroup, new DevExpress.XtraLayout.Utils.Padding(NumberCodes.GetInt32(1988)));
-                Pollard.Invoke(detailsGroup, new DevExpress.XtraLayout.Utils.Padding(NumberCodes.GetInt32(1992), NumberCodes.GetInt32(1996), NumberCodes.GetInt32(2000), NumberCodes.GetInt32(2004)));
+                SpacingSetter.Invoke(detailsGroup, new DevExpress.XtraLayout.Utils.Padding(NumberCodes.GetInt32(1992), NumberCodes.GetInt32(1996), NumberCodes.GetInt32(2000), NumberCodes.GetInt32(2004)));
                 // The caption header and its label are added only when the check on e.Caption
                 // fails. Otherwise the status header is the first item in the details group.
                 if (!EmptyHolder73.Call(e.Caption))
@@ -74,7 +74,7 @@ namespace App.Grids
                     InstanceHolder36.Invoke(captionHeader, Holder080.Call(TreeHolder.Invoke(ResourceManager, StringTable.GetString(4235)), string.Empty));
                     captionHeaderItem = ItemCreator.Invoke(detailsGroup);
                     InstanceHolder0292.Invoke(captionHeaderItem, captionHeader);
-                    Wharf.Invoke(captionHeaderItem, NumberCodes.GetInt32(2028) != 0);
+                    TextVisibleSetter.Invoke(captionHeaderItem, NumberCodes.GetInt32(2028) != 0);
                     captionLabel = EmptyHolder77.Call();
                     ThemeHolder.Invoke(StateHolder90.Invoke(captionLabel), ComponentHolder107.Call(StringTable.GetString(3863), NumberCodes.GetSingle(2032), (System.Drawing.FontStyle) NumberCodes.GetInt32(2036), (System.Drawing.GraphicsUnit) NumberCodes.GetInt32(2040), (byte) NumberCodes.GetInt32(2044)));
                     LabelAutoSizeSetter.Invoke(captionLabel, (DevExpress.XtraEditors.LabelAutoSizeMode) NumberCodes.GetInt32(2048));
@@ -86,7 +86,7 @@ namespace App.Grids
                     DevExpress.XtraLayout.LayoutControlItem captionItem = InstanceHolder060.Invoke(detailsGroup, captionHeaderItem, (DevExpress.XtraLayout.Utils.InsertType) NumberCodes.GetInt32(2052));
                     InstanceHolder0292.Invoke(captionItem, captionLabel);
                     OverlayHolder.Invoke(captionItem, new DevExpress.XtraLayout.Utils.Padding(NumberCodes.GetInt32(2056), NumberCodes.GetInt32(2060), NumberCodes.GetInt32(2064), NumberCodes.GetInt32(2068)));
-                    Wharf.Invoke(captionItem, NumberCodes.GetInt32(2072) != 0);
+                    TextVisibleSetter.Invoke(captionItem, NumberCodes.GetInt32(2072) != 0);
                 }
                 // The status header and label are built on every call, even when the caption is
                 // skipped. This means detailsGroup always holds at least the status row.
@@ -96,7 +96,7 @@ namespace App.Grids
                 InstanceHolder36.Invoke(statusHeader, Holder080.Call(TreeHolder.Invoke(ResourceManager, StringTable.GetString(4278)), string.Empty));
                 statusHeaderItem = ItemCreator.Invoke(detailsGroup);
                 InstanceHolder0292.Invoke(statusHeaderItem, statusHeader);
-                Wharf.Invoke(statusHeaderItem, NumberCodes.GetInt32(2096) != 0);
+                TextVisibleSetter.Invoke(statusHeaderItem, NumberCodes.GetInt32(2096) != 0);
                 statusLabel = EmptyHolder77.Call();
                 ThemeHolder.Invoke(StateHolder90.Invoke(statusLabel), ComponentHolder107.Call(StringTable.GetString(3863), NumberCodes.GetSingle(2100), (System.Drawing.FontStyle) NumberCodes.GetInt32(2104), (System.Drawing.GraphicsUnit) NumberCodes.GetInt32(2108), (byte) NumberCodes.GetInt32(2112)));
                 LabelAutoSizeSetter.Invoke(statusLabel, (DevExpress.XtraEditors.LabelAutoSizeMode) NumberCodes.GetInt32(2116));
@@ -108,7 +108,7 @@ namespace App.Grids
                 DevExpress.XtraLayout.LayoutControlItem statusItem = InstanceHolder060.Invoke(detailsGroup, statusHeaderItem, (DevExpress.XtraLayout.Utils.InsertType) NumberCodes.GetInt32(2120));
                 OverlayHolder.Invoke(statusItem, new DevExpress.XtraLayout.Utils.Padding(NumberCodes.GetInt32(2124), NumberCodes.GetInt32(2128), NumberCodes.GetInt32(2132), NumberCodes.GetInt32(2136)));
                 InstanceHolder0292.Invoke(statusItem, statusLabel);
-                Wharf.Invoke(statusItem, NumberCodes.GetInt32(2140) != 0);
+                TextVisibleSetter.Invoke(statusItem, NumberCodes.GetInt32(2140) != 0);
                 // The progress group is created only when at least one bar is requested. When no
                 // bar is requested, progressGroup stays null and the root holds just the details
                 // group.
@@ -119,7 +119,7 @@ namespace App.Grids
                     StateHolder64.Invoke(progressGroup, (DevExpress.Utils.DefaultBoolean) NumberCodes.GetInt32(2148));
                     ServiceHolder144.Invoke(SingletonHolder11.Invoke(progressGroup), (DevExpress.XtraLayout.TextAlignModeGroup) NumberCodes.GetInt32(2152));
                     OverlayHolder.Invoke(progressGroup, new DevExpress.XtraLayout.Utils.Padding(NumberCodes.GetInt32(2156)));
-                    Pollard.Invoke(progressGroup, new DevExpress.XtraLayout.Utils.Padding(NumberCodes.GetInt32(2160), NumberCodes.GetInt32(2164), NumberCodes.GetInt32(2168), NumberCodes.GetInt32(2172)));
+                    SpacingSetter.Invoke(progressGroup, new DevExpress.XtraLayout.Utils.Padding(NumberCodes.GetInt32(2160), NumberCodes.GetInt32(2164), NumberCodes.GetInt32(2168), NumberCodes.GetInt32(2172)));
                     // The five bar blocks differ only in their snapshot fields and resource keys.
                     // Each appends its item to progressGroup, so the order of these blocks sets
                     // the top-to-bottom order of the bars. Any bar that is switched off leaves no
@@ -129,20 +129,20 @@ namespace App.Grids
                         // Each bar gets its own scope object. This keeps the five display-text
                         // handlers from sharing one Format value.
                         firstScope = new DockingApplication.DisplayTextScopeOne();
-                        firstBar = Jasper.Call();
-                        PictureEditEnabledSetter.Invoke(Lattice.Invoke(firstBar), NumberCodes.GetInt32(2176) != 0);
-                        InstanceHolder025.Invoke(Lattice.Invoke(firstBar), (DevExpress.Utils.DefaultBoolean) NumberCodes.GetInt32(2180));
-                        Holder085.Invoke(Lattice.Invoke(firstBar), NumberCodes.GetInt32(2184) != 0);
-                        ProgressBarFlagSetter.Invoke(Lattice.Invoke(firstBar), NumberCodes.GetInt32(2188) != 0);
-                        ComponentHolder064.Invoke(Lattice.Invoke(firstBar), (DevExpress.XtraEditors.Controls.ProgressKind) NumberCodes.GetInt32(2192));
-                        ComponentHolder136.Invoke(Lattice.Invoke(firstBar), (DevExpress.XtraEditors.Controls.ProgressViewStyle) NumberCodes.GetInt32(2196));
-                        ProgressBarEnabledSetter.Invoke(Lattice.Invoke(firstBar), NumberCodes.GetInt32(2200) != 0);
-                        HyperLinkFontSetter.Invoke(firstBar, ComponentHolder107.Call(StringTable.GetString(3863), NumberCodes.GetSingle(2204), (System.Drawing.FontStyle) NumberCodes.GetInt32(2208), (System.Drawing.GraphicsUnit) NumberCodes.GetInt32(2212), (byte) NumberCodes.GetInt32(2216)));
-                        Jumper.Invoke(firstBar, new System.Drawing.Size(NumberCodes.GetInt32(2220), NumberCodes.GetInt32(2224)));
-                        Quay.Invoke(Lattice.Invoke(firstBar), NumberCodes.GetInt32(2228));
+                        firstBar = ProgressBarControlFactory.Call();
+                        ReadOnlySetter.Invoke(ProgressBarPropertiesGetter.Invoke(firstBar), NumberCodes.GetInt32(2176) != 0);
+                        InstanceHolder025.Invoke(ProgressBarPropertiesGetter.Invoke(firstBar), (DevExpress.Utils.DefaultBoolean) NumberCodes.GetInt32(2180));
+                        Holder085.Invoke(ProgressBarPropertiesGetter.Invoke(firstBar), NumberCodes.GetInt32(2184) != 0);
+                        ProgressBarFlagSetter.Invoke(ProgressBarPropertiesGetter.Invoke(firstBar), NumberCodes.GetInt32(2188) != 0);
+                        ComponentHolder064.Invoke(ProgressBarPropertiesGetter.Invoke(firstBar), (DevExpress.XtraEditors.Controls.ProgressKind) NumberCodes.GetInt32(2192));
+                        ComponentHolder136.Invoke(ProgressBarPropertiesGetter.Invoke(firstBar), (DevExpress.XtraEditors.Controls.ProgressViewStyle) NumberCodes.GetInt32(2196));
+                        ProgressBarEnabledSetter.Invoke(ProgressBarPropertiesGetter.Invoke(firstBar), NumberCodes.GetInt32(2200) != 0);
+                        FontSetter.Invoke(firstBar, ComponentHolder107.Call(StringTable.GetString(3863), NumberCodes.GetSingle(2204), (System.Drawing.FontStyle) NumberCodes.GetInt32(2208), (System.Drawing.GraphicsUnit) NumberCodes.GetInt32(2212), (byte) NumberCodes.GetInt32(2216)));
+                        MinimumSizeSetter.Invoke(firstBar, new System.Drawing.Size(NumberCodes.GetInt32(2220), NumberCodes.GetInt32(2224)));
+                        MinimumSetter.Invoke(ProgressBarPropertiesGetter.Invoke(firstBar), NumberCodes.GetInt32(2228));
                         // The bar's limit from the snapshot goes in before its value. Keep this
                         // order so the value is never applied against the editor's previous range.
-                        Holder127.Invoke(Lattice.Invoke(firstBar), e.FirstMaximum);
+                        Holder127.Invoke(ProgressBarPropertiesGetter.Invoke(firstBar), e.FirstMaximum);
                         InstanceHolder027.Invoke(firstBar, e.FirstValue);
                         // Format is computed once, here, from the bar's value at build time and
                         // the localized pattern. GetObjectValue hands the value to the formatter
@@ -155,103 +155,103 @@ namespace App.Grids
                         // control is placed in the group with its final size, font and range.
                         DevExpress.XtraLayout.LayoutControlItem firstBarItem = ItemCreator.Invoke(progressGroup);
                         InstanceHolder0292.Invoke(firstBarItem, firstBar);
-                        Wharf.Invoke(firstBarItem, NumberCodes.GetInt32(2232) != 0);
+                        TextVisibleSetter.Invoke(firstBarItem, NumberCodes.GetInt32(2232) != 0);
                     }
                     // The second bar mirrors the first, with its own limit, value, scope and
                     // resource key.
                     if (e.ShowSecond)
                     {
                         secondScope = new DockingApplication.DisplayTextScopeTwo();
-                        secondBar = Jasper.Call();
-                        PictureEditEnabledSetter.Invoke(Lattice.Invoke(secondBar), NumberCodes.GetInt32(2236) != 0);
-                        InstanceHolder025.Invoke(Lattice.Invoke(secondBar), (DevExpress.Utils.DefaultBoolean) NumberCodes.GetInt32(2240));
-                        Holder085.Invoke(Lattice.Invoke(secondBar), NumberCodes.GetInt32(2244) != 0);
-                        ProgressBarFlagSetter.Invoke(Lattice.Invoke(secondBar), NumberCodes.GetInt32(2248) != 0);
-                        ComponentHolder064.Invoke(Lattice.Invoke(secondBar), (DevExpress.XtraEditors.Controls.ProgressKind) NumberCodes.GetInt32(2252));
-                        ComponentHolder136.Invoke(Lattice.Invoke(secondBar), (DevExpress.XtraEditors.Controls.ProgressViewStyle) NumberCodes.GetInt32(2256));
-                        ProgressBarEnabledSetter.Invoke(Lattice.Invoke(secondBar), NumberCodes.GetInt32(2260) != 0);
-                        HyperLinkFontSetter.Invoke(secondBar, ComponentHolder107.Call(StringTable.GetString(3863), NumberCodes.GetSingle(2264), (System.Drawing.FontStyle) NumberCodes.GetInt32(2268), (System.Drawing.GraphicsUnit) NumberCodes.GetInt32(2272), (byte) NumberCodes.GetInt32(2276)));
-                        Jumper.Invoke(secondBar, new System.Drawing.Size(NumberCodes.GetInt32(2280), NumberCodes.GetInt32(2284)));
-                        Quay.Invoke(Lattice.Invoke(secondBar), NumberCodes.GetInt32(2288));
-                        Holder127.Invoke(Lattice.Invoke(secondBar), e.SecondMaximum);
+                        secondBar = ProgressBarControlFactory.Call();
+                        ReadOnlySetter.Invoke(ProgressBarPropertiesGetter.Invoke(secondBar), NumberCodes.GetInt32(2236) != 0);
+                        InstanceHolder025.Invoke(ProgressBarPropertiesGetter.Invoke(secondBar), (DevExpress.Utils.DefaultBoolean) NumberCodes.GetInt32(2240));
+                        Holder085.Invoke(ProgressBarPropertiesGetter.Invoke(secondBar), NumberCodes.GetInt32(2244) != 0);
+                        ProgressBarFlagSetter.Invoke(ProgressBarPropertiesGetter.Invoke(secondBar), NumberCodes.GetInt32(2248) != 0);
+                        ComponentHolder064.Invoke(ProgressBarPropertiesGetter.Invoke(secondBar), (DevExpress.XtraEditors.Controls.ProgressKind) NumberCodes.GetInt32(2252));
+                        ComponentHolder136.Invoke(ProgressBarPropertiesGetter.Invoke(secondBar), (DevExpress.XtraEditors.Controls.ProgressViewStyle) NumberCodes.GetInt32(2256));
+                        ProgressBarEnabledSetter.Invoke(ProgressBarPropertiesGetter.Invoke(secondBar), NumberCodes.GetInt32(2260) != 0);
+                        FontSetter.Invoke(secondBar, ComponentHolder107.Call(StringTable.GetString(3863), NumberCodes.GetSingle(2264), (System.Drawing.FontStyle) NumberCodes.GetInt32(2268), (System.Drawing.GraphicsUnit) NumberCodes.GetInt32(2272), (byte) NumberCodes.GetInt32(2276)));
+                        MinimumSizeSetter.Invoke(secondBar, new System.Drawing.Size(NumberCodes.GetInt32(2280), NumberCodes.GetInt32(2284)));
+                        MinimumSetter.Invoke(ProgressBarPropertiesGetter.Invoke(secondBar), NumberCodes.GetInt32(2288));
+                        Holder127.Invoke(ProgressBarPropertiesGetter.Invoke(secondBar), e.SecondMaximum);
                         InstanceHolder027.Invoke(secondBar, e.SecondValue);
                         secondScope.Format = Holder080.Call(TreeHolder.Invoke(ResourceManager, StringTable.GetString(4396)), RuntimeHelpers.GetObjectValue(e.SecondValue));
                         InstanceHolder1322.Invoke(secondBar, (DevExpress.XtraEditors.Controls.CustomDisplayTextEventHandler) secondScope.OnDisplayText);
                         DevExpress.XtraLayout.LayoutControlItem secondBarItem = ItemCreator.Invoke(progressGroup);
                         InstanceHolder0292.Invoke(secondBarItem, secondBar);
-                        Wharf.Invoke(secondBarItem, NumberCodes.GetInt32(2292) != 0);
+                        TextVisibleSetter.Invoke(secondBarItem, NumberCodes.GetInt32(2292) != 0);
                     }
                     // The third bar mirrors the first, with its own limit, value, scope and
                     // resource key.
                     if (e.ShowThird)
                     {
                         thirdScope = new DockingApplication.DisplayTextScopeThree();
-                        thirdBar = Jasper.Call();
-                        PictureEditEnabledSetter.Invoke(Lattice.Invoke(thirdBar), NumberCodes.GetInt32(2296) != 0);
-                        InstanceHolder025.Invoke(Lattice.Invoke(thirdBar), (DevExpress.Utils.DefaultBoolean) NumberCodes.GetInt32(2300));
-                        Holder085.Invoke(Lattice.Invoke(thirdBar), NumberCodes.GetInt32(2304) != 0);
-                        ProgressBarFlagSetter.Invoke(Lattice.Invoke(thirdBar), NumberCodes.GetInt32(2308) != 0);
-                        ComponentHolder064.Invoke(Lattice.Invoke(thirdBar), (DevExpress.XtraEditors.Controls.ProgressKind) NumberCodes.GetInt32(2312));
-                        ComponentHolder136.Invoke(Lattice.Invoke(thirdBar), (DevExpress.XtraEditors.Controls.ProgressViewStyle) NumberCodes.GetInt32(2316));
-                        ProgressBarEnabledSetter.Invoke(Lattice.Invoke(thirdBar), NumberCodes.GetInt32(2320) != 0);
-                        HyperLinkFontSetter.Invoke(thirdBar, ComponentHolder107.Call(StringTable.GetString(3863), NumberCodes.GetSingle(2324), (System.Drawing.FontStyle) NumberCodes.GetInt32(2328), (System.Drawing.GraphicsUnit) NumberCodes.GetInt32(2332), (byte) NumberCodes.GetInt32(2336)));
-                        Jumper.Invoke(thirdBar, new System.Drawing.Size(NumberCodes.GetInt32(2340), NumberCodes.GetInt32(2344)));
-                        Quay.Invoke(Lattice.Invoke(thirdBar), NumberCodes.GetInt32(2348));
-                        Holder127.Invoke(Lattice.Invoke(thirdBar), e.ThirdMaximum);
+                        thirdBar = ProgressBarControlFactory.Call();
+                        ReadOnlySetter.Invoke(ProgressBarPropertiesGetter.Invoke(thirdBar), NumberCodes.GetInt32(2296) != 0);
+                        InstanceHolder025.Invoke(ProgressBarPropertiesGetter.Invoke(thirdBar), (DevExpress.Utils.DefaultBoolean) NumberCodes.GetInt32(2300));
+                        Holder085.Invoke(ProgressBarPropertiesGetter.Invoke(thirdBar), NumberCodes.GetInt32(2304) != 0);
+                        ProgressBarFlagSetter.Invoke(ProgressBarPropertiesGetter.Invoke(thirdBar), NumberCodes.GetInt32(2308) != 0);
+                        ComponentHolder064.Invoke(ProgressBarPropertiesGetter.Invoke(thirdBar), (DevExpress.XtraEditors.Controls.ProgressKind) NumberCodes.GetInt32(2312));
+                        ComponentHolder136.Invoke(ProgressBarPropertiesGetter.Invoke(thirdBar), (DevExpress.XtraEditors.Controls.ProgressViewStyle) NumberCodes.GetInt32(2316));
+                        ProgressBarEnabledSetter.Invoke(ProgressBarPropertiesGetter.Invoke(thirdBar), NumberCodes.GetInt32(2320) != 0);
+                        FontSetter.Invoke(thirdBar, ComponentHolder107.Call(StringTable.GetString(3863), NumberCodes.GetSingle(2324), (System.Drawing.FontStyle) NumberCodes.GetInt32(2328), (System.Drawing.GraphicsUnit) NumberCodes.GetInt32(2332), (byte) NumberCodes.GetInt32(2336)));
+                        MinimumSizeSetter.Invoke(thirdBar, new System.Drawing.Size(NumberCodes.GetInt32(2340), NumberCodes.GetInt32(2344)));
+                        MinimumSetter.Invoke(ProgressBarPropertiesGetter.Invoke(thirdBar), NumberCodes.GetInt32(2348));
+                        Holder127.Invoke(ProgressBarPropertiesGetter.Invoke(thirdBar), e.ThirdMaximum);
                         InstanceHolder027.Invoke(thirdBar, e.ThirdValue);
                         thirdScope.Format = Holder080.Call(TreeHolder.Invoke(ResourceManager, StringTable.GetString(4455)), RuntimeHelpers.GetObjectValue(e.ThirdValue));
                         InstanceHolder1322.Invoke(thirdBar, (DevExpress.XtraEditors.Controls.CustomDisplayTextEventHandler) thirdScope.OnDisplayText);
                         DevExpress.XtraLayout.LayoutControlItem thirdBarItem = ItemCreator.Invoke(progressGroup);
                         InstanceHolder0292.Invoke(thirdBarItem, thirdBar);
-                        Wharf.Invoke(thirdBarItem, NumberCodes.GetInt32(2352) != 0);
+                        TextVisibleSetter.Invoke(thirdBarItem, NumberCodes.GetInt32(2352) != 0);
                     }
                     // The fourth bar mirrors the first, with its own limit, value, scope and
                     // resource key.
                     if (e.ShowFourth)
                     {
                         fourthScope = new DockingApplication.DisplayTextScopeFour();
-                        fourthBar = Jasper.Call();
-                        PictureEditEnabledSetter.Invoke(Lattice.Invoke(fourthBar), NumberCodes.GetInt32(2356) != 0);
-                        InstanceHolder025.Invoke(Lattice.Invoke(fourthBar), (DevExpress.Utils.DefaultBoolean) NumberCodes.GetInt32(2360));
-                        Holder085.Invoke(Lattice.Invoke(fourthBar), NumberCodes.GetInt32(2364) != 0);
-                        ProgressBarFlagSetter.Invoke(Lattice.Invoke(fourthBar), NumberCodes.GetInt32(2368) != 0);
-                        ComponentHolder064.Invoke(Lattice.Invoke(fourthBar), (DevExpress.XtraEditors.Controls.ProgressKind) NumberCodes.GetInt32(2372));
-                        ComponentHolder136.Invoke(Lattice.Invoke(fourthBar), (DevExpress.XtraEditors.Controls.ProgressViewStyle) NumberCodes.GetInt32(2376));
-                        ProgressBarEnabledSetter.Invoke(Lattice.Invoke(fourthBar), NumberCodes.GetInt32(2380) != 0);
-                        HyperLinkFontSetter.Invoke(fourthBar, ComponentHolder107.Call(StringTable.GetString(3863), NumberCodes.GetSingle(2384), (System.Drawing.FontStyle) NumberCodes.GetInt32(2388), (System.Drawing.GraphicsUnit) NumberCodes.GetInt32(2392), (byte) NumberCodes.GetInt32(2396)));
-                        Jumper.Invoke(fourthBar, new System.Drawing.Size(NumberCodes.GetInt32(2400), NumberCodes.GetInt32(2404)));
-                        Quay.Invoke(Lattice.Invoke(fourthBar), NumberCodes.GetInt32(2408));
-                        Holder127.Invoke(Lattice.Invoke(fourthBar), e.FourthMaximum);
+                        fourthBar = ProgressBarControlFactory.Call();
+                        ReadOnlySetter.Invoke(ProgressBarPropertiesGetter.Invoke(fourthBar), NumberCodes.GetInt32(2356) != 0);
+                        InstanceHolder025.Invoke(ProgressBarPropertiesGetter.Invoke(fourthBar), (DevExpress.Utils.DefaultBoolean) NumberCodes.GetInt32(2360));
+                        Holder085.Invoke(ProgressBarPropertiesGetter.Invoke(fourthBar), NumberCodes.GetInt32(2364) != 0);
+                        ProgressBarFlagSetter.Invoke(ProgressBarPropertiesGetter.Invoke(fourthBar), NumberCodes.GetInt32(2368) != 0);
+                        ComponentHolder064.Invoke(ProgressBarPropertiesGetter.Invoke(fourthBar), (DevExpress.XtraEditors.Controls.ProgressKind) NumberCodes.GetInt32(2372));
+                        ComponentHolder136.Invoke(ProgressBarPropertiesGetter.Invoke(fourthBar), (DevExpress.XtraEditors.Controls.ProgressViewStyle) NumberCodes.GetInt32(2376));
+                        ProgressBarEnabledSetter.Invoke(ProgressBarPropertiesGetter.Invoke(fourthBar), NumberCodes.GetInt32(2380) != 0);
+                        FontSetter.Invoke(fourthBar, ComponentHolder107.Call(StringTable.GetString(3863), NumberCodes.GetSingle(2384), (System.Drawing.FontStyle) NumberCodes.GetInt32(2388), (System.Drawing.GraphicsUnit) NumberCodes.GetInt32(2392), (byte) NumberCodes.GetInt32(2396)));
+                        MinimumSizeSetter.Invoke(fourthBar, new System.Drawing.Size(NumberCodes.GetInt32(2400), NumberCodes.GetInt32(2404)));
+                        MinimumSetter.Invoke(ProgressBarPropertiesGetter.Invoke(fourthBar), NumberCodes.GetInt32(2408));
+                        Holder127.Invoke(ProgressBarPropertiesGetter.Invoke(fourthBar), e.FourthMaximum);
                         InstanceHolder027.Invoke(fourthBar, e.FourthValue);
                         fourthScope.Format = Holder080.Call(TreeHolder.Invoke(ResourceManager, StringTable.GetString(4508)), RuntimeHelpers.GetObjectValue(e.FourthValue));
                         InstanceHolder1322.Invoke(fourthBar, (DevExpress.XtraEditors.Controls.CustomDisplayTextEventHandler) fourthScope.OnDisplayText);
                         DevExpress.XtraLayout.LayoutControlItem fourthBarItem = ItemCreator.Invoke(progressGroup);
                         InstanceHolder0292.Invoke(fourthBarItem, fourthBar);
-                        Wharf.Invoke(fourthBarItem, NumberCodes.GetInt32(2412) != 0);
+                        TextVisibleSetter.Invoke(fourthBarItem, NumberCodes.GetInt32(2412) != 0);
                     }
                     // The fifth bar mirrors the first, with its own limit, value, scope and
                     // resource key.
                     if (e.ShowFifth)
                     {
                         fifthScope = new DockingApplication.DisplayTextScopeFive();
-                        fifthBar = Jasper.Call();
-                        PictureEditEnabledSetter.Invoke(Lattice.Invoke(fifthBar), NumberCodes.GetInt32(2416) != 0);
-                        InstanceHolder025.Invoke(Lattice.Invoke(fifthBar), (DevExpress.Utils.DefaultBoolean) NumberCodes.GetInt32(2420));
-                        Holder085.Invoke(Lattice.Invoke(fifthBar), NumberCodes.GetInt32(2424) != 0);
-                        ProgressBarFlagSetter.Invoke(Lattice.Invoke(fifthBar), NumberCodes.GetInt32(2428) != 0);
-                        ComponentHolder064.Invoke(Lattice.Invoke(fifthBar), (DevExpress.XtraEditors.Controls.ProgressKind) NumberCodes.GetInt32(2432));
-                        ComponentHolder136.Invoke(Lattice.Invoke(fifthBar), (DevExpress.XtraEditors.Controls.ProgressViewStyle) NumberCodes.GetInt32(2436));
-                        ProgressBarEnabledSetter.Invoke(Lattice.Invoke(fifthBar), NumberCodes.GetInt32(2440) != 0);
-                        HyperLinkFontSetter.Invoke(fifthBar, ComponentHolder107.Call(StringTable.GetString(3863), NumberCodes.GetSingle(2444), (System.Drawing.FontStyle) NumberCodes.GetInt32(2448), (System.Drawing.GraphicsUnit) NumberCodes.GetInt32(2452), (byte) NumberCodes.GetInt32(2456)));
-                        Jumper.Invoke(fifthBar, new System.Drawing.Size(NumberCodes.GetInt32(2460), NumberCodes.GetInt32(2464)));
-                        Quay.Invoke(Lattice.Invoke(fifthBar), NumberCodes.GetInt32(2468));
-                        Holder127.Invoke(Lattice.Invoke(fifthBar), e.FifthMaximum);
+                        fifthBar = ProgressBarControlFactory.Call();
+                        ReadOnlySetter.Invoke(ProgressBarPropertiesGetter.Invoke(fifthBar), NumberCodes.GetInt32(2416) != 0);
+                        InstanceHolder025.Invoke(ProgressBarPropertiesGetter.Invoke(fifthBar), (DevExpress.Utils.DefaultBoolean) NumberCodes.GetInt32(2420));
+                        Holder085.Invoke(ProgressBarPropertiesGetter.Invoke(fifthBar), NumberCodes.GetInt32(2424) != 0);
+                        ProgressBarFlagSetter.Invoke(ProgressBarPropertiesGetter.Invoke(fifthBar), NumberCodes.GetInt32(2428) != 0);
+                        ComponentHolder064.Invoke(ProgressBarPropertiesGetter.Invoke(fifthBar), (DevExpress.XtraEditors.Controls.ProgressKind) NumberCodes.GetInt32(2432));
+                        ComponentHolder136.Invoke(ProgressBarPropertiesGetter.Invoke(fifthBar), (DevExpress.XtraEditors.Controls.ProgressViewStyle) NumberCodes.GetInt32(2436));
+                        ProgressBarEnabledSetter.Invoke(ProgressBarPropertiesGetter.Invoke(fifthBar), NumberCodes.GetInt32(2440) != 0);
+                        FontSetter.Invoke(fifthBar, ComponentHolder107.Call(StringTable.GetString(3863), NumberCodes.GetSingle(2444), (System.Drawing.FontStyle) NumberCodes.GetInt32(2448), (System.Drawing.GraphicsUnit) NumberCodes.GetInt32(2452), (byte) NumberCodes.GetInt32(2456)));
+                        MinimumSizeSetter.Invoke(fifthBar, new System.Drawing.Size(NumberCodes.GetInt32(2460), NumberCodes.GetInt32(2464)));
+                        MinimumSetter.Invoke(ProgressBarPropertiesGetter.Invoke(fifthBar), NumberCodes.GetInt32(2468));
+                        Holder127.Invoke(ProgressBarPropertiesGetter.Invoke(fifthBar), e.FifthMaximum);
                         InstanceHolder027.Invoke(fifthBar, e.FifthValue);
                         fifthScope.Format = Holder080.Call(TreeHolder.Invoke(ResourceManager, StringTable.GetString(4577)), RuntimeHelpers.GetObjectValue(e.FifthValue));
                         InstanceHolder1322.Invoke(fifthBar, (DevExpress.XtraEditors.Controls.CustomDisplayTextEventHandler) fifthScope.OnDisplayText);
                         DevExpress.XtraLayout.LayoutControlItem fifthBarItem = ItemCreator.Invoke(progressGroup);
                         InstanceHolder0292.Invoke(fifthBarItem, fifthBar);
-                        Wharf.Invoke(fifthBarItem, NumberCodes.GetInt32(2472) != 0);
+                        TextVisibleSetter.Invoke(fifthBarItem, NumberCodes.GetInt32(2472) != 0);
                     }
                 }
                 // The caller receives the root group. The details and progress groups are reached

@@ -24,11 +24,11 @@ namespace App.Grids
                     if ((object)primaryBackstageButton == null)
                     {
                         primaryBackstageButton = BackstageButtonFactory.Call();
-                        ShadowPool.Invoke(primaryBackstageButton, NumberCodes.Get(1056) != 0);
+                        VisibleSetter.Invoke(primaryBackstageButton, NumberCodes.Get(1056) != 0);
                         Holder071.Invoke(primaryBackstageButton, NumberCodes.Get(1060) != 0);
                         CaptionSetter.Invoke(primaryBackstageButton, TreeHolder.Invoke(ApplicationDirectory, StringTable.Get(3588)));
                         ServiceHolder06.Invoke(primaryBackstageButton, (ItemHorizontalAlignment)NumberCodes.Get(1064));
-                        Gusset.Invoke(primaryBackstageButton, new BackstageViewItemEventHandler(OnPrimaryBackstageButtonClick));
+                        ItemClickBinder.Invoke(primaryBackstageButton, new BackstageViewItemEventHandler(OnPrimaryBackstageButtonClick));
                     }
 
                     return primaryBackstageButton;
@@ -54,11 +54,11 @@ namespace App.Grids
                     if ((object)secondaryBackstageButton == null)
                     {
                         secondaryBackstageButton = BackstageButtonFactory.Call();
-                        ShadowPool.Invoke(secondaryBackstageButton, NumberCodes.Get(1068) != 0);
+                        VisibleSetter.Invoke(secondaryBackstageButton, NumberCodes.Get(1068) != 0);
                         Holder071.Invoke(secondaryBackstageButton, NumberCodes.Get(1072) != 0);
                         CaptionSetter.Invoke(secondaryBackstageButton, StateHolder92.Invoke(LocalizerSource.Call(), (BarString)NumberCodes.Get(1076)));
                         ServiceHolder06.Invoke(secondaryBackstageButton, (ItemHorizontalAlignment)NumberCodes.Get(1080));
-                        Gusset.Invoke(secondaryBackstageButton, new BackstageViewItemEventHandler(OnSecondaryBackstageButtonClick));
+                        ItemClickBinder.Invoke(secondaryBackstageButton, new BackstageViewItemEventHandler(OnSecondaryBackstageButtonClick));
                     }
 
                     return secondaryBackstageButton;
@@ -555,7 +555,7 @@ namespace App.Grids
             try
             {
                 EmptyHolder85.Call(NumberCodes.Get(1400) != 0);
-                TraceCache.Call(this);
+                ApplicationDisposer.Call(this);
                 SessionManager.Close();
             }
             catch (Exception ex)
@@ -602,11 +602,11 @@ namespace App.Grids
                         }
                         else
                         {
-                            // o is reloaded from AccentColor before it is passed by ref to Cable,
-                            // so Cable starts from the current property value whatever the check
+                            // o is reloaded from AccentColor before it is passed by ref to ColorValueGetter,
+                            // so ColorValueGetter starts from the current property value whatever the check
                             // above did to o.
                             o = AccentColor;
-                            n = Cable.Call(ref o);
+                            n = ColorValueGetter.Call(ref o);
                         }
 
                         // The colours are set to n with an empty second colour when the first
@@ -614,7 +614,7 @@ namespace App.Grids
                         // left alone.
                         if (ColorComparer.Call(InstanceHolder33.Invoke(l), n) || ColorComparer.Call(Holder107.Invoke(l), Color.Empty))
                         {
-                            CursorState.Invoke(l, n, Color.Empty);
+                            SkinMaskColorsSetter.Invoke(l, n, Color.Empty);
                             return;
                         }
                     }
@@ -650,8 +650,8 @@ namespace App.Grids
             {
                 // Each setter below fetches the properties of the same element s again instead of
                 // keeping them.
-                EventHolder.Invoke(SkinPropertiesAccessor.Invoke(ComponentHolder115.Call(Quill.Call())), StringTable.Get(3880), NumberCodes.Get(1404));
-                SkinElement s = SkinElementLookup.Call((SkinProductId)NumberCodes.Get(1408), Quill.Call(), StringTable.Get(3927));
+                EventHolder.Invoke(SkinPropertiesAccessor.Invoke(ComponentHolder115.Call(DefaultLookAndFeelGetter.Call())), StringTable.Get(3880), NumberCodes.Get(1404));
+                SkinElement s = SkinElementLookup.Call((SkinProductId)NumberCodes.Get(1408), DefaultLookAndFeelGetter.Call(), StringTable.Get(3927));
                 Holder049.Invoke(ElementPropertiesAccessor.Invoke(s), NumberCodes.Get(1412));
                 ElementValueSetter.Invoke(ElementPropertiesAccessor.Invoke(s), NumberCodes.Get(1416));
                 ElementSizeSetter.Invoke(ElementPropertiesAccessor.Invoke(s), NumberCodes.Get(1420));

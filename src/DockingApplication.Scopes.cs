@@ -35,7 +35,7 @@ namespace App.Grids
             {
                 if (ComponentHolder105.Invoke(document) != null)
                 {
-                    return Yoke.Invoke(ComponentHolder105.Invoke(document));
+                    return ControlAliveChecker.Invoke(ComponentHolder105.Invoke(document));
                 }
                 return NumberCodes.Get(18508) != 0;
             }
@@ -44,7 +44,7 @@ namespace App.Grids
             {
                 if (ComponentHolder105.Invoke(document) != null)
                 {
-                    return Yoke.Invoke(ComponentHolder105.Invoke(document));
+                    return ControlAliveChecker.Invoke(ComponentHolder105.Invoke(document));
                 }
                 return NumberCodes.Get(18512) != 0;
             }
@@ -53,7 +53,7 @@ namespace App.Grids
             {
                 if (ComponentHolder105.Invoke(document) != null)
                 {
-                    return Yoke.Invoke(ComponentHolder105.Invoke(document));
+                    return ControlAliveChecker.Invoke(ComponentHolder105.Invoke(document));
                 }
                 return NumberCodes.Get(18516) != 0;
             }
@@ -76,7 +76,7 @@ namespace App.Grids
 
             internal void OnViewChanged(object sender, EventArgs e)
             {
-                PhraseHolder.Invoke(Host.Ribbon, StreamKey.Invoke(ViewAccessor.Invoke(Application.MainWindow)));
+                PhraseHolder.Invoke(Host.Ribbon, RibbonMinimizedGetter.Invoke(MainWindowGetter.Invoke(Application.MainWindow)));
             }
         }
 
@@ -102,7 +102,7 @@ namespace App.Grids
 
             internal bool MatchesDocument(BaseDocument document)
             {
-                return HeaderPool.Invoke(Target, Xylem2.Invoke(document));
+                return EqualityChecker.Invoke(Target, CaptionGetter.Invoke(document));
             }
         }
 
@@ -126,7 +126,7 @@ namespace App.Grids
                 {
                     return;
                 }
-                LayoutStoreAccessor.Invoke(Application.MainWindow).SaveWorkspaceName(AccountHolder.Invoke(DocumentType), NameAccessor.Invoke(InstanceHolder392.Invoke(args)));
+                WorkspacesGetter.Invoke(Application.MainWindow).SaveWorkspaceName(AccountHolder.Invoke(DocumentType), NameAccessor.Invoke(InstanceHolder392.Invoke(args)));
             }
 
             internal void OnWorkspaceClosing(object sender, WorkspaceEventArgs e)
@@ -134,13 +134,13 @@ namespace App.Grids
                 Application.EnsureReady();
                 if (EmptyHolder73.Call(WorkspaceCaption.Invoke(InstanceHolder392.Invoke(e))))
                 {
-                    LayoutStoreAccessor.Invoke(Application.MainWindow).SaveWorkspaceName(AccountHolder.Invoke(DocumentType), NameAccessor.Invoke(InstanceHolder392.Invoke(e)));
+                    WorkspacesGetter.Invoke(Application.MainWindow).SaveWorkspaceName(AccountHolder.Invoke(DocumentType), NameAccessor.Invoke(InstanceHolder392.Invoke(e)));
                 }
             }
 
             internal void OnWorkspaceDetached(object sender, EventArgs e)
             {
-                LayoutStoreAccessor.Invoke(Application.MainWindow).SaveManagerState(AccountHolder.Invoke(DocumentType), StateHolder03.Invoke(Manager));
+                WorkspacesGetter.Invoke(Application.MainWindow).SaveManagerState(AccountHolder.Invoke(DocumentType), StateHolder03.Invoke(Manager));
             }
         }
 

@@ -80,14 +80,14 @@ namespace App.Grids{
                 }
             }
             RegisterDocument(document);
-            scope.Host = ControlCaster.Cast(document) ?? ControlCaster.Cast(control) ?? RibbonHostHolder.HostInstance;
+            scope.Host = RibbonHostCaster.Cast(document) ?? RibbonHostCaster.Cast(control) ?? RibbonHostHolder.HostInstance;
             // The ribbon is configured and ViewChanged is subscribed only when a host with a
             // ribbon is found.
             if (scope.Host != null && scope.Host.Ribbon != null){
                 var ribbon = scope.Host.Ribbon;
                 ServiceHolder58.Invoke(ribbon, NumberCodes.Get(1560) != 0);
                 InstanceHolder22.Invoke(ribbon, NumberCodes.Get(1564) != 0);
-                Nutmeg.Invoke(ribbon, NumberCodes.Get(1568) != 0);
+                ShowItemCaptionsInPageHeaderSetter.Invoke(ribbon, NumberCodes.Get(1568) != 0);
                 InstanceHolder0182.Invoke(ribbon, NumberCodes.Get(1572) != 0);
                 LayoutHolder.Invoke(ribbon, NumberCodes.Get(1576) != 0);
                 RibbonOptionHolder.Invoke(ribbon, NumberCodes.Get(1580) != 0);
@@ -106,12 +106,12 @@ namespace App.Grids{
                 InstanceHolder1113.Invoke(ribbon, NumberCodes.Get(1632) != 0);
                 RibbonStateHolder.Invoke(ribbon, NumberCodes.Get(1636) != 0);
                 InstanceHolder48.Invoke(ribbon, (ShowPageHeadersMode)NumberCodes.Get(1640));
-                Basin2.Invoke(ribbon, NumberCodes.Get(1644) != 0);
+                DrawGroupsBorderSetter.Invoke(ribbon, NumberCodes.Get(1644) != 0);
                 InstanceHolder0522.Invoke(ribbon, NumberCodes.Get(1648) != 0);
                 IconSetter.Invoke(Holder094.Invoke(ribbon), ApplicationIcon);
                 ToolbarFlagHolder.Invoke(Holder094.Invoke(ribbon), NumberCodes.Get(1652) != 0);
-                WriterState.Invoke(Holder094.Invoke(ribbon), NumberCodes.Get(1656) != 0);
-                PhraseHolder.Invoke(ribbon, StreamKey.Invoke(SettingsReader.Invoke(Settings)));
+                ShowBelowRibbonSetter.Invoke(Holder094.Invoke(ribbon), NumberCodes.Get(1656) != 0);
+                PhraseHolder.Invoke(ribbon, RibbonMinimizedGetter.Invoke(MainWindowGetter.Invoke(Settings)));
                 // The subscription holds a reference to scope, which keeps it alive for as long as
                 // ViewChanged holds the handler.
                 ViewChanged += new EventHandler(scope.OnViewChanged);
@@ -119,7 +119,7 @@ namespace App.Grids{
             WorkspaceManager workspaceManager = GetWorkspaceManager(ParentFormHolder.Invoke(control));
             if (workspaceManager != null){
                 WorkspaceFilterScope filter = new WorkspaceFilterScope();
-                filter.TargetName = WorkspaceStoreAccessor.Invoke(Settings).FindWorkspace(AccountHolder.Invoke(ParentFormHolder.Invoke(control)));
+                filter.TargetName = WorkspacesGetter.Invoke(Settings).FindWorkspace(AccountHolder.Invoke(ParentFormHolder.Invoke(control)));
                 // The saved workspace is applied only when the manager already holds one that
                 // matches the stored name; otherwise the layout is left alone.
                 if (Enumerable.Any((IEnumerable<IWorkspace>)StateHolder03.Invoke(workspaceManager), new Func<IWorkspace, bool>(filter.MatchesWorkspace))){
@@ -146,7 +146,7 @@ namespace App.Grids{
             object document = StateHolder98.Invoke(e);
             object control = ComponentHolder105.Invoke(document);
             // A document is skipped unless it has a control and both checks on that control pass.
-            if (control == null || Tympanum.Invoke(control) || !Yoke.Invoke(control)){
+            if (control == null || DisposedChecker.Invoke(control) || !ControlAliveChecker.Invoke(control)){
                 return;
             }
             WorkspaceManager workspaceManager = GetWorkspaceManager(ParentFormHolder.Invoke(control));
@@ -164,7 +164,7 @@ namespace App.Grids{
         private void OnDocumentClosed(object sender, DocumentEventArgs e){
             object document = StateHolder98.Invoke(e);
             object control = ComponentHolder105.Invoke(document);
-            if (control == null || !Yoke.Invoke(control)){
+            if (control == null || !ControlAliveChecker.Invoke(control)){
                 return;
             }
             // Closing registers the document too, but unlike opening it does not sync the panels.

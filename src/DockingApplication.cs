@@ -33,7 +33,7 @@ namespace App.Grids
                         previous = current;
                         // A new delegate is built on every pass; previous is never changed in
                         // place. Code that already read the old list keeps calling it unaffected.
-                        updated = DelegateCast.Cast (Bracken.Combine (previous, value));
+                        updated = DelegateCast.Cast (DelegateCombiner.Combine (previous, value));
                         // Stores updated only if shutdownHandler still references previous, and
                         // returns what the field held either way. If another thread changed it
                         // first, nothing is written and the loop rebuilds from the value that
@@ -100,7 +100,7 @@ namespace App.Grids
                     do
                     {
                         previous = current;
-                        updated = DelegateCast.Cast (Bracken.Combine (previous, value));
+                        updated = DelegateCast.Cast (DelegateCombiner.Combine (previous, value));
                         current = System.Threading.Interlocked.CompareExchange<System.EventHandler> (ref this.Changed, updated, previous);
                     } while ((object)current != (object)previous);
 				}
@@ -173,7 +173,7 @@ namespace App.Grids
                         previous = current;
                         // The combined result is cast back to the field's exact generic type so
                         // CompareExchange<T> can store it.
-                        updated = BackstageItemSelectedCaster.Cast (Bracken.Combine (previous, value));
+                        updated = BackstageItemSelectedCaster.Cast (DelegateCombiner.Combine (previous, value));
                         current = System.Threading.Interlocked.CompareExchange<System.EventHandler<DevExpress.XtraBars.Ribbon.BackstageViewItemEventArgs>> (ref this.backstageHandler, updated, previous);
                     } while ((object)current != (object)previous);
 				}
@@ -218,7 +218,7 @@ namespace App.Grids
                     do
                     {
                         previous = current;
-                        updated = DataLoadedCaster.Cast (Bracken.Combine (previous, value));
+                        updated = DataLoadedCaster.Cast (DelegateCombiner.Combine (previous, value));
                         current = System.Threading.Interlocked.CompareExchange<System.EventHandler<DeferredLoadArgs>> (ref this.DataLoaded, updated, previous);
                     } while ((object)current != (object)previous);
 				}
@@ -263,7 +263,7 @@ namespace App.Grids
                     do
                     {
                         previous = current;
-                        updated = ProgressChangedCaster.Cast (Bracken.Combine (previous, value));
+                        updated = NavigationHandlerCaster.Cast (DelegateCombiner.Combine (previous, value));
                         current = System.Threading.Interlocked.CompareExchange<System.EventHandler<NavigationArgs>> (ref this.exceptionHandler, updated, previous);
                     } while ((object)current != (object)previous);
 				}
@@ -282,7 +282,7 @@ namespace App.Grids
                     do
                     {
                         previous = current;
-                        updated = ProgressChangedCaster.Cast (PrinterHolder.Remove (previous, value));
+                        updated = NavigationHandlerCaster.Cast (PrinterHolder.Remove (previous, value));
                         current = System.Threading.Interlocked.CompareExchange<System.EventHandler<NavigationArgs>> (ref this.exceptionHandler, updated, previous);
                     } while ((object)current != (object)previous);
 				}
@@ -308,7 +308,7 @@ namespace App.Grids
                     do
                     {
                         previous = current;
-                        updated = ControlQueryCaster.Cast (Bracken.Combine (previous, value));
+                        updated = ControlQueryCaster.Cast (DelegateCombiner.Combine (previous, value));
                         current = System.Threading.Interlocked.CompareExchange<System.EventHandler<DevExpress.XtraBars.Docking2010.Views.QueryControlEventArgs>> (ref this.queryControlHandler, updated, previous);
                     } while ((object)current != (object)previous);
 				}
@@ -353,7 +353,7 @@ namespace App.Grids
                     do
                     {
                         previous = current;
-                        updated = DeferredControlLoadedCaster.Cast (Bracken.Combine (previous, value));
+                        updated = DeferredControlLoadedCaster.Cast (DelegateCombiner.Combine (previous, value));
                         current = System.Threading.Interlocked.CompareExchange<System.EventHandler<DevExpress.XtraBars.Docking2010.Views.DeferredControlLoadEventArgs>> (ref this.DeferredControlLoad, updated, previous);
                     } while ((object)current != (object)previous);
 				}
@@ -398,7 +398,7 @@ namespace App.Grids
                     do
                     {
                         previous = current;
-                        updated = DocumentEventCaster.Cast (Bracken.Combine (previous, value));
+                        updated = DocumentEventCaster.Cast (DelegateCombiner.Combine (previous, value));
                         current = System.Threading.Interlocked.CompareExchange<System.EventHandler<DevExpress.XtraBars.Docking2010.Views.DocumentEventArgs>> (ref this.DocumentActivated, updated, previous);
                     } while ((object)current != (object)previous);
 				}
@@ -443,7 +443,7 @@ namespace App.Grids
                     do
                     {
                         previous = current;
-                        updated = DocumentEventCaster.Cast (Bracken.Combine (previous, value));
+                        updated = DocumentEventCaster.Cast (DelegateCombiner.Combine (previous, value));
                         current = System.Threading.Interlocked.CompareExchange<System.EventHandler<DevExpress.XtraBars.Docking2010.Views.DocumentEventArgs>> (ref this.DocumentClosed2, updated, previous);
                     } while ((object)current != (object)previous);
 				}
@@ -487,7 +487,7 @@ namespace App.Grids
                     do
                     {
                         previous = current;
-                        updated = DocumentEventCaster.Cast (Bracken.Combine (previous, value));
+                        updated = DocumentEventCaster.Cast (DelegateCombiner.Combine (previous, value));
                         current = System.Threading.Interlocked.CompareExchange<System.EventHandler<DevExpress.XtraBars.Docking2010.Views.DocumentEventArgs>> (ref this.DocumentOpened2, updated, previous);
                     } while ((object)current != (object)previous);
 				}
@@ -531,7 +531,7 @@ namespace App.Grids
                     do
                     {
                         previous = current;
-                        updated = DocumentEventCaster.Cast (Bracken.Combine (previous, value));
+                        updated = DocumentEventCaster.Cast (DelegateCombiner.Combine (previous, value));
                         current = System.Threading.Interlocked.CompareExchange<System.EventHandler<DevExpress.XtraBars.Docking2010.Views.DocumentEventArgs>> (ref this.DocumentDestroyed, updated, previous);
                     } while ((object)current != (object)previous);
 				}
@@ -578,7 +578,7 @@ namespace App.Grids
                         previous = current;
                         // Each add builds a new list. A close already in progress keeps calling
                         // the list it read before this swap.
-                        updated = DocumentCancelCaster.Cast (Bracken.Combine (previous, value));
+                        updated = DocumentCancelCaster.Cast (DelegateCombiner.Combine (previous, value));
                         current = System.Threading.Interlocked.CompareExchange<System.EventHandler<DevExpress.XtraBars.Docking2010.Views.DocumentCancelEventArgs>> (ref this.DocumentClosing, updated, previous);
                     } while ((object)current != (object)previous);
 				}

@@ -61,7 +61,7 @@ namespace App.Grids
         internal static void Call(bool throwExceptionIfAlreadyClosed) { SplashScreenManager.CloseForm(throwExceptionIfAlreadyClosed); }
     }
 
-    internal static class TraceCache
+    internal static class ApplicationDisposer
     {
         internal static void Call(DockingApplication application) { application.Dispose(); }
     }
@@ -97,7 +97,7 @@ namespace App.Grids
         internal static Form Invoke(object control) { return ((Control)control).FindForm(); }
     }
 
-    internal static class Tympanum
+    internal static class DisposedChecker
     {
         internal static bool Invoke(object control) { return ((Control)control).IsDisposed; }
     }

@@ -1,3 +1,5 @@
+using DevExpress.Utils.Menu;
+using DevExpress.XtraBars.Docking2010;
 using DevExpress.XtraBars.Localization;
 using DevExpress.XtraBars.Ribbon;
 
@@ -8,7 +10,7 @@ namespace App.Grids
         internal static BackstageViewButtonItem Call() { return new BackstageViewButtonItem(); }
     }
 
-    internal static class ShadowPool
+    internal static class VisibleSetter
     {
         internal static void Invoke(BackstageViewButtonItem item, bool value) { item.Visible = value; }
     }
@@ -21,6 +23,8 @@ namespace App.Grids
     internal static class CaptionSetter
     {
         internal static void Invoke(BackstageViewButtonItem item, string caption) { item.Caption = caption; }
+        internal static void Invoke(WindowsUIButton button, string caption) { button.Caption = caption; }
+        internal static void Invoke(DXMenuItem item, string caption) { item.Caption = caption; }
     }
 
     internal static class ServiceHolder06
@@ -28,7 +32,7 @@ namespace App.Grids
         internal static void Invoke(BackstageViewButtonItem item, ItemHorizontalAlignment alignment) { item.Alignment = alignment; }
     }
 
-    internal static class Gusset
+    internal static class ItemClickBinder
     {
         internal static void Invoke(BackstageViewButtonItem item, BackstageViewItemEventHandler handler) { item.ItemClick += handler; }
     }

@@ -28,7 +28,7 @@ namespace App.Grids
         internal static Control.ControlCollection Invoke(Control control) { return control.Controls; }
     }
 
-    internal static class ControlAddSetter
+    internal static class ControlAdder
     {
         internal static void Apply(Control.ControlCollection controls, Control control) { controls.Add(control); }
         internal static void Invoke(Control.ControlCollection controls, Control control) { controls.Add(control); }
@@ -73,7 +73,7 @@ namespace App.Grids
         internal static void Apply(Control control, EventHandler handler) { control.Click += handler; }
     }
 
-    internal static class Kerf
+    internal static class PreferredSizeGetter
     {
         internal static Size Apply(Control control) { return control.PreferredSize; }
     }
@@ -93,7 +93,7 @@ namespace App.Grids
         internal static Size Run(Control control) { return control.Size; }
     }
 
-    internal static class Jumper
+    internal static class MinimumSizeSetter
     {
         internal static void Apply(Control control, Size size) { control.MinimumSize = size; }
         internal static void Invoke(Control control, Size size) { control.MinimumSize = size; }
@@ -119,7 +119,7 @@ namespace App.Grids
         internal static FormCollection Run() { return Application.OpenForms; }
     }
 
-    internal static class Bastion2
+    internal static class FormCountGetter
     {
         internal static int Apply(FormCollection forms) { return forms.Count; }
     }

@@ -4,7 +4,7 @@ using DevExpress.XtraBars.Ribbon;
 
 namespace App.Grids
 {
-    internal static class Bracken
+    internal static class DelegateCombiner
     {
         internal static Delegate Combine(Delegate first, Delegate second) { return Delegate.Combine(first, second); }
     }
@@ -34,7 +34,7 @@ namespace App.Grids
         internal static EventHandler<DeferredLoadArgs> Cast(Delegate value) { return (EventHandler<DeferredLoadArgs>)value; }
     }
 
-    internal static class ProgressChangedCaster
+    internal static class NavigationHandlerCaster
     {
         internal static EventHandler<NavigationArgs> Cast(Delegate value) { return (EventHandler<NavigationArgs>)value; }
     }

@@ -7,7 +7,7 @@ namespace App.Grids
         internal static SaveFileDialog Run() { return new SaveFileDialog(); }
     }
 
-    internal static class Hollow
+    internal static class DialogTitleSetter
     {
         internal static void Apply(FileDialog dialog, string title) { dialog.Title = title; }
     }
@@ -22,7 +22,7 @@ namespace App.Grids
         internal static void Apply(FileDialog dialog, string extension) { dialog.DefaultExt = extension; }
     }
 
-    internal static class MetaCache
+    internal static class DialogDirectorySetter
     {
         internal static void Apply(FileDialog dialog, string directory) { dialog.InitialDirectory = directory; }
     }

@@ -40,7 +40,7 @@ namespace App.Grids
         internal static DocumentProperties Invoke(BaseDocument document) { return document.Properties; }
     }
 
-    internal static class Xylem2
+    internal static class CaptionGetter
     {
         internal static string Invoke(BaseDocument document) { return document.Caption; }
     }
@@ -50,12 +50,12 @@ namespace App.Grids
         internal static void Invoke(DocumentProperties properties, DefaultBoolean value) { properties.AllowClose = value; }
     }
 
-    internal static class Ardent
+    internal static class AllowFloatSetter
     {
         internal static void Invoke(DocumentProperties properties, DefaultBoolean value) { properties.AllowFloat = value; }
     }
 
-    internal static class Valve
+    internal static class AllowActivateSetter
     {
         internal static void Invoke(DocumentProperties properties, DefaultBoolean value) { properties.AllowActivate = value; }
     }
@@ -85,14 +85,17 @@ namespace App.Grids
         internal static XtraUserControl Resolve() { return new XtraUserControl(); }
     }
 
-    internal static class SignalPool
+    internal static class WidthGetter
     {
         internal static int Invoke(Form form) { return form.Width; }
+        internal static int Run(ref Size size) { return size.Width; }
     }
 
-    internal static class Lancet
+    internal static class HeightGetter
     {
         internal static int Invoke(Form form) { return form.Height; }
+        internal static int Run(ref Size size) { return size.Height; }
+        internal static int Invoke(ref Size size) { return size.Height; }
     }
 
     internal static class InstanceHolder117
@@ -105,7 +108,7 @@ namespace App.Grids
         internal static void Invoke(RibbonControl ribbon) { ribbon.UnMergeRibbon(); }
     }
 
-    internal static class DockLayoutApplier
+    internal static class RibbonMerger
     {
         internal static void Invoke(RibbonControl ribbon, RibbonControl child) { ribbon.MergeRibbon(child); }
     }

@@ -27,7 +27,7 @@ namespace App.Grids
         internal static void Invoke(DevExpress.XtraLayout.LayoutItemAppearance appearance, Font font) { appearance.Font = font; }
     }
 
-    internal static class Trellis
+    internal static class ForeColorSetter
     {
         internal static void Apply(LabelControlAppearance appearance, Color color) { appearance.ForeColor = color; }
         internal static void Invoke(AppearanceObject appearance, Color color) { appearance.ForeColor = color; }
@@ -54,22 +54,17 @@ namespace App.Grids
         internal static void Apply(TextEdit edit, EventHandler handler) { edit.EditValueChanged += handler; }
     }
 
-    internal static class PictureEditEnabledSetter
-    {
-        internal static void Apply(RepositoryItem properties, bool value) { properties.ReadOnly = value; }
-        internal static void Invoke(RepositoryItem properties, bool value) { properties.ReadOnly = value; }
-    }
-
     internal static class InstanceHolder025
     {
         internal static void Apply(RepositoryItem properties, DefaultBoolean value) { properties.AllowHtmlDraw = value; }
         internal static void Invoke(RepositoryItem properties, DefaultBoolean value) { properties.AllowHtmlDraw = value; }
     }
 
-    internal static class Nailhead
+    internal static class AutoHeightSetter
     {
         internal static void Apply(RepositoryItemTextEdit properties, bool value) { properties.AutoHeight = value; }
         internal static void Invoke(RepositoryItemTextEdit properties, bool value) { properties.AutoHeight = value; }
+        internal static void Invoke(RepositoryItemPictureEdit properties, bool value) { properties.AutoHeight = value; }
     }
 
     internal static class StateHolder60
@@ -90,12 +85,12 @@ namespace App.Grids
         internal static SimpleButton AsSimpleButton(object sender) { return sender as SimpleButton; }
     }
 
-    internal static class Jasper
+    internal static class ProgressBarControlFactory
     {
         internal static ProgressBarControl Call() { return new ProgressBarControl(); }
     }
 
-    internal static class Lattice
+    internal static class ProgressBarPropertiesGetter
     {
         internal static RepositoryItemProgressBar Invoke(ProgressBarControl bar) { return bar.Properties; }
     }
@@ -125,7 +120,7 @@ namespace App.Grids
         internal static void Invoke(RepositoryItemProgressBar properties, ProgressViewStyle value) { properties.ProgressViewStyle = value; }
     }
 
-    internal static class Quay
+    internal static class MinimumSetter
     {
         internal static void Invoke(RepositoryItemProgressBar properties, int value) { properties.Minimum = value; }
     }
@@ -145,7 +140,7 @@ namespace App.Grids
         internal static void Invoke(ProgressBarControl bar, CustomDisplayTextEventHandler handler) { bar.CustomDisplayText += handler; }
     }
 
-    internal static class HyperLinkFontSetter
+    internal static class FontSetter
     {
         internal static void Invoke(ProgressBarControl bar, Font font) { bar.Font = font; }
         internal static void Invoke(System.Windows.Forms.Control control, Font font) { control.Font = font; }

@@ -93,7 +93,7 @@ namespace App.Grids
         internal static void Invoke(BaseLayoutItem item, Padding value) { item.Padding = value; }
     }
 
-    internal static class Pollard
+    internal static class SpacingSetter
     {
         internal static void Apply(BaseLayoutItem item, Padding value) { item.Spacing = value; }
         internal static void Invoke(BaseLayoutItem item, Padding value) { item.Spacing = value; }
@@ -105,7 +105,7 @@ namespace App.Grids
         internal static void Invoke(LayoutControlItem item, System.Windows.Forms.Control control) { item.Control = control; }
     }
 
-    internal static class Wharf
+    internal static class TextVisibleSetter
     {
         internal static void Apply(LayoutControlItem item, bool value) { item.TextVisible = value; }
         internal static void Invoke(LayoutControlItem item, bool value) { item.TextVisible = value; }

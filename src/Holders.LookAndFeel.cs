@@ -34,7 +34,7 @@ namespace App.Grids
         internal static bool Call(ref Color? color) { return color.HasValue; }
     }
 
-    internal static class Cable
+    internal static class ColorValueGetter
     {
         internal static Color Call(ref Color? color) { return color.GetValueOrDefault(); }
     }
@@ -54,7 +54,7 @@ namespace App.Grids
         internal static Color Invoke(UserLookAndFeel lookAndFeel) { return lookAndFeel.SkinMaskColor2; }
     }
 
-    internal static class CursorState
+    internal static class SkinMaskColorsSetter
     {
         internal static void Invoke(UserLookAndFeel lookAndFeel, Color first, Color second) { lookAndFeel.SetSkinMaskColors(first, second); }
     }
@@ -64,7 +64,7 @@ namespace App.Grids
         internal static void Invoke(UserLookAndFeel lookAndFeel) { lookAndFeel.ResetSkinMaskColors(); }
     }
 
-    internal static class Quill
+    internal static class DefaultLookAndFeelGetter
     {
         internal static UserLookAndFeel Call() { return UserLookAndFeel.Default; }
         internal static UserLookAndFeel Invoke() { return UserLookAndFeel.Default; }

@@ -16,7 +16,7 @@ namespace App.Grids
         internal static void Apply(System.Windows.Forms.Control control, bool value) { control.AllowDrop = value; }
     }
 
-    internal static class Nutmeg
+    internal static class ShowItemCaptionsInPageHeaderSetter
     {
         internal static void Invoke(RibbonControl ribbon, bool value) { ribbon.ShowItemCaptionsInPageHeader = value; }
     }
@@ -111,7 +111,7 @@ namespace App.Grids
         internal static void Invoke(RibbonControl ribbon, ShowPageHeadersMode value) { ribbon.ShowPageHeadersMode = value; }
     }
 
-    internal static class Basin2
+    internal static class DrawGroupsBorderSetter
     {
         internal static void Invoke(RibbonControl ribbon, bool value) { ribbon.DrawGroupsBorder = value; }
     }
@@ -136,7 +136,7 @@ namespace App.Grids
         internal static void Invoke(RibbonQuickAccessToolbar toolbar, bool value) { toolbar.ShowCustomizeItem = value; }
     }
 
-    internal static class WriterState
+    internal static class ShowBelowRibbonSetter
     {
         internal static void Invoke(RibbonQuickAccessToolbar toolbar, bool value) { toolbar.ShowBelowRibbon = value; }
     }
@@ -151,7 +151,7 @@ namespace App.Grids
         internal static void Invoke(RibbonStatusBar statusBar, bool value) { statusBar.Visible = value; }
     }
 
-    internal static class ControlCaster
+    internal static class RibbonHostCaster
     {
         internal static IRibbonHost Cast(object value) { return value as IRibbonHost; }
         internal static IRibbonHost TryCast(object value) { return value as IRibbonHost; }

@@ -51,7 +51,7 @@ namespace App.Grids
         internal static bool Call(string first, string second) { return string.Equals(first, second); }
     }
 
-    internal static class HeaderPool
+    internal static class EqualityChecker
     {
         internal static bool Invoke(object target, string caption) { return Equals(target, caption); }
         internal static bool Invoke(object target, object value) { return Equals(target, value); }
@@ -87,7 +87,7 @@ namespace App.Grids
         internal static void Invoke(WindowsFormsApplicationBase application, StartupNextInstanceEventHandler handler) { application.StartupNextInstance += handler; }
     }
 
-    internal static class Nectar2
+    internal static class TaskFactoryGetter
     {
         internal static TaskFactory Invoke() { return Task.Factory; }
     }

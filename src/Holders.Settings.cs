@@ -4,17 +4,12 @@ using DevExpress.XtraBars.Ribbon;
 
 namespace App.Grids
 {
-    internal static class SettingsReader
+    internal static class MainWindowGetter
     {
         internal static WindowSettings Invoke(ApplicationSettings settings) { return settings.MainWindow; }
     }
 
-    internal static class ViewAccessor
-    {
-        internal static WindowSettings Invoke(ApplicationSettings settings) { return settings.MainWindow; }
-    }
-
-    internal static class StreamKey
+    internal static class RibbonMinimizedGetter
     {
         internal static bool Invoke(WindowSettings window) { return window.RibbonMinimized; }
     }
@@ -24,12 +19,7 @@ namespace App.Grids
         internal static void Invoke(RibbonControl ribbon, bool minimized) { ribbon.Minimized = minimized; }
     }
 
-    internal static class LayoutStoreAccessor
-    {
-        internal static WorkspaceSettings Invoke(ApplicationSettings settings) { return settings.Workspaces; }
-    }
-
-    internal static class WorkspaceStoreAccessor
+    internal static class WorkspacesGetter
     {
         internal static WorkspaceSettings Invoke(ApplicationSettings settings) { return settings.Workspaces; }
     }

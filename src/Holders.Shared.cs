@@ -24,7 +24,7 @@ namespace App.Grids
         internal static Tuple<string, string> Pair;
     }
 
-    internal static class Yoke
+    internal static class ControlAliveChecker
     {
         internal static bool IsAlive(object control) { return control is Control alive && !alive.IsDisposed && alive.Visible; }
         internal static bool Invoke(object control) { return control is Control alive && !alive.IsDisposed && alive.Visible; }

@@ -57,7 +57,7 @@ namespace App.Grids
         internal static Font Invoke(string familyName, float size, FontStyle style, GraphicsUnit unit, byte charset) { return new Font(familyName, size, style, unit, charset); }
     }
 
-    internal static class AdapterToken
+    internal static class GrayTextColorGetter
     {
         internal static Color Run() { return SystemColors.GrayText; }
     }
@@ -65,16 +65,5 @@ namespace App.Grids
     internal static class InstanceHolder0452
     {
         internal static Size Run(ref Padding padding) { return padding.Size; }
-    }
-
-    internal static class PaddingHeightGetter
-    {
-        internal static int Run(ref Size size) { return size.Height; }
-        internal static int Invoke(ref Size size) { return size.Height; }
-    }
-
-    internal static class PaddingWidthGetter
-    {
-        internal static int Run(ref Size size) { return size.Width; }
     }
 }
