@@ -40,7 +40,7 @@ namespace App.Grids {
                     return;
                 }
 
-                m = ListHolder.Call();
+                m = EmptyColorGetter.Call();
                 n = DataRowGetter.Invoke(l, ServiceHolder89.Invoke(k));
                 if (n == null)
                 {

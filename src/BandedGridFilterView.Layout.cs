@@ -58,14 +58,14 @@ namespace App.Grids
                     textEdit = InstanceHolder1.Invoke();
                     spinEdit = RepositoryItemSpinEditFactory.Invoke();
                     SpinStyleSetter.Apply(spinEdit, (DevExpress.XtraEditors.Controls.SpinStyles)NumberCodes.Int(4460));
-                    ColorHolder.Apply(DisplayFormatGetter.Apply(spinEdit), StringTable.Get(6264));
+                    FormatStringSetter.Apply(DisplayFormatGetter.Apply(spinEdit), StringTable.Get(6264));
                     InstanceHolder28.Apply(DisplayFormatGetter.Apply(spinEdit), (DevExpress.Utils.FormatType)NumberCodes.Int(4464));
-                    ColorHolder.Apply(EditFormatGetter.Apply(spinEdit), StringTable.Get(6264));
+                    FormatStringSetter.Apply(EditFormatGetter.Apply(spinEdit), StringTable.Get(6264));
                     InstanceHolder28.Apply(EditFormatGetter.Apply(spinEdit), (DevExpress.Utils.FormatType)NumberCodes.Int(4468));
                     dateEdit = InstanceHolder015.Invoke();
-                    ColorHolder.Apply(DisplayFormatGetter.Apply(dateEdit), StringTable.Get(6090));
+                    FormatStringSetter.Apply(DisplayFormatGetter.Apply(dateEdit), StringTable.Get(6090));
                     InstanceHolder28.Apply(DisplayFormatGetter.Apply(dateEdit), (DevExpress.Utils.FormatType)NumberCodes.Int(4472));
-                    ColorHolder.Apply(EditFormatGetter.Apply(dateEdit), StringTable.Get(6090));
+                    FormatStringSetter.Apply(EditFormatGetter.Apply(dateEdit), StringTable.Get(6090));
                     InstanceHolder28.Apply(EditFormatGetter.Apply(dateEdit), (DevExpress.Utils.FormatType)NumberCodes.Int(4476));
                     ratingEdit = RatingEditFactory.Invoke();
                     StateHolder33.Apply(ratingEdit, (DevExpress.XtraEditors.RatingItemFillPrecision)NumberCodes.Int(4480));
@@ -97,7 +97,7 @@ namespace App.Grids
                     RowSeparatorHeightSetter.Apply(pagesGridView, NumberCodes.Int(4584));
                     AllowAddRowsSetter.Apply(OptionsBehaviorGetter.Apply(pagesGridView), (DevExpress.Utils.DefaultBoolean)NumberCodes.Int(4588));
                     ServiceHolder90.Apply(OptionsBehaviorGetter.Apply(pagesGridView), (DevExpress.Utils.DefaultBoolean)NumberCodes.Int(4592));
-                    CompassHolder.Apply(OptionsBehaviorGetter.Apply(pagesGridView), (DevExpress.Utils.DefaultBoolean)NumberCodes.Int(4596));
+                    AllowFixedGroupsSetter.Apply(OptionsBehaviorGetter.Apply(pagesGridView), (DevExpress.Utils.DefaultBoolean)NumberCodes.Int(4596));
                     InstanceHolder0332.Apply(OptionsBehaviorGetter.Apply(pagesGridView), NumberCodes.Int(4600) != 0);
                     ComponentHolder004.Apply(OptionsBehaviorGetter.Apply(pagesGridView), NumberCodes.Int(4604) != 0);
                     AllowPixelScrollingSetter.Apply(OptionsBehaviorGetter.Apply(pagesGridView), (DevExpress.Utils.DefaultBoolean)NumberCodes.Int(4608));
@@ -110,12 +110,12 @@ namespace App.Grids
                     InstanceHolder140.Apply(OptionsBehaviorGetter.Apply(pagesGridView), (DevExpress.Utils.EditorShowMode)NumberCodes.Int(4636));
                     FocusLeaveOnTabSetter.Apply(OptionsBehaviorGetter.Apply(pagesGridView), NumberCodes.Int(4640) != 0);
                     ServiceHolder22.Apply(OptionsBehaviorGetter.Apply(pagesGridView), NumberCodes.Int(4644) != 0);
-                    HelpHolder.Apply(OptionsBehaviorGetter.Apply(pagesGridView), NumberCodes.Int(4648) != 0);
+                    KeepFocusedRowOnUpdateSetter.Apply(OptionsBehaviorGetter.Apply(pagesGridView), NumberCodes.Int(4648) != 0);
                     KeepGroupExpandedOnSortingSetter.Apply(OptionsBehaviorGetter.Apply(pagesGridView), NumberCodes.Int(4652) != 0);
                     ReadOnlySetter.Apply(OptionsBehaviorGetter.Apply(pagesGridView), NumberCodes.Int(4656) != 0);
                     Holder119.Apply(OptionsBehaviorGetter.Apply(pagesGridView), NumberCodes.Int(4660) != 0);
                     SummariesIgnoreNullValuesSetter.Apply(OptionsBehaviorGetter.Apply(pagesGridView), NumberCodes.Int(4664) != 0);
-                    FieldHolder.Apply(StateHolder28.Apply(pagesGridView), (DevExpress.Utils.DefaultBoolean)NumberCodes.Int(4668));
+                    AllowCopySetter.Apply(StateHolder28.Apply(pagesGridView), (DevExpress.Utils.DefaultBoolean)NumberCodes.Int(4668));
                     ServiceHolder123.Apply(ComponentHolder050.Apply(pagesGridView), NumberCodes.Int(4672) != 0);
                     Holder102.Apply(ComponentHolder050.Apply(pagesGridView), NumberCodes.Int(4676) != 0);
                     ServiceHolder110.Apply(ComponentHolder050.Apply(pagesGridView), NumberCodes.Int(4680) != 0);
@@ -147,7 +147,7 @@ namespace App.Grids
                     EnableFooterMenuSetter.Apply(InstanceHolder1043.Apply(pagesGridView), NumberCodes.Int(4780) != 0);
                     EnableGroupPanelMenuSetter.Apply(InstanceHolder1043.Apply(pagesGridView), NumberCodes.Int(4784) != 0);
                     EnableGroupRowMenuSetter.Apply(InstanceHolder1043.Apply(pagesGridView), NumberCodes.Int(4788) != 0);
-                    PromptHolder.Apply(InstanceHolder1043.Apply(pagesGridView), NumberCodes.Int(4792) != 0);
+                    ShowAutoFilterRowItemSetter.Apply(InstanceHolder1043.Apply(pagesGridView), NumberCodes.Int(4792) != 0);
                     InstanceHolder1372.Apply(InstanceHolder1043.Apply(pagesGridView), NumberCodes.Int(4796) != 0);
                     InstanceHolder062.Apply(InstanceHolder1043.Apply(pagesGridView), NumberCodes.Int(4800) != 0);
                     SingletonHolder34.Apply(InstanceHolder1043.Apply(pagesGridView), NumberCodes.Int(4804) != 0);
@@ -310,7 +310,7 @@ namespace App.Grids
                     InstanceHolder34.Apply(StateHolder05.Apply(firstBand), Holder134.Apply(ColumnsGetter.Apply(pagesGridView), NumberCodes.Int(5396)));
                     StateHolder99.Apply(InstanceHolder37.Apply(firstBand), NumberCodes.Int(5400) != 0);
                     ComponentHolder096.Apply(InstanceHolder37.Apply(firstBand), NumberCodes.Int(5404) != 0);
-                    BrushHolder.Apply(InstanceHolder37.Apply(firstBand), NumberCodes.Int(5408) != 0);
+                    AllowPressSetter.Apply(InstanceHolder37.Apply(firstBand), NumberCodes.Int(5408) != 0);
                     InstanceHolder074.Apply(InstanceHolder37.Apply(firstBand), NumberCodes.Int(5412) != 0);
                     InstanceHolder040.Apply(InstanceHolder37.Apply(firstBand), NumberCodes.Int(5416) != 0);
                     BandAdder.Apply(ServiceHolder86.Apply(pagesGridView), firstBand);
@@ -319,7 +319,7 @@ namespace App.Grids
                     InstanceHolder34.Apply(StateHolder05.Apply(secondBand), Holder134.Apply(ColumnsGetter.Apply(pagesGridView), NumberCodes.Int(5424)));
                     StateHolder99.Apply(InstanceHolder37.Apply(secondBand), NumberCodes.Int(5428) != 0);
                     ComponentHolder096.Apply(InstanceHolder37.Apply(secondBand), NumberCodes.Int(5432) != 0);
-                    BrushHolder.Apply(InstanceHolder37.Apply(secondBand), NumberCodes.Int(5436) != 0);
+                    AllowPressSetter.Apply(InstanceHolder37.Apply(secondBand), NumberCodes.Int(5436) != 0);
                     InstanceHolder074.Apply(InstanceHolder37.Apply(secondBand), NumberCodes.Int(5440) != 0);
                     InstanceHolder040.Apply(InstanceHolder37.Apply(secondBand), NumberCodes.Int(5444) != 0);
                     BandAdder.Apply(ServiceHolder86.Apply(pagesGridView), secondBand);
@@ -345,7 +345,7 @@ namespace App.Grids
                     FilterColumnAdder.Apply(filterColumns, ratingFilterColumn);
                     dateFilterColumn = Holder026.Invoke(TreeHolder.Apply(IDockManager.ResourceManager, StringTable.Get(6950)), StringTable.Get(2624), TypeResolver.Invoke(DateTimeTypeHandle.Handle()), dateEdit, (DevExpress.Data.Filtering.Helpers.FilterColumnClauseClass)NumberCodes.Int(5476));
                     FilterColumnAdder.Apply(filterColumns, dateFilterColumn);
-                    property = GuideHolder.Apply(PropertiesGetter.Invoke(InstanceHolder1103.Apply(Holder040.Apply(mainForm.Data), StringTable.Get(2596))), StringTable.Get(2888), NumberCodes.Int(5480) != 0);
+                    property = PropertyDescriptorFinder.Apply(PropertiesGetter.Invoke(InstanceHolder1103.Apply(Holder040.Apply(mainForm.Data), StringTable.Get(2596))), StringTable.Get(2888), NumberCodes.Int(5480) != 0);
                     if (property != null)
                     {
                         dataFilterColumn = new FilterColumnInfo(InstanceHolder1103.Apply(Holder040.Apply(mainForm.Data), StringTable.Get(2770)), ColumnInfoFactory.Invoke(property), NumberCodes.Int(5484) != 0);
@@ -366,13 +366,13 @@ namespace App.Grids
                     InstanceHolder88.Apply(navigationFrame, (DevExpress.Utils.Animation.Transitions)NumberCodes.Int(5520));
                     SingletonHolder06.Apply(ComponentHolder007.Apply(navigationFrame), NumberCodes.Int(5524));
                     ServiceHolder39.Apply(PaneOptionsGetter.Apply(navigationFrame), NumberCodes.Int(5528) != 0);
-                    CommandHolder.Apply(PaneOptionsGetter.Apply(navigationFrame), NumberCodes.Int(5532) != 0);
+                    ShowExpandButtonSetter.Apply(PaneOptionsGetter.Apply(navigationFrame), NumberCodes.Int(5532) != 0);
                     SingletonHolder21.Apply(PaneOptionsGetter.Apply(navigationFrame), NumberCodes.Int(5536) != 0);
-                    GlyphHolder.Apply(PaneOptionsGetter.Apply(navigationFrame), NumberCodes.Int(5540) != 0);
+                    ShowPageHeaderButtonsSetter.Apply(PaneOptionsGetter.Apply(navigationFrame), NumberCodes.Int(5540) != 0);
                     InstanceHolder03.Apply(PaneOptionsGetter.Apply(navigationFrame), (DevExpress.XtraBars.Navigation.ItemShowMode)NumberCodes.Int(5544));
-                    ThemeHolder.Apply(IndexHolder.Apply(AppearanceButtonGetter.Apply(navigationFrame)), ComponentHolder107.Invoke(StringTable.Get(3863), NumberCodes.Float(5548), (System.Drawing.FontStyle)NumberCodes.Int(5552), (System.Drawing.GraphicsUnit)NumberCodes.Int(5556), (byte)NumberCodes.Int(5560)));
+                    ThemeHolder.Apply(NormalAppearanceGetter.Apply(AppearanceButtonGetter.Apply(navigationFrame)), ComponentHolder107.Invoke(StringTable.Get(3863), NumberCodes.Float(5548), (System.Drawing.FontStyle)NumberCodes.Int(5552), (System.Drawing.GraphicsUnit)NumberCodes.Int(5556), (byte)NumberCodes.Int(5560)));
                     ThemeHolder.Apply(HoveredAppearanceGetter.Apply(AppearanceButtonGetter.Apply(navigationFrame)), ComponentHolder107.Invoke(StringTable.Get(3863), NumberCodes.Float(5564), (System.Drawing.FontStyle)NumberCodes.Int(5568), (System.Drawing.GraphicsUnit)NumberCodes.Int(5572), (byte)NumberCodes.Int(5576)));
-                    ThemeHolder.Apply(RangeHolder.Apply(AppearanceButtonGetter.Apply(navigationFrame)), ComponentHolder107.Invoke(StringTable.Get(3863), NumberCodes.Float(5580), (System.Drawing.FontStyle)NumberCodes.Int(5584), (System.Drawing.GraphicsUnit)NumberCodes.Int(5588), (byte)NumberCodes.Int(5592)));
+                    ThemeHolder.Apply(PressedAppearanceGetter.Apply(AppearanceButtonGetter.Apply(navigationFrame)), ComponentHolder107.Invoke(StringTable.Get(3863), NumberCodes.Float(5580), (System.Drawing.FontStyle)NumberCodes.Int(5584), (System.Drawing.GraphicsUnit)NumberCodes.Int(5588), (byte)NumberCodes.Int(5592)));
                     ThemeHolder.Apply(CaptionAppearanceGetter.Apply(PaneOptionsGetter.Apply(navigationFrame)), ComponentHolder107.Invoke(StringTable.Get(3863), NumberCodes.Float(5596), (System.Drawing.FontStyle)NumberCodes.Int(5600), (System.Drawing.GraphicsUnit)NumberCodes.Int(5604), (byte)NumberCodes.Int(5608)));
                     layoutInfo = LayoutInfoCaster.As(mainForm.LayoutInfo);
                     if (layoutInfo != null)

@@ -108,12 +108,12 @@ namespace App.Grids
         internal static void Invoke(ColumnView view, int rowHandle) { view.FocusedRowHandle = rowHandle; }
     }
 
-    internal static class ViewResetter
+    internal static class ViewUpdateStarter
     {
         internal static void Invoke(BaseView view) { view.BeginUpdate(); }
     }
 
-    internal static class RatingHolder
+    internal static class ViewUpdateEnder
     {
         internal static void Invoke(BaseView view) { view.EndUpdate(); }
     }

@@ -225,7 +225,7 @@ namespace App.Grids
         internal static PropertyDescriptorCollection Invoke(DataTable table) { return ListBindingHelper.GetListItemProperties(table); }
     }
 
-    internal static class GuideHolder
+    internal static class PropertyDescriptorFinder
     {
         internal static PropertyDescriptor Apply(PropertyDescriptorCollection properties, string name, bool ignoreCase) { return properties.Find(name, ignoreCase); }
     }

@@ -297,7 +297,7 @@ namespace App.Grids
         internal static void Apply(GridOptionsMenu options, bool value) { options.EnableFooterMenu = value; }
     }
 
-    internal static class PromptHolder
+    internal static class ShowAutoFilterRowItemSetter
     {
         internal static void Invoke(GridOptionsMenu options, bool value) { options.ShowAutoFilterRowItem = value; }
         internal static void Apply(GridOptionsMenu options, bool value) { options.ShowAutoFilterRowItem = value; }

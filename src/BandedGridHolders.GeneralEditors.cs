@@ -56,7 +56,7 @@ namespace App.Grids
         internal static void Invoke(FormatInfo format, FormatType value) { format.FormatType = value; }
     }
 
-    internal static class ColorHolder
+    internal static class FormatStringSetter
     {
         internal static void Apply(FormatInfo format, string value) { format.FormatString = value; }
         internal static void Invoke(FormatInfo format, string value) { format.FormatString = value; }
@@ -212,7 +212,7 @@ namespace App.Grids
         internal static void Invoke(RepositoryItemPictureEdit properties, bool value) { properties.ShowMenu = value; }
     }
 
-    internal static class GroupHolder
+    internal static class SizeModeSetter
     {
         internal static void Invoke(RepositoryItemPictureEdit properties, PictureSizeMode value) { properties.SizeMode = value; }
     }

@@ -88,7 +88,7 @@ namespace App.Grids
         internal static void Invoke(RepositoryItemCollection items, RepositoryItem item) { items.Add(item); }
     }
 
-    internal static class ListHolder
+    internal static class EmptyColorGetter
     {
         internal static Color Call() { return Color.Empty; }
     }
@@ -108,7 +108,7 @@ namespace App.Grids
         internal static void Invoke(RepositoryItemColorPickEdit properties, bool value) { properties.ShowAutomaticColor = value; }
     }
 
-    internal static class OffsetHolder
+    internal static class ShowWebColorsSetter
     {
         internal static void Invoke(RepositoryItemColorPickEdit properties, bool value) { properties.ShowWebColors = value; }
     }
@@ -154,7 +154,7 @@ namespace App.Grids
         internal static void Invoke(RepositoryItemRatingControl properties, Padding value) { properties.Padding = value; }
     }
 
-    internal static class WindowHolder
+    internal static class TokenEditPropertiesGetter
     {
         internal static RepositoryItemTokenEdit Invoke(TokenEdit edit) { return edit.Properties; }
     }
@@ -164,7 +164,7 @@ namespace App.Grids
         internal static void Invoke(RepositoryItemTokenEdit properties, DefaultBoolean value) { properties.DeleteTokenOnGlyphClick = value; }
     }
 
-    internal static class ViewHolder
+    internal static class EditModeSetter
     {
         internal static void Invoke(RepositoryItemTokenEdit properties, TokenEditMode value) { properties.EditMode = value; }
     }
@@ -194,7 +194,7 @@ namespace App.Grids
         internal static void Invoke(RepositoryItemTokenEdit properties, TokenEditTokenPopupateMode value) { properties.TokenPopulateMode = value; }
     }
 
-    internal static class WizardHolder
+    internal static class TextEditFactory
     {
         internal static TextEdit Call() { return new TextEdit(); }
     }

@@ -143,7 +143,7 @@ namespace App.Grids
         internal static GridOptionsView Invoke(GridView view) { return view.OptionsView; }
     }
 
-    internal static class CompassHolder
+    internal static class AllowFixedGroupsSetter
     {
         internal static void Apply(GridOptionsBehavior options, DefaultBoolean value) { options.AllowFixedGroups = value; }
         internal static void Invoke(GridOptionsBehavior options, DefaultBoolean value) { options.AllowFixedGroups = value; }
@@ -197,7 +197,7 @@ namespace App.Grids
         internal static void Invoke(GridOptionsBehavior options, EditorShowMode value) { options.EditorShowMode = value; }
     }
 
-    internal static class HelpHolder
+    internal static class KeepFocusedRowOnUpdateSetter
     {
         internal static void Apply(GridOptionsBehavior options, bool value) { options.KeepFocusedRowOnUpdate = value; }
         internal static void Invoke(GridOptionsBehavior options, bool value) { options.KeepFocusedRowOnUpdate = value; }
@@ -229,7 +229,7 @@ namespace App.Grids
         internal static void Invoke(GridOptionsBehavior options, bool value) { options.SummariesIgnoreNullValues = value; }
     }
 
-    internal static class FieldHolder
+    internal static class AllowCopySetter
     {
         internal static void Apply(GridOptionsClipboard options, DefaultBoolean value) { options.AllowCopy = value; }
         internal static void Invoke(GridOptionsClipboard options, DefaultBoolean value) { options.AllowCopy = value; }
@@ -566,7 +566,7 @@ namespace App.Grids
         internal static void Invoke(OptionsBand options, bool value) { options.AllowMove = value; }
     }
 
-    internal static class BrushHolder
+    internal static class AllowPressSetter
     {
         internal static void Apply(OptionsBand options, bool value) { options.AllowPress = value; }
         internal static void Invoke(OptionsBand options, bool value) { options.AllowPress = value; }

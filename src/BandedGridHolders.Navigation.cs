@@ -62,7 +62,7 @@ namespace App.Grids
         internal static void Apply(NavigationPageProperties properties, bool value) { properties.ShowCollapseButton = value; }
     }
 
-    internal static class CommandHolder
+    internal static class ShowExpandButtonSetter
     {
         internal static void Apply(NavigationPageProperties properties, bool value) { properties.ShowExpandButton = value; }
     }
@@ -72,7 +72,7 @@ namespace App.Grids
         internal static void Apply(NavigationPageProperties properties, bool value) { properties.AllowBorderColorBlending = value; }
     }
 
-    internal static class GlyphHolder
+    internal static class ShowPageHeaderButtonsSetter
     {
         internal static void Apply(NavigationPageProperties properties, bool value) { properties.ShowPageHeaderButtons = value; }
     }
@@ -87,7 +87,7 @@ namespace App.Grids
         internal static AppearanceObject Apply(NavigationPageProperties properties) { return properties.AppearanceCaption; }
     }
 
-    internal static class IndexHolder
+    internal static class NormalAppearanceGetter
     {
         internal static AppearanceObject Apply(ButtonsPanelControlAppearance appearances) { return appearances.Normal; }
         internal static AppearanceObject Invoke(ButtonsPanelControlAppearance appearances) { return appearances.Normal; }
@@ -99,7 +99,7 @@ namespace App.Grids
         internal static AppearanceObject Invoke(ButtonsPanelControlAppearance appearances) { return appearances.Hovered; }
     }
 
-    internal static class RangeHolder
+    internal static class PressedAppearanceGetter
     {
         internal static AppearanceObject Apply(ButtonsPanelControlAppearance appearances) { return appearances.Pressed; }
         internal static AppearanceObject Invoke(ButtonsPanelControlAppearance appearances) { return appearances.Pressed; }
@@ -118,6 +118,7 @@ namespace App.Grids
     internal static class SizeGetter
     {
         internal static Size Apply(Control control) { return control.Size; }
+        internal static Size Run(Control control) { return control.Size; }
     }
 
     internal static class ServiceHolder48

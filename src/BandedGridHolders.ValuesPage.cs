@@ -57,7 +57,7 @@ namespace App.Grids
         internal static void Invoke(ViewRepositoryCollection collection, BaseView[] views) { collection.AddRange(views); }
     }
 
-    internal static class ChartHolder
+    internal static class DragOverBinder
     {
         internal static void Invoke(GridControl control, DragEventHandler handler) { control.DragOver += handler; }
     }

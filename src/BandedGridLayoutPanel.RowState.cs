@@ -32,7 +32,7 @@ namespace App.Grids
                 Holder138.Invoke(bandedView);
                 InstanceHolder182.Invoke(bandedView);
                 focusedHandle = FocusedRowHandleGetter.Invoke(bandedView);
-                ViewResetter.Invoke(bandedView);
+                ViewUpdateStarter.Invoke(bandedView);
                 
                 try
                 {
@@ -41,7 +41,7 @@ namespace App.Grids
                 }
                 finally
                 {
-                    RatingHolder.Invoke(bandedView);
+                    ViewUpdateEnder.Invoke(bandedView);
                 }
             }
             catch (Exception ex)

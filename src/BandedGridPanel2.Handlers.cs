@@ -183,7 +183,7 @@ namespace App.Grids
                 return;
             }
 
-            Color color = ListHolder.Call();
+            Color color = EmptyColorGetter.Call();
             DataRow row = DataRowGetter.Invoke(view, ServiceHolder89.Invoke(e));
             if (row == null)
             {

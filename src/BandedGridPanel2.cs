@@ -149,7 +149,7 @@ namespace App.Grids
             var behavior = OptionsBehaviorGetter.Invoke(bandedView);
             AllowAddRowsSetter.Invoke(behavior, (DefaultBoolean)Num(12140));
             ServiceHolder90.Invoke(behavior, (DefaultBoolean)Num(12144));
-            CompassHolder.Invoke(behavior, (DefaultBoolean)Num(12148));
+            AllowFixedGroupsSetter.Invoke(behavior, (DefaultBoolean)Num(12148));
             InstanceHolder0332.Invoke(behavior, IsSet(12152));
             ComponentHolder004.Invoke(behavior, IsSet(12156));
             AllowPixelScrollingSetter.Invoke(behavior, (DefaultBoolean)Num(12160));
@@ -162,12 +162,12 @@ namespace App.Grids
             InstanceHolder140.Invoke(behavior, (EditorShowMode)Num(12188));
             FocusLeaveOnTabSetter.Invoke(behavior, IsSet(12192));
             ServiceHolder22.Invoke(behavior, IsSet(12196));
-            HelpHolder.Invoke(behavior, IsSet(12200));
+            KeepFocusedRowOnUpdateSetter.Invoke(behavior, IsSet(12200));
             KeepGroupExpandedOnSortingSetter.Invoke(behavior, IsSet(12204));
             ReadOnlySetter.Invoke(behavior, IsSet(12208));
             Holder119.Invoke(behavior, IsSet(12212));
             SummariesIgnoreNullValuesSetter.Invoke(behavior, IsSet(12216));
-            FieldHolder.Invoke(StateHolder28.Invoke(bandedView), (DefaultBoolean)Num(12220));
+            AllowCopySetter.Invoke(StateHolder28.Invoke(bandedView), (DefaultBoolean)Num(12220));
 
             var customization = ComponentHolder050.Invoke(bandedView);
             ServiceHolder123.Invoke(customization, IsSet(12224));
@@ -207,7 +207,7 @@ namespace App.Grids
             EnableFooterMenuSetter.Invoke(menu, IsSet(12332));
             EnableGroupPanelMenuSetter.Invoke(menu, IsSet(12336));
             EnableGroupRowMenuSetter.Invoke(menu, IsSet(12340));
-            PromptHolder.Invoke(menu, IsSet(12344));
+            ShowAutoFilterRowItemSetter.Invoke(menu, IsSet(12344));
             InstanceHolder1372.Invoke(menu, IsSet(12348));
             InstanceHolder062.Invoke(menu, IsSet(12352));
             SingletonHolder34.Invoke(menu, IsSet(12356));
@@ -350,7 +350,7 @@ namespace App.Grids
             var options = InstanceHolder37.Invoke(band);
             StateHolder99.Invoke(options, IsSet(key + 8));
             ComponentHolder096.Invoke(options, IsSet(key + 12));
-            BrushHolder.Invoke(options, IsSet(key + 16));
+            AllowPressSetter.Invoke(options, IsSet(key + 16));
             InstanceHolder074.Invoke(options, IsSet(key + 20));
             InstanceHolder040.Invoke(options, IsSet(key + 24));
 
@@ -377,7 +377,7 @@ namespace App.Grids
             InstanceHolder025.Invoke(properties, (DefaultBoolean)Num(13016));
             AutoHeightSetter.Invoke(properties, IsSet(13020));
             StateHolder60.Invoke(properties, (DefaultBoolean)Num(13024));
-            AutomaticColorSetter.Invoke(properties, ListHolder.Call());
+            AutomaticColorSetter.Invoke(properties, EmptyColorGetter.Call());
             ColorAlignmentSetter.Invoke(properties, (HorzAlignment)Num(13028));
             Holder006.Invoke(properties, (ColorText)Num(13032));
             ServiceHolder52.Invoke(properties, IsSet(13036));
@@ -385,7 +385,7 @@ namespace App.Grids
             InstanceHolder212.Invoke(properties, (ShowDropDown)Num(13044));
             ShowMoreColorsButtonSetter.Invoke(properties, IsSet(13048));
             Holder032.Invoke(properties, IsSet(13052));
-            OffsetHolder.Invoke(properties, IsSet(13056));
+            ShowWebColorsSetter.Invoke(properties, IsSet(13056));
             ShowWebSafeColorsSetter.Invoke(properties, IsSet(13060));
             StoreColorAsIntegerSetter.Invoke(properties, IsSet(13064));
             TextEditStyleSetter.Invoke(properties, (TextEditStyles)Num(13068));
@@ -420,11 +420,11 @@ namespace App.Grids
         private void BuildTokenEdit(LayoutControlGroup root)
         {
             tokenEdit = TokenEditFactory.Call();
-            var properties = WindowHolder.Invoke(tokenEdit);
+            var properties = TokenEditPropertiesGetter.Invoke(tokenEdit);
             InstanceHolder025.Invoke(properties, (DefaultBoolean)Num(13156));
             InstanceHolder0102.Invoke(properties, (TokenEditAutoHeightMode)Num(13160));
             DeleteTokenOnGlyphClickSetter.Invoke(properties, (DefaultBoolean)Num(13164));
-            ViewHolder.Invoke(properties, (TokenEditMode)Num(13168));
+            EditModeSetter.Invoke(properties, (TokenEditMode)Num(13168));
             EditValueSeparatorCharSetter.Invoke(properties, (char)Num(13172));
 
             StringCollection separators = SeparatorsGetter.Invoke(properties);
@@ -448,37 +448,37 @@ namespace App.Grids
             ConfigureGroup(detailsGroup, 13212, 10230, 10325);
             ServiceHolder144.Invoke(SingletonHolder11.Invoke(detailsGroup), (TextAlignModeGroup)Num(13260));
 
-            detailEdit1 = WizardHolder.Call();
+            detailEdit1 = TextEditFactory.Call();
             InstanceHolder1062.Invoke(TextEditPropertiesGetter.Invoke(detailEdit1), IsSet(13264));
             StateHolder60.Invoke(TextEditPropertiesGetter.Invoke(detailEdit1), (DefaultBoolean)Num(13268));
             InstanceHolder147.Invoke(detailEdit1, layoutControl);
             FontSetter.Invoke(detailEdit1, MakeFont(13272));
             AddItem(detailsGroup, detailEdit1, 13288, 6588, 10392);
 
-            detailEdit2 = WizardHolder.Call();
+            detailEdit2 = TextEditFactory.Call();
             InstanceHolder1062.Invoke(TextEditPropertiesGetter.Invoke(detailEdit2), IsSet(13292));
             InstanceHolder147.Invoke(detailEdit2, layoutControl);
             FontSetter.Invoke(detailEdit2, MakeFont(13296));
             AddItem(detailsGroup, detailEdit2, 13312, 6735, 7904);
 
-            detailEdit3 = WizardHolder.Call();
+            detailEdit3 = TextEditFactory.Call();
             InstanceHolder1062.Invoke(TextEditPropertiesGetter.Invoke(detailEdit3), IsSet(13316));
             InstanceHolder147.Invoke(detailEdit3, layoutControl);
             FontSetter.Invoke(detailEdit3, MakeFont(13320));
             AddItem(detailsGroup, detailEdit3, 13336, 6520, 9867);
 
-            detailEdit4 = WizardHolder.Call();
+            detailEdit4 = TextEditFactory.Call();
             InstanceHolder1062.Invoke(TextEditPropertiesGetter.Invoke(detailEdit4), IsSet(13340));
             InstanceHolder147.Invoke(detailEdit4, layoutControl);
             FontSetter.Invoke(detailEdit4, MakeFont(13344));
             AddItem(detailsGroup, detailEdit4, 13360, 6819, 10491);
 
-            detailEdit5 = WizardHolder.Call();
+            detailEdit5 = TextEditFactory.Call();
             var properties = TextEditPropertiesGetter.Invoke(detailEdit5);
             InstanceHolder28.Invoke(DisplayFormatGetter.Invoke(properties), (FormatType)Num(13364));
-            ColorHolder.Invoke(DisplayFormatGetter.Invoke(properties), Str(6090));
+            FormatStringSetter.Invoke(DisplayFormatGetter.Invoke(properties), Str(6090));
             InstanceHolder28.Invoke(EditFormatGetter.Invoke(properties), (FormatType)Num(13368));
-            ColorHolder.Invoke(EditFormatGetter.Invoke(properties), Str(6090));
+            FormatStringSetter.Invoke(EditFormatGetter.Invoke(properties), Str(6090));
             InstanceHolder1062.Invoke(properties, IsSet(13372));
             InstanceHolder147.Invoke(detailEdit5, layoutControl);
             FontSetter.Invoke(detailEdit5, MakeFont(13376));
@@ -494,7 +494,7 @@ namespace App.Grids
 
             pictureEdit = PictureEditFactory.Call();
             var properties = PictureEditGetter.Invoke(pictureEdit);
-            SingletonHolder03.Invoke(AppearanceGetter.Invoke(properties), ListHolder.Call());
+            SingletonHolder03.Invoke(AppearanceGetter.Invoke(properties), EmptyColorGetter.Call());
             InstanceHolder25.Invoke(pictureEdit, (BorderStyles)Num(13452));
             AutoHeightSetter.Invoke(properties, IsSet(13456));
             ReadOnlySetter.Invoke(properties, IsSet(13460));
@@ -512,7 +512,7 @@ namespace App.Grids
             CameraMenuVisibilitySetter.Invoke(properties, (CameraMenuItemVisibility)Num(13504));
             ShowMenuSetter.Invoke(properties, IsSet(13508));
             AllowScrollOnMouseWheelSetter.Invoke(properties, (DefaultBoolean)Num(13512));
-            GroupHolder.Invoke(properties, (PictureSizeMode)Num(13516));
+            SizeModeSetter.Invoke(properties, (PictureSizeMode)Num(13516));
             ComponentHolder034.Invoke(properties, (ZoomingOperationMode)Num(13520));
             InstanceHolder1062.Invoke(properties, IsSet(13524));
 

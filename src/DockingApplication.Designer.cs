@@ -47,7 +47,7 @@ namespace App.Grids {
                     if (win32Exception != null) {
                         message = ResourceErrorMessage;
                     }
-                    MessageBoxService.Show(MainForm, message, e.Exception.Message, ValueHolder124.Value);
+                    MessageBoxService.Show(MainForm, message, e.Exception.Message, MessageBoxCommandsHolder.Value);
                     e.Handled = true;
                 }
                 if (!e.Handled) {
@@ -55,7 +55,7 @@ namespace App.Grids {
                         if (MessageBoxService.ShowDialog(MainForm, panel, Localization.GetString(StringTable.Get(3979)), string.Empty) == DialogResult.OK) {
                             Tuple<string, string> error = panel.ValidateReport();
                             if (error != null) {
-                                MessageBoxService.Show(MainForm, error.Item1, error.Item2, ValueHolder124.Value);
+                                MessageBoxService.Show(MainForm, error.Item1, error.Item2, MessageBoxCommandsHolder.Value);
                             }
                         }
                     }
@@ -81,7 +81,7 @@ namespace App.Grids {
                 return;
             }
             foreach (BaseDocument document in DocumentManager.View.Documents.Union(DocumentManager.View.FloatDocuments)) {
-                IOperation operation = document as IOperation ?? document.Control as IOperation ?? ConfigHolder085.Store;
+                IOperation operation = document as IOperation ?? document.Control as IOperation ?? FallbackOperationHolder.Store;
                 if (operation != null && operation.IsRunning) {
                     operation.Reset();
                 }

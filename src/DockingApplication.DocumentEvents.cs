@@ -37,9 +37,9 @@ public abstract partial class DockingApplication : Microsoft.VisualBasic.Applica
                     // appears.
                     if (e.Cancel) return;
 
-                    // Falls back to ConfigHolder085.Store when neither the document nor its
+                    // Falls back to FallbackOperationHolder.Store when neither the document nor its
                     // control implements IOperation.
-                    operation = (e.Document as IOperation) ?? (e.Document.Control as IOperation) ?? ConfigHolder085.Store;
+                    operation = (e.Document as IOperation) ?? (e.Document.Control as IOperation) ?? FallbackOperationHolder.Store;
                     if ((object?)operation is not null)
                     {
                         stopPrompting = false;

@@ -98,7 +98,7 @@ namespace App.Grids
                 InstanceHolder1163.Invoke(DocumentAccessor.Invoke(document), (DefaultBoolean)NumberCodes.Get(1520));
                 AllowFloatSetter.Invoke(DocumentAccessor.Invoke(document), (DefaultBoolean)NumberCodes.Get(1524));
                 AllowActivateSetter.Invoke(DocumentAccessor.Invoke(document), (DefaultBoolean)NumberCodes.Get(1528));
-                QueueHolder.Invoke(DocumentAccessor.Invoke(document), (DefaultBoolean)NumberCodes.Get(1532));
+                AllowPinSetter.Invoke(DocumentAccessor.Invoke(document), (DefaultBoolean)NumberCodes.Get(1532));
                 InstanceHolder1232.Invoke(DocumentAccessor.Invoke(document), (DefaultBoolean)NumberCodes.Get(1536));
             }
             catch (Exception x) { ErrorReporter.Report(x, this, sender, e); throw; }

@@ -49,7 +49,7 @@ namespace App.Grids
                 // subgroups below are made from rootGroup, so the details group always comes
                 // before the progress group.
                 rootGroup = LayoutGroupFactory.Call();
-                LocaleHolder.Invoke(rootGroup, NumberCodes.GetInt32(1956) != 0);
+                GroupBordersVisibleSetter.Invoke(rootGroup, NumberCodes.GetInt32(1956) != 0);
                 StateHolder64.Invoke(rootGroup, (DevExpress.Utils.DefaultBoolean) NumberCodes.GetInt32(1960));
                 ServiceHolder144.Invoke(SingletonHolder11.Invoke(rootGroup), (DevExpress.XtraLayout.TextAlignModeGroup) NumberCodes.GetInt32(1964));
                 OverlayHolder.Invoke(rootGroup, new DevExpress.XtraLayout.Utils.Padding(NumberCodes.GetInt32(1968)));
@@ -57,7 +57,7 @@ namespace App.Grids
                 // The caption and status rows live here. Their items are created from
                 // detailsGroup, so the progress bars never mix with them.
                 detailsGroup = SubGroupFactory.Invoke(rootGroup);
-                LocaleHolder.Invoke(detailsGroup, NumberCodes.GetInt32(1976) != 0);
+                GroupBordersVisibleSetter.Invoke(detailsGroup, NumberCodes.GetInt32(1976) != 0);
                 StateHolder64.Invoke(detailsGroup, (DevExpress.Utils.DefaultBoolean) NumberCodes.GetInt32(1980));
                 ServiceHolder144.Invoke(SingletonHolder11.Invoke(detailsGroup), (DevExpress.XtraLayout.TextAlignModeGroup) NumberCodes.GetInt32(1984));
                 OverlayHolder.Invoke(detailsGroup, new DevExpress.XtraLayout.Utils.Padding(NumberCodes.GetInt32(1988)));
@@ -115,7 +115,7 @@ namespace App.Grids
                 if (((e.ShowFirst || e.ShowSecond) || e.ShowThird) || (e.ShowFourth || e.ShowFifth))
                 {
                     progressGroup = SubGroupFactory.Invoke(rootGroup);
-                    LocaleHolder.Invoke(progressGroup, NumberCodes.GetInt32(2144) != 0);
+                    GroupBordersVisibleSetter.Invoke(progressGroup, NumberCodes.GetInt32(2144) != 0);
                     StateHolder64.Invoke(progressGroup, (DevExpress.Utils.DefaultBoolean) NumberCodes.GetInt32(2148));
                     ServiceHolder144.Invoke(SingletonHolder11.Invoke(progressGroup), (DevExpress.XtraLayout.TextAlignModeGroup) NumberCodes.GetInt32(2152));
                     OverlayHolder.Invoke(progressGroup, new DevExpress.XtraLayout.Utils.Padding(NumberCodes.GetInt32(2156)));

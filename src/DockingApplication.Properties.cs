@@ -548,7 +548,7 @@ namespace App.Grids
 
         /// <summary>
         /// Steps run in order and stop at the first exception, which is reported and rethrown.
-        /// SessionManager.Close runs last, so a failure in either earlier step skips it.
+        /// TraceFlusher.Close runs last, so a failure in either earlier step skips it.
         /// </summary>
         protected override void OnShutdown()
         {
@@ -556,7 +556,7 @@ namespace App.Grids
             {
                 EmptyHolder85.Call(NumberCodes.Get(1400) != 0);
                 ApplicationDisposer.Call(this);
-                SessionManager.Close();
+                TraceFlusher.Close();
             }
             catch (Exception ex)
             {
@@ -582,7 +582,7 @@ namespace App.Grids
                 if (EmptyHolder73.Call(lookAndFeelName))
                 {
                     DockingApplication r = this;
-                    string s = ContextHolder.Invoke(l);
+                    string s = SkinNameGetter.Invoke(l);
                     r.lookAndFeelName = s;
                 }
 
@@ -593,7 +593,7 @@ namespace App.Grids
                 {
                     // For these three skins the colour to apply is AccentColor, or Color.Empty
                     // when NullableColorCheck reports no value.
-                    if (SkinNameComparer.Call(ContextHolder.Invoke(l), StringTable.Get(1)) || (SkinNameComparer.Call(ContextHolder.Invoke(l), StringTable.Get(3795)) || SkinNameComparer.Call(ContextHolder.Invoke(l), StringTable.Get(3818))))
+                    if (SkinNameComparer.Call(SkinNameGetter.Invoke(l), StringTable.Get(1)) || (SkinNameComparer.Call(SkinNameGetter.Invoke(l), StringTable.Get(3795)) || SkinNameComparer.Call(SkinNameGetter.Invoke(l), StringTable.Get(3818))))
                     {
                         o = AccentColor;
                         if (!NullableColorCheck.Call(ref o))
@@ -622,7 +622,7 @@ namespace App.Grids
                     {
                         // Other skins are reset only when they are the remembered skin and at
                         // least one of the two colours is empty.
-                        if (!NameMatcher.Call(lookAndFeelName, ContextHolder.Invoke(l)))
+                        if (!NameMatcher.Call(lookAndFeelName, SkinNameGetter.Invoke(l)))
                         {
                             return;
                         }

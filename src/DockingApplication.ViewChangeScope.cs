@@ -70,12 +70,12 @@ namespace App.Grids{
             // the shared store. On an error the method returns before RegisterDocument, so a
             // document that failed to load is never registered, gets no ribbon setup and causes no
             // panel sync.
-            IOperation operation = OperationCaster.Cast(document) ?? OperationCaster.Cast(control) ?? ConfigHolder085.Store;
+            IOperation operation = OperationCaster.Cast(document) ?? OperationCaster.Cast(control) ?? FallbackOperationHolder.Store;
             if (operation != null){
                 Exception error = operation.GetError();
                 if (error != null){
                     InstanceHolder82.Invoke(control, NumberCodes.Get(1556) != 0);
-                    MessageBoxService.Show(ControlHost.GetOwner(this), TreeHolder.Invoke(AppTitle, StringTable.Get(2513)), InstanceHolder3.Invoke(error), ValueHolder124.Value);
+                    MessageBoxService.Show(ControlHost.GetOwner(this), TreeHolder.Invoke(AppTitle, StringTable.Get(2513)), InstanceHolder3.Invoke(error), MessageBoxCommandsHolder.Value);
                     return;
                 }
             }
@@ -89,9 +89,9 @@ namespace App.Grids{
                 InstanceHolder22.Invoke(ribbon, NumberCodes.Get(1564) != 0);
                 ShowItemCaptionsInPageHeaderSetter.Invoke(ribbon, NumberCodes.Get(1568) != 0);
                 InstanceHolder0182.Invoke(ribbon, NumberCodes.Get(1572) != 0);
-                LayoutHolder.Invoke(ribbon, NumberCodes.Get(1576) != 0);
+                AutoSizeItemsSetter.Invoke(ribbon, NumberCodes.Get(1576) != 0);
                 RibbonOptionHolder.Invoke(ribbon, NumberCodes.Get(1580) != 0);
-                TextHolder.Invoke(ribbon, NumberCodes.Get(1584) != 0);
+                AllowTrimPageTextSetter.Invoke(ribbon, NumberCodes.Get(1584) != 0);
                 RibbonToggleHolder.Invoke(ribbon, NumberCodes.Get(1588) != 0);
                 InstanceHolder21.Invoke(ribbon, NumberCodes.Get(1592) != 0);
                 InstanceHolder81.Invoke(ribbon, NumberCodes.Get(1596) != 0);
@@ -111,7 +111,7 @@ namespace App.Grids{
                 IconSetter.Invoke(Holder094.Invoke(ribbon), ApplicationIcon);
                 ToolbarFlagHolder.Invoke(Holder094.Invoke(ribbon), NumberCodes.Get(1652) != 0);
                 ShowBelowRibbonSetter.Invoke(Holder094.Invoke(ribbon), NumberCodes.Get(1656) != 0);
-                PhraseHolder.Invoke(ribbon, RibbonMinimizedGetter.Invoke(MainWindowGetter.Invoke(Settings)));
+                RibbonMinimizedSetter.Invoke(ribbon, RibbonMinimizedGetter.Invoke(MainWindowGetter.Invoke(Settings)));
                 // The subscription holds a reference to scope, which keeps it alive for as long as
                 // ViewChanged holds the handler.
                 ViewChanged += new EventHandler(scope.OnViewChanged);
@@ -119,12 +119,12 @@ namespace App.Grids{
             WorkspaceManager workspaceManager = GetWorkspaceManager(ParentFormHolder.Invoke(control));
             if (workspaceManager != null){
                 WorkspaceFilterScope filter = new WorkspaceFilterScope();
-                filter.TargetName = WorkspacesGetter.Invoke(Settings).FindWorkspace(AccountHolder.Invoke(ParentFormHolder.Invoke(control)));
+                filter.TargetName = WorkspacesGetter.Invoke(Settings).FindWorkspace(TypeFullNameGetter.Invoke(ParentFormHolder.Invoke(control)));
                 // The saved workspace is applied only when the manager already holds one that
                 // matches the stored name; otherwise the layout is left alone.
                 if (Enumerable.Any((IEnumerable<IWorkspace>)StateHolder03.Invoke(workspaceManager), new Func<IWorkspace, bool>(filter.MatchesWorkspace))){
                     Control previousTarget = TargetControlHolder.Invoke(workspaceManager);
-                    DefaultBoolean previousMode = PatternHolder.Invoke(workspaceManager);
+                    DefaultBoolean previousMode = AllowTransitionAnimationGetter.Invoke(workspaceManager);
                     // The try/finally puts back the previous target control and mode even if
                     // applying the workspace throws, so the shared workspace manager is left as it
                     // was found.

@@ -68,7 +68,7 @@ namespace App.Grids
                         // Built from previous alone. Removing a handler that a concurrent add just
                         // published still works, because a failed CompareExchange hands back the
                         // newer list to retry on.
-                        updated = DelegateCast.Cast (PrinterHolder.Remove (previous, value));
+                        updated = DelegateCast.Cast (DelegateRemover.Remove (previous, value));
                         // Must target the same field as add, or a removed handler would stay
                         // subscribed.
                         current = System.Threading.Interlocked.CompareExchange<System.EventHandler> (ref this.shutdownHandler, updated, previous);
@@ -119,7 +119,7 @@ namespace App.Grids
                     do
                     {
                         previous = current;
-                        updated = DelegateCast.Cast (PrinterHolder.Remove (previous, value));
+                        updated = DelegateCast.Cast (DelegateRemover.Remove (previous, value));
                         current = System.Threading.Interlocked.CompareExchange<System.EventHandler> (ref this.Changed, updated, previous);
                     } while ((object)current != (object)previous);
 				}
@@ -145,7 +145,7 @@ namespace App.Grids
                     do
                     {
                         previous = current;
-                        updated = NextInstanceHandlerCast.Cast (PrinterHolder.Remove (previous, value));
+                        updated = NextInstanceHandlerCast.Cast (DelegateRemover.Remove (previous, value));
                         // Writes only if dataHandler is still the snapshot taken on this pass;
                         // otherwise the loop repeats with the returned value.
                         current = System.Threading.Interlocked.CompareExchange<System.EventHandler<QueryArgs>> (ref this.dataHandler, updated, previous);
@@ -192,7 +192,7 @@ namespace App.Grids
                     do
                     {
                         previous = current;
-                        updated = BackstageItemSelectedCaster.Cast (PrinterHolder.Remove (previous, value));
+                        updated = BackstageItemSelectedCaster.Cast (DelegateRemover.Remove (previous, value));
                         current = System.Threading.Interlocked.CompareExchange<System.EventHandler<DevExpress.XtraBars.Ribbon.BackstageViewItemEventArgs>> (ref this.backstageHandler, updated, previous);
                     } while ((object)current != (object)previous);
 				}
@@ -237,7 +237,7 @@ namespace App.Grids
                     do
                     {
                         previous = current;
-                        updated = DataLoadedCaster.Cast (PrinterHolder.Remove (previous, value));
+                        updated = DataLoadedCaster.Cast (DelegateRemover.Remove (previous, value));
                         current = System.Threading.Interlocked.CompareExchange<System.EventHandler<DeferredLoadArgs>> (ref this.DataLoaded, updated, previous);
                     } while ((object)current != (object)previous);
 				}
@@ -282,7 +282,7 @@ namespace App.Grids
                     do
                     {
                         previous = current;
-                        updated = NavigationHandlerCaster.Cast (PrinterHolder.Remove (previous, value));
+                        updated = NavigationHandlerCaster.Cast (DelegateRemover.Remove (previous, value));
                         current = System.Threading.Interlocked.CompareExchange<System.EventHandler<NavigationArgs>> (ref this.exceptionHandler, updated, previous);
                     } while ((object)current != (object)previous);
 				}
@@ -327,7 +327,7 @@ namespace App.Grids
                     do
                     {
                         previous = current;
-                        updated = ControlQueryCaster.Cast (PrinterHolder.Remove (previous, value));
+                        updated = ControlQueryCaster.Cast (DelegateRemover.Remove (previous, value));
                         current = System.Threading.Interlocked.CompareExchange<System.EventHandler<DevExpress.XtraBars.Docking2010.Views.QueryControlEventArgs>> (ref this.queryControlHandler, updated, previous);
                     } while ((object)current != (object)previous);
 				}
@@ -372,7 +372,7 @@ namespace App.Grids
                     do
                     {
                         previous = current;
-                        updated = DeferredControlLoadedCaster.Cast (PrinterHolder.Remove (previous, value));
+                        updated = DeferredControlLoadedCaster.Cast (DelegateRemover.Remove (previous, value));
                         current = System.Threading.Interlocked.CompareExchange<System.EventHandler<DevExpress.XtraBars.Docking2010.Views.DeferredControlLoadEventArgs>> (ref this.DeferredControlLoad, updated, previous);
                     } while ((object)current != (object)previous);
 				}
@@ -417,7 +417,7 @@ namespace App.Grids
                     do
                     {
                         previous = current;
-                        updated = DocumentEventCaster.Cast (PrinterHolder.Remove (previous, value));
+                        updated = DocumentEventCaster.Cast (DelegateRemover.Remove (previous, value));
                         current = System.Threading.Interlocked.CompareExchange<System.EventHandler<DevExpress.XtraBars.Docking2010.Views.DocumentEventArgs>> (ref this.DocumentActivated, updated, previous);
                     } while ((object)current != (object)previous);
 				}
@@ -462,7 +462,7 @@ namespace App.Grids
                     do
                     {
                         previous = current;
-                        updated = DocumentEventCaster.Cast (PrinterHolder.Remove (previous, value));
+                        updated = DocumentEventCaster.Cast (DelegateRemover.Remove (previous, value));
                         current = System.Threading.Interlocked.CompareExchange<System.EventHandler<DevExpress.XtraBars.Docking2010.Views.DocumentEventArgs>> (ref this.DocumentClosed2, updated, previous);
                     } while ((object)current != (object)previous);
 				}
@@ -506,7 +506,7 @@ namespace App.Grids
                     do
                     {
                         previous = current;
-                        updated = DocumentEventCaster.Cast (PrinterHolder.Remove (previous, value));
+                        updated = DocumentEventCaster.Cast (DelegateRemover.Remove (previous, value));
                         current = System.Threading.Interlocked.CompareExchange<System.EventHandler<DevExpress.XtraBars.Docking2010.Views.DocumentEventArgs>> (ref this.DocumentOpened2, updated, previous);
                     } while ((object)current != (object)previous);
 				}
@@ -550,7 +550,7 @@ namespace App.Grids
                     do
                     {
                         previous = current;
-                        updated = DocumentEventCaster.Cast (PrinterHolder.Remove (previous, value));
+                        updated = DocumentEventCaster.Cast (DelegateRemover.Remove (previous, value));
                         current = System.Threading.Interlocked.CompareExchange<System.EventHandler<DevExpress.XtraBars.Docking2010.Views.DocumentEventArgs>> (ref this.DocumentDestroyed, updated, previous);
                     } while ((object)current != (object)previous);
 				}
@@ -597,7 +597,7 @@ namespace App.Grids
                     do
                     {
                         previous = current;
-                        updated = DocumentCancelCaster.Cast (PrinterHolder.Remove (previous, value));
+                        updated = DocumentCancelCaster.Cast (DelegateRemover.Remove (previous, value));
                         current = System.Threading.Interlocked.CompareExchange<System.EventHandler<DevExpress.XtraBars.Docking2010.Views.DocumentCancelEventArgs>> (ref this.DocumentClosing, updated, previous);
                     } while ((object)current != (object)previous);
 				}

@@ -128,7 +128,7 @@ namespace App.Grids
         internal static Control Invoke(WorkspaceManager manager) { return manager.TargetControl; }
     }
 
-    internal static class PatternHolder
+    internal static class AllowTransitionAnimationGetter
     {
         internal static DefaultBoolean Invoke(WorkspaceManager manager) { return manager.AllowTransitionAnimation; }
     }

@@ -88,11 +88,6 @@ namespace App.Grids
         internal static void Run(Control control, Size size) { control.Size = size; }
     }
 
-    internal static class RulerHolder
-    {
-        internal static Size Run(Control control) { return control.Size; }
-    }
-
     internal static class MinimumSizeSetter
     {
         internal static void Apply(Control control, Size size) { control.MinimumSize = size; }

@@ -9,7 +9,7 @@ namespace App.Grids
         internal static Delegate Combine(Delegate first, Delegate second) { return Delegate.Combine(first, second); }
     }
 
-    internal static class PrinterHolder
+    internal static class DelegateRemover
     {
         internal static Delegate Remove(Delegate source, Delegate value) { return Delegate.Remove(source, value); }
     }

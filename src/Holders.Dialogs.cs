@@ -12,7 +12,7 @@ namespace App.Grids
         internal static void Apply(FileDialog dialog, string title) { dialog.Title = title; }
     }
 
-    internal static class MaskHolder
+    internal static class DialogFilterSetter
     {
         internal static void Apply(FileDialog dialog, string filter) { dialog.Filter = filter; }
     }

@@ -60,7 +60,7 @@ namespace App.Grids
         internal static void Invoke(DocumentProperties properties, DefaultBoolean value) { properties.AllowActivate = value; }
     }
 
-    internal static class QueueHolder
+    internal static class AllowPinSetter
     {
         internal static void Invoke(DocumentProperties properties, DefaultBoolean value) { properties.AllowPin = value; }
     }

@@ -65,7 +65,7 @@ namespace App.Grids
         internal static Size Apply(LayoutControlGroup group) { return group.Size; }
     }
 
-    internal static class LocaleHolder
+    internal static class GroupBordersVisibleSetter
     {
         internal static void Apply(LayoutControlGroup group, bool value) { group.GroupBordersVisible = value; }
         internal static void Invoke(LayoutControlGroup group, bool value) { group.GroupBordersVisible = value; }

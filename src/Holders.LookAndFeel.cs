@@ -9,7 +9,7 @@ namespace App.Grids
         internal static UserLookAndFeel Convert(object value) { return (UserLookAndFeel)value; }
     }
 
-    internal static class ContextHolder
+    internal static class SkinNameGetter
     {
         internal static string Invoke(UserLookAndFeel lookAndFeel) { return lookAndFeel.SkinName; }
     }

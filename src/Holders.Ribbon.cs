@@ -26,7 +26,7 @@ namespace App.Grids
         internal static void Invoke(RibbonControl ribbon, bool value) { ribbon.ShowItemCaptionsInQAT = value; }
     }
 
-    internal static class LayoutHolder
+    internal static class AutoSizeItemsSetter
     {
         internal static void Invoke(RibbonControl ribbon, bool value) { ribbon.AutoSizeItems = value; }
     }
@@ -36,7 +36,7 @@ namespace App.Grids
         internal static void Invoke(RibbonControl ribbon, bool value) { ribbon.AllowCustomization = value; }
     }
 
-    internal static class TextHolder
+    internal static class AllowTrimPageTextSetter
     {
         internal static void Invoke(RibbonControl ribbon, bool value) { ribbon.AllowTrimPageText = value; }
     }

@@ -14,7 +14,7 @@ namespace App.Grids
         internal static bool Invoke(WindowSettings window) { return window.RibbonMinimized; }
     }
 
-    internal static class PhraseHolder
+    internal static class RibbonMinimizedSetter
     {
         internal static void Invoke(RibbonControl ribbon, bool minimized) { ribbon.Minimized = minimized; }
     }
@@ -24,7 +24,7 @@ namespace App.Grids
         internal static WorkspaceSettings Invoke(ApplicationSettings settings) { return settings.Workspaces; }
     }
 
-    internal static class AccountHolder
+    internal static class TypeFullNameGetter
     {
         internal static string Invoke(Type documentType) { return documentType.FullName; }
         internal static string Invoke(Form form) { return form.GetType().FullName; }

@@ -28,7 +28,7 @@ namespace App.Grids
         }
     }
 
-    internal static class SessionManager
+    internal static class TraceFlusher
     {
         internal static void Close()
         {

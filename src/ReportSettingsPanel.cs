@@ -61,7 +61,7 @@ namespace App.Grids
 					InstanceHolder0292.Apply(hintItem,hintLabel);
 					TextVisibleSetter.Apply(hintItem,NumberCodes.GetInt(16740)!=0);
 					DevExpress.XtraLayout.LayoutControlGroup group = RootGroupGetter.Apply(layout);
-					LocaleHolder.Apply(group,NumberCodes.GetInt(16744)!=0);
+					GroupBordersVisibleSetter.Apply(group,NumberCodes.GetInt(16744)!=0);
 					StateHolder64.Apply(group,(DevExpress.Utils.DefaultBoolean)NumberCodes.GetInt(16748));
 				    OverlayHolder.Apply(group,new DevExpress.XtraLayout.Utils.Padding(NumberCodes.GetInt(16752)));
 					SpacingSetter.Apply(group,new DevExpress.XtraLayout.Utils.Padding(NumberCodes.GetInt(16756),NumberCodes.GetInt(16760),NumberCodes.GetInt(16764),NumberCodes.GetInt(16768)));
@@ -129,7 +129,7 @@ namespace App.Grids
 				padding = Holder068.Run(this);
 				size = InstanceHolder0452.Run(ref padding);
 				ControlSizeApplier.Run(panel,new System.Drawing.Size(width,height+HeightGetter.Run(ref size)));
-				MinimumSizeSetter.Apply(this,ControlScrollSetter.Apply(this,RulerHolder.Run(this)));
+				MinimumSizeSetter.Apply(this,ControlScrollSetter.Apply(this,SizeGetter.Run(this)));
 				ControlSizeSetter.Apply(this,StateHolder49.Apply(this));
 			}
 			catch(Exception ex)
@@ -162,7 +162,7 @@ namespace App.Grids
 				{
 					dialog = Holder074.Run();
 					DialogTitleSetter.Apply(dialog,ComponentHolder108.Apply(button));
-					MaskHolder.Apply(dialog,StringTable.Get(12391));
+					DialogFilterSetter.Apply(dialog,StringTable.Get(12391));
 					DialogExtSetter.Apply(dialog,StringTable.Get(12400));
 					if(model.Directory!=null)
 					{
@@ -186,7 +186,7 @@ namespace App.Grids
 				catch(Exception ex)
 				{
 					error = ex;
-					System.Windows.Forms.DialogResult result = MessageBoxService.Show(FormCountGetter.Apply(OpenFormsGetter.Run())>NumberCodes.GetInt(16584)?ServiceHolder140.Apply(OpenFormsGetter.Run(),NumberCodes.GetInt(16588)):null,TreeHolder.Apply(DockingApplication.Resources,StringTable.Get(2513)),InstanceHolder3.Apply(error),ValueHolder124.Value);
+					System.Windows.Forms.DialogResult result = MessageBoxService.Show(FormCountGetter.Apply(OpenFormsGetter.Run())>NumberCodes.GetInt(16584)?ServiceHolder140.Apply(OpenFormsGetter.Run(),NumberCodes.GetInt(16588)):null,TreeHolder.Apply(DockingApplication.Resources,StringTable.Get(2513)),InstanceHolder3.Apply(error),MessageBoxCommandsHolder.Value);
 				}
 			}
 			catch(Exception ex)

@@ -1,6 +1,6 @@
 namespace App.Grids
 {
-    internal sealed class ConfigHolder085
+    internal sealed class FallbackOperationHolder
     {
         // Fields
         internal static IOperation Store;

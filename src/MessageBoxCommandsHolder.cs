@@ -2,7 +2,7 @@ using DevExpress.XtraBars.Docking2010.Views.WindowsUI;
 
 namespace App.Grids
 {
-	internal sealed class ValueHolder124
+	internal sealed class MessageBoxCommandsHolder
 	{
 		internal static FlyoutCommand[] Value;
 	}
