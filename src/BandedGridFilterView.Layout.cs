@@ -42,7 +42,7 @@ namespace App.Grids
                     pagesPanel.SelectionChanging += new System.EventHandler<System.ComponentModel.HandledEventArgs>(OnPageValidating);
                     pagesPanel.LayoutChanged += new System.EventHandler(OnPageLoaded);
                     pagesPanel.DataLoaded += new System.EventHandler(OnPageShown);
-                    generalPanel = new BandedGridPanel2(mainForm);
+                    generalPanel = new BandedGridGeneralPanel(mainForm);
                     ServiceHolder121.Apply(generalPanel, (System.Windows.Forms.DockStyle)NumberCodes.Int(4412));
                     ControlAdder.Apply(GradientHolder.Invoke(this), generalPanel);
                     filterControl = InstanceHolder013.Invoke();

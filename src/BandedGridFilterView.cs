@@ -20,7 +20,7 @@ namespace App.Grids {
         private NavigationPaneHost navigationFrame;
         private NavigationPage generalPage, filePage, pagesPage, emptyPage;
         private BandedGridLayoutPanel viewModel;
-        private BandedGridPanel2 generalPanel;
+        private BandedGridGeneralPanel generalPanel;
         private BandedGridSetupControl fileControl;
         private BandedGridPanel pagesPanel;
         private FilterControl filterControl;

@@ -112,7 +112,7 @@ namespace App.Grids.Tests
             Hosted(host =>
             {
                 NavigationPaneHost pane = Field<NavigationPaneHost>(host.View, "navigationFrame");
-                Assert.Equal(new Control[] { Field<BandedGridPanel2>(host.View, "generalPanel"), Field<BandedGridSetupControl>(host.View, "fileControl"), Field<BandedGridPanel>(host.View, "pagesPanel"), Field<FilterControl>(host.View, "filterControl") },
+                Assert.Equal(new Control[] { Field<BandedGridGeneralPanel>(host.View, "generalPanel"), Field<BandedGridSetupControl>(host.View, "fileControl"), Field<BandedGridPanel>(host.View, "pagesPanel"), Field<FilterControl>(host.View, "filterControl") },
                     pane.Pages.Select(page => page.Controls.Cast<Control>().Single()));
                 Assert.True(pane.Visible && pane.Pages[0].Visible && host.Surface.Visible);
                 Assert.Same(host.View, host.Panel.Parent);
@@ -155,7 +155,7 @@ namespace App.Grids.Tests
                 host.AddFile(PdfDocumentTests.MakePdf("own"));
                 host.AddFile(PdfDocumentTests.MakePdf("parent"))[StringTable.Get(2753)] = value[StringTable.Get(2839)];
                 host.Grid.FocusedRowHandle = 1;
-                Field<ColorPickEdit>(Field<BandedGridPanel2>(host.View, "generalPanel"), "colorEdit").EditValue = Color.Red;
+                Field<ColorPickEdit>(Field<BandedGridGeneralPanel>(host.View, "generalPanel"), "colorEdit").EditValue = Color.Red;
                 Dictionary<int, bool> painted = new Dictionary<int, bool>();
                 host.Grid.CustomDrawCell += (sender, e) => { if (e.Column.FieldName == "Source File") painted[e.RowHandle] = e.Handled; };
                 host.Surface.Refresh();

@@ -207,7 +207,7 @@ namespace App.Grids.Tests
                 return new BandedGridFilterView(dockManager);
             }, (dockManager, filterView) =>
             {
-                BandedGridPanel2 page = Field<BandedGridPanel2>(filterView, "generalPanel");
+                BandedGridGeneralPanel page = Field<BandedGridGeneralPanel>(filterView, "generalPanel");
                 AdvBandedGridView files = Field<AdvBandedGridView>(Field<BandedGridLayoutPanel>(filterView, "viewModel"), "bandedView");
                 files.FocusedRowHandle = Enumerable.Range(0, files.RowCount).First(handle => files.GetDataRow(handle) == file);
                 Assert.Same(file, page.State);

@@ -18,7 +18,7 @@ using DevExpress.XtraLayout;
 
 namespace App.Grids
 {
-    public sealed partial class BandedGridPanel2 : XtraUserControl
+    public sealed partial class BandedGridGeneralPanel : XtraUserControl
     {
         protected override void OnFirstLoad()
         {

@@ -16,7 +16,7 @@ using DevExpress.XtraGrid.Views.Grid;
 
 namespace App.Grids
 {
-    public sealed partial class BandedGridPanel2 : XtraUserControl
+    public sealed partial class BandedGridGeneralPanel : XtraUserControl
     {
         private DataTable GetTable(int key)
         {

@@ -8,7 +8,7 @@ using DevExpress.XtraLayout;
 
 namespace App.Grids
 {
-    public sealed partial class BandedGridPanel2 : XtraUserControl
+    public sealed partial class BandedGridGeneralPanel : XtraUserControl
     {
         private readonly IDockManager DataContext;
         private DataRow state;
@@ -23,7 +23,7 @@ namespace App.Grids
         private int highlightedRowHandle = GridControl.InvalidRowHandle;
         private bool loading;
 
-        public BandedGridPanel2(IDockManager dataContext)
+        public BandedGridGeneralPanel(IDockManager dataContext)
         {
             ArgumentChecker.NotNull(dataContext, StringTable.Get(2053));
             DataContext = dataContext;
