@@ -73,7 +73,7 @@ namespace App.Grids
             }
         }
 
-        private void Settings_Changed(object sender, EventArgs e)
+        private void LookAndFeel_StyleChanged(object sender, EventArgs e)
         {
             UserLookAndFeel lookAndFeel = (UserLookAndFeel)sender;
             if (lookAndFeel.ActiveStyle != ActiveLookAndFeelStyle.Skin)
@@ -221,7 +221,7 @@ namespace App.Grids
             ForeColorSetter.Invoke(AppearanceGetter.Invoke(e), ContrastCalculator.Compute(BackColorGetter.Invoke(AppearanceGetter.Invoke(e))));
         }
 
-        private void BandedView_MouseDown(object sender, MouseEventArgs e)
+        private void BandedView_MouseMove(object sender, MouseEventArgs e)
         {
             AdvBandedGridView view = (AdvBandedGridView)sender;
             int rowHandle = view.CalcHitInfo(new Point(e.X, e.Y)).RowHandle;
@@ -242,7 +242,7 @@ namespace App.Grids
             view.GridControl.Cursor = view.IsDataRow(rowHandle) ? Cursors.Hand : Cursors.Default;
         }
 
-        private void BandedView_Changed(object sender, EventArgs e)
+        private void BandedView_MouseLeave(object sender, EventArgs e)
         {
             AdvBandedGridView view = (AdvBandedGridView)sender;
             if (highlightedRowHandle != GridControl.InvalidRowHandle)

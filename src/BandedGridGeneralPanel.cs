@@ -45,8 +45,8 @@ namespace App.Grids
                 LayoutResumer.Call(this);
             }
 
-            ChangedEventSubscriber.Invoke(DefaultLookAndFeelGetter.Call(), new EventHandler(Settings_Changed));
-            Settings_Changed(DefaultLookAndFeelGetter.Call(), EventArgs.Empty);
+            ChangedEventSubscriber.Invoke(DefaultLookAndFeelGetter.Call(), new EventHandler(LookAndFeel_StyleChanged));
+            LookAndFeel_StyleChanged(DefaultLookAndFeelGetter.Call(), EventArgs.Empty);
             HookDataEvents();
         }
 
@@ -363,8 +363,8 @@ namespace App.Grids
             CalcRowHeightBinder.Invoke(bandedView, new RowHeightEventHandler(BandedView_CalcRowHeight));
             Holder079.Invoke(bandedView, new RowCellCustomDrawEventHandler(BandedView_CustomDrawCell));
             RowCellStyleBinder.Invoke(bandedView, new RowCellStyleEventHandler(BandedView_RowCellStyle));
-            MouseMoveBinder.Invoke(bandedView, new MouseEventHandler(BandedView_MouseDown));
-            SingletonHolder16.Invoke(bandedView, new EventHandler(BandedView_Changed));
+            MouseMoveBinder.Invoke(bandedView, new MouseEventHandler(BandedView_MouseMove));
+            SingletonHolder16.Invoke(bandedView, new EventHandler(BandedView_MouseLeave));
         }
 
         private void BuildColorEdit(LayoutControlGroup root)

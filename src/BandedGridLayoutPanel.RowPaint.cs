@@ -62,7 +62,7 @@ namespace App.Grids {
             GridRowInfo rowInfo = viewInfo.RowsInfo.GetInfoByHandle(e.RowHandle);
             e.Appearance.BackColor = rowInfo != null ? rowInfo.Appearance.BackColor : view.PaintAppearance.Row.BackColor;
             e.Appearance.ForeColor = rowInfo != null ? rowInfo.Appearance.ForeColor : view.PaintAppearance.Row.ForeColor;
-            e.Appearance.ForeColor = ColorHelper.ChangeBrightness(e.Appearance.ForeColor, ColorHelper.IsDark(e.Appearance.ForeColor) ? 0.3f : -0.3f);
+            e.Appearance.ForeColor = ColorHelper.ChangeBrightness(e.Appearance.ForeColor, ColorHelper.IsDark(e.Appearance.ForeColor) ? DarkColorShift : LightColorShift);
             e.Appearance.ForeColor = ColorHelper.EnsureContrast(e.Appearance.ForeColor, e.Appearance.BackColor);
             e.Appearance.TextOptions.VAlignment = VertAlignment.Center;
             string headerText = CreateHeaderText(row, true, true, true);

@@ -26,7 +26,7 @@ namespace App.Grids {
             HandleArguments(e.CommandLine);
         }
 
-        private void OnStartup(object sender, ReportModel e) {
+        private void OnErrorReported(object sender, ReportModel e) {
             SplashScreenManager.CloseForm(false);
             if (e.Exception is CantStartSingleInstanceException) {
                 Application.Exit();
@@ -130,7 +130,7 @@ namespace App.Grids {
             if (!DocumentManager.View.Documents.Union(DocumentManager.View.FloatDocuments).Any()) {
                 Settings.OpenDocuments.Clear();
             }
-            if (PendingUpdate != null && PendingUpdate.State != 0) {
+            if (PendingUpdate != null && PendingUpdate.State != StatusCode.None) {
                 ApplyPendingUpdate();
             }
         }
@@ -145,7 +145,7 @@ namespace App.Grids {
             }
             BaseDocument document = DocumentManager.View.ActiveDocument ?? DocumentManager.View.ActiveFloatDocument;
             if (document != null && document.Form.Visible) {
-                bool closed = DocumentManager.View.Controller.Close(document);
+                DocumentManager.View.Controller.Close(document);
                 e.Cancel = DocumentManager.View.Documents.Union(DocumentManager.View.FloatDocuments).Any();
                 return;
             }

@@ -25,7 +25,7 @@ public abstract partial class DockingApplication : Microsoft.VisualBasic.Applica
         int indx2 = default(int);
         try
         {
-            // 2.1.We attempt to close the current document.
+            // We attempt to close the current document.
             if (e.Document.Control != null)
             {
                 if (ControlAliveChecker.IsAlive(e.Document.Control))
@@ -40,7 +40,7 @@ public abstract partial class DockingApplication : Microsoft.VisualBasic.Applica
                     // Falls back to FallbackOperationHolder.Store when neither the document nor its
                     // control implements IOperation.
                     operation = (e.Document as IOperation) ?? (e.Document.Control as IOperation) ?? FallbackOperationHolder.Store;
-                    if ((object?)operation is not null)
+                    if (operation is not null)
                     {
                         stopPrompting = false;
                         // Repeats until the changes are saved, declined or the close is cancelled.
@@ -48,11 +48,11 @@ public abstract partial class DockingApplication : Microsoft.VisualBasic.Applica
                         // cancelled. A result other than Yes, No or Cancel shows the prompt again.
                         while (!stopPrompting && !e.Cancel && operation.IsPaused)
                         {
-                            Form p = MainForm;
+                            Form owner = MainForm;
                             string msg = $"{ProductTitle}{Properties.Resources.FileDirMgr_Prompt_SoSave}";
                             string caption = e.Document.Caption;
                             FlyoutCommand[] commands = new FlyoutCommand[] { FlyoutCommand.Yes, FlyoutCommand.No, FlyoutCommand.Cancel };
-                            result = MessageBoxService.Show(p, msg, caption, commands);
+                            result = MessageBoxService.Show(owner, msg, caption, commands);
                             if (result == DialogResult.Cancel)
                             {
                                 e.Cancel = (true);
@@ -76,7 +76,7 @@ public abstract partial class DockingApplication : Microsoft.VisualBasic.Applica
                 }
             }
 
-            // 2.2.We activate the next document.  If there is no next document then we activate the
+            // We activate the next document.  If there is no next document then we activate the
             // previous document.
             el = Holder081.Document;
             if (DocumentManager.View.Documents.Contains(e.Document))
@@ -122,7 +122,7 @@ public abstract partial class DockingApplication : Microsoft.VisualBasic.Applica
 
             if (el is not null)
             {
-                bool activated = DocumentManager.View.Controller.Activate(el);
+                DocumentManager.View.Controller.Activate(el);
             }
 
             openedHandler = DocumentOpened2;
@@ -163,7 +163,7 @@ public abstract partial class DockingApplication : Microsoft.VisualBasic.Applica
                     {
                         // Queued on the shell form's message loop, so cleanup runs after this
                         // event handler returns rather than inside it.
-                        System.IAsyncResult ar = ShellForm.BeginInvoke(new System.Action(this.OnClosedBgrd));
+                        ShellForm.BeginInvoke(new System.Action(this.OnClosedBgrd));
                     }
                 }
             }

@@ -181,7 +181,7 @@ namespace App.Grids {
 
 			// A static event holds a reference to this instance, so the instance stays reachable
 			// while it remains subscribed.
-			ErrorReporter.Reported += new NotifyHandler(OnStartup);
+			ErrorReporter.Reported += new NotifyHandler(OnErrorReported);
 			InstanceHolder0122.Invoke(this, NumberCodes.GetInt32(2588) != 0);
 			InstanceHolder262.Invoke(this, NumberCodes.GetInt32(2592) != 0);
 			EmptyHolder02.Invoke(this, (Microsoft.VisualBasic.ApplicationServices.ShutdownMode)NumberCodes.GetInt32(2596));

@@ -88,7 +88,7 @@ namespace App.Grids
                 {
                     InstanceHolder096.Invoke(
                         StateHolder63.Invoke(ToolbarHost),
-                        ((IEnumerable<BaseDocument>)ComponentHolder135.Invoke(Holder110.Invoke(DocumentManager)))
+                        ComponentHolder135.Invoke(Holder110.Invoke(DocumentManager))
                             .Count(ApplicationHandlers.DocumentFilters.CanActivateDocument) > NumberCodes.Get(1508));
                 }
                 var document = StateHolder98.Invoke(e);
@@ -112,7 +112,7 @@ namespace App.Grids
                 {
                     InstanceHolder096.Invoke(
                         StateHolder63.Invoke(ToolbarHost),
-                        ((IEnumerable<BaseDocument>)ComponentHolder135.Invoke(Holder110.Invoke(DocumentManager)))
+                        ComponentHolder135.Invoke(Holder110.Invoke(DocumentManager))
                             .Count(ApplicationHandlers.DocumentFilters.CanCloseDocument) > NumberCodes.Get(1540));
                 }
             }

@@ -421,7 +421,7 @@ namespace App.Grids
             try
             {
                 isDisposing = true;
-                ErrorReporter.Reported -= new NotifyHandler(OnStartup);
+                ErrorReporter.Reported -= new NotifyHandler(OnErrorReported);
                 Application.ThreadException -= new System.Threading.ThreadExceptionEventHandler(ErrorReporter.OnUnhandledException);
                 Application.Idle -= new EventHandler(RaiseIdle);
                 Application.ApplicationExit -= new EventHandler(OnExiting);
