@@ -163,7 +163,7 @@ public abstract partial class DockingApplication : Microsoft.VisualBasic.Applica
                     {
                         // Queued on the shell form's message loop, so cleanup runs after this
                         // event handler returns rather than inside it.
-                        ShellForm.BeginInvoke(new System.Action(this.OnClosedBgrd));
+                        ShellForm.BeginInvoke(new System.Action(this.UnmergeShellRibbon));
                     }
                 }
             }

@@ -76,7 +76,7 @@ namespace App.Grids
 
             internal void OnViewChanged(object sender, EventArgs e)
             {
-                RibbonMinimizedSetter.Invoke(Host.Ribbon, RibbonMinimizedGetter.Invoke(MainWindowGetter.Invoke(Application.MainWindow)));
+                RibbonMinimizedSetter.Invoke(Host.Ribbon, RibbonMinimizedGetter.Invoke(MainWindowGetter.Invoke(Application.Settings)));
             }
         }
 
@@ -126,7 +126,7 @@ namespace App.Grids
                 {
                     return;
                 }
-                WorkspacesGetter.Invoke(Application.MainWindow).SaveWorkspaceName(TypeFullNameGetter.Invoke(DocumentType), NameAccessor.Invoke(InstanceHolder392.Invoke(args)));
+                WorkspacesGetter.Invoke(Application.Settings).SaveWorkspaceName(TypeFullNameGetter.Invoke(DocumentType), NameAccessor.Invoke(InstanceHolder392.Invoke(args)));
             }
 
             internal void OnWorkspaceClosing(object sender, WorkspaceEventArgs e)
@@ -134,13 +134,13 @@ namespace App.Grids
                 Application.EnsureReady();
                 if (EmptyHolder73.Call(WorkspaceCaption.Invoke(InstanceHolder392.Invoke(e))))
                 {
-                    WorkspacesGetter.Invoke(Application.MainWindow).SaveWorkspaceName(TypeFullNameGetter.Invoke(DocumentType), NameAccessor.Invoke(InstanceHolder392.Invoke(e)));
+                    WorkspacesGetter.Invoke(Application.Settings).SaveWorkspaceName(TypeFullNameGetter.Invoke(DocumentType), NameAccessor.Invoke(InstanceHolder392.Invoke(e)));
                 }
             }
 
             internal void OnWorkspaceDetached(object sender, EventArgs e)
             {
-                WorkspacesGetter.Invoke(Application.MainWindow).SaveManagerState(TypeFullNameGetter.Invoke(DocumentType), StateHolder03.Invoke(Manager));
+                WorkspacesGetter.Invoke(Application.Settings).SaveManagerState(TypeFullNameGetter.Invoke(DocumentType), StateHolder03.Invoke(Manager));
             }
         }
 

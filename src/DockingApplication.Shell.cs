@@ -52,11 +52,6 @@ namespace App.Grids
             get { return Properties.Resources.ResourceManager; }
         }
 
-        public static ResourceManager AppTitle
-        {
-            get { return Properties.Resources.ResourceManager; }
-        }
-
         public string ProductTitle
         {
             get { return Info.Title; }
@@ -91,11 +86,6 @@ namespace App.Grids
         public MainRibbonForm ShellForm
         {
             get { return MainForm as MainRibbonForm; }
-        }
-
-        public ApplicationSettings MainWindow
-        {
-            get { return Settings; }
         }
 
         public RibbonControl ToolbarHost
@@ -359,7 +349,7 @@ namespace App.Grids
             ShellForm?.Ribbon.UnMergeRibbon();
         }
 
-        private void OnClosedBgrd()
+        private void UnmergeShellRibbon()
         {
             ShellForm?.Ribbon.UnMergeRibbon();
         }

@@ -75,7 +75,7 @@ namespace App.Grids{
                 Exception error = operation.GetError();
                 if (error != null){
                     InstanceHolder82.Invoke(control, NumberCodes.Get(1556) != 0);
-                    MessageBoxService.Show(ControlHost.GetOwner(this), TreeHolder.Invoke(AppTitle, StringTable.Get(2513)), InstanceHolder3.Invoke(error), MessageBoxCommandsHolder.Value);
+                    MessageBoxService.Show(ControlHost.GetOwner(this), TreeHolder.Invoke(ResourceManager, StringTable.Get(2513)), InstanceHolder3.Invoke(error), MessageBoxCommandsHolder.Value);
                     return;
                 }
             }

@@ -1,6 +1,5 @@
 using System;
 using System.Globalization;
-using System.IO;
 using System.Text;
 
 namespace App.Grids
@@ -20,7 +19,7 @@ namespace App.Grids
                 }
             }
             Content = content.ToString();
-            Directory = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), typeof(ReportModel).Assembly.GetName().Name);
+            Directory = DockingApplication.ApplicationDirectory;
             FileName = DateTime.Now.ToString("yyyyMMdd-HHmmss", CultureInfo.InvariantCulture);
         }
 
