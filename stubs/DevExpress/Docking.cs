@@ -12,7 +12,6 @@ namespace DevExpress.XtraBars.Docking2010
         private Views.BaseView view;
 
         public Control MdiParent { get; set; }
-        public Control ContainerControl { get; set; }
 
         public Views.BaseView View
         {
@@ -66,7 +65,6 @@ namespace DevExpress.XtraBars.Docking2010.Views
     {
         public QueryControlEventArgs(BaseDocument document) : base(document) { }
         public Control Control { get; set; }
-        public object Tag { get; set; }
     }
 
     public partial class DeferredControlLoadEventArgs : DocumentEventArgs
@@ -109,8 +107,7 @@ namespace DevExpress.XtraBars.Docking2010.Views
 
         public BaseDocument AddDocument(Control control)
         {
-            BaseDocument document = new BaseDocument { Control = control, Caption = control.Text, Manager = this };
-            return AddDocument(document);
+            return AddDocument(new BaseDocument { Control = control, Caption = control.Text, Manager = this });
         }
 
         public BaseDocument AddDocument(BaseDocument document)

@@ -1,4 +1,4 @@
-// Stand-in for DevExpress: filter criteria (built, parsed, printed and evaluated against a row), filter columns, the filter control and the search control.
+// Stand-in for DevExpress: filter criteria (built, printed and evaluated against a row), filter columns, the filter control and the search control.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -13,19 +13,12 @@ using System.Windows.Forms;
 namespace DevExpress.Data.Filtering
 {
     public enum BinaryOperatorType { Equal, NotEqual, Greater, Less, LessOrEqual, GreaterOrEqual, Like }
-    public enum GroupOperatorType { And, Or }
-    public enum UnaryOperatorType { Not, IsNull }
 
     public abstract partial class CriteriaOperator
     {
         internal abstract object Evaluate(Func<string, object> valueOf);
 
         internal bool Fit(Func<string, object> valueOf) { return Evaluate(valueOf) is bool result && result; }
-
-        public static CriteriaOperator Parse(string text)
-        {
-            return string.IsNullOrWhiteSpace(text) ? null : new CriteriaParser(text).ParseAll();
-        }
 
         internal static bool IsNull(object value) { return value == null || value is DBNull; }
 
@@ -90,8 +83,6 @@ namespace DevExpress.Data.Filtering
 
         public BinaryOperator(string propertyName, object value, BinaryOperatorType operatorType) : this(new OperandProperty(propertyName), new OperandValue(value), operatorType) { }
 
-        public BinaryOperator(string propertyName, object value) : this(propertyName, value, BinaryOperatorType.Equal) { }
-
         public CriteriaOperator LeftOperand { get; }
         public CriteriaOperator RightOperand { get; }
         public BinaryOperatorType OperatorType { get; }
@@ -121,54 +112,11 @@ namespace DevExpress.Data.Filtering
 
         public override string ToString()
         {
-            return LeftOperand + " " + CriteriaParser.OperatorText(OperatorType) + " " + RightOperand;
+            return LeftOperand + " " + OperatorNames.OperatorText(OperatorType) + " " + RightOperand;
         }
     }
 
-    public partial class GroupOperator : CriteriaOperator
-    {
-        public GroupOperator(GroupOperatorType operatorType, params CriteriaOperator[] operands)
-        {
-            OperatorType = operatorType;
-            Operands = new List<CriteriaOperator>(operands.Where(operand => !ReferenceEquals(operand, null)));
-        }
-
-        public GroupOperator(params CriteriaOperator[] operands) : this(GroupOperatorType.And, operands) { }
-
-        public GroupOperatorType OperatorType { get; }
-        public List<CriteriaOperator> Operands { get; }
-
-        internal override object Evaluate(Func<string, object> valueOf)
-        {
-            return OperatorType == GroupOperatorType.And ? Operands.All(operand => operand.Fit(valueOf)) : Operands.Any(operand => operand.Fit(valueOf));
-        }
-
-        public override string ToString()
-        {
-            return "(" + string.Join(" " + OperatorType + " ", Operands.Select(operand => operand.ToString())) + ")";
-        }
-    }
-
-    public partial class UnaryOperator : CriteriaOperator
-    {
-        public UnaryOperator(UnaryOperatorType operatorType, CriteriaOperator operand) { OperatorType = operatorType; Operand = operand; }
-        public UnaryOperator(UnaryOperatorType operatorType, string propertyName) : this(operatorType, new OperandProperty(propertyName)) { }
-
-        public UnaryOperatorType OperatorType { get; }
-        public CriteriaOperator Operand { get; }
-
-        internal override object Evaluate(Func<string, object> valueOf)
-        {
-            return OperatorType == UnaryOperatorType.IsNull ? IsNull(Operand.Evaluate(valueOf)) : !Operand.Fit(valueOf);
-        }
-
-        public override string ToString()
-        {
-            return OperatorType == UnaryOperatorType.IsNull ? Operand + " Is Null" : "Not (" + Operand + ")";
-        }
-    }
-
-    internal sealed class CriteriaParser
+    internal static class OperatorNames
     {
         private static readonly Dictionary<string, BinaryOperatorType> Operators = new Dictionary<string, BinaryOperatorType>(StringComparer.OrdinalIgnoreCase)
         {
@@ -181,100 +129,9 @@ namespace DevExpress.Data.Filtering
             ["Like"] = BinaryOperatorType.Like,
         };
 
-        private readonly List<string> tokens = new List<string>();
-        private int position;
-
-        public CriteriaParser(string text)
-        {
-            MatchCollection matches = Regex.Matches(text, @"\s*(\[[^\]]*\]|'(?:[^']|'')*'|#[^#]*#|<>|<=|>=|[=<>()]|[^\s=<>()]+)");
-            foreach (Match match in matches)
-                tokens.Add(match.Groups[1].Value);
-        }
-
         public static string OperatorText(BinaryOperatorType operatorType)
         {
             return Operators.First(pair => pair.Value == operatorType).Key;
-        }
-
-        private string Peek { get { return position < tokens.Count ? tokens[position] : string.Empty; } }
-
-        private bool Accept(string token)
-        {
-            if (!string.Equals(Peek, token, StringComparison.OrdinalIgnoreCase))
-                return false;
-            position++;
-            return true;
-        }
-
-        public CriteriaOperator ParseAll()
-        {
-            CriteriaOperator result = ParseOr();
-            if (position < tokens.Count)
-                throw new FormatException(Peek);
-            return result;
-        }
-
-        private CriteriaOperator ParseOr()
-        {
-            List<CriteriaOperator> operands = new List<CriteriaOperator> { ParseAnd() };
-            while (Accept("Or"))
-                operands.Add(ParseAnd());
-            return operands.Count == 1 ? operands[0] : new GroupOperator(GroupOperatorType.Or, operands.ToArray());
-        }
-
-        private CriteriaOperator ParseAnd()
-        {
-            List<CriteriaOperator> operands = new List<CriteriaOperator> { ParseUnary() };
-            while (Accept("And"))
-                operands.Add(ParseUnary());
-            return operands.Count == 1 ? operands[0] : new GroupOperator(GroupOperatorType.And, operands.ToArray());
-        }
-
-        private CriteriaOperator ParseUnary()
-        {
-            if (Accept("Not"))
-                return new UnaryOperator(UnaryOperatorType.Not, ParseUnary());
-            if (Accept("("))
-            {
-                CriteriaOperator inner = ParseOr();
-                if (!Accept(")"))
-                    throw new FormatException(Peek);
-                return inner;
-            }
-            CriteriaOperator left = ParseOperand();
-            if (Accept("Is"))
-            {
-                bool negated = Accept("Not");
-                if (!Accept("Null"))
-                    throw new FormatException(Peek);
-                CriteriaOperator isNull = new UnaryOperator(UnaryOperatorType.IsNull, left);
-                return negated ? new UnaryOperator(UnaryOperatorType.Not, isNull) : isNull;
-            }
-            if (Operators.TryGetValue(Peek, out BinaryOperatorType operatorType))
-            {
-                position++;
-                return new BinaryOperator(left, ParseOperand(), operatorType);
-            }
-            return left;
-        }
-
-        private CriteriaOperator ParseOperand()
-        {
-            string token = Peek;
-            position++;
-            if (token.StartsWith("["))
-                return new OperandProperty(token.Substring(1, token.Length - 2));
-            if (token.StartsWith("'"))
-                return new OperandValue(token.Substring(1, token.Length - 2).Replace("''", "'"));
-            if (token.StartsWith("#"))
-                return new OperandValue(DateTime.Parse(token.Substring(1, token.Length - 2), CultureInfo.InvariantCulture));
-            if (string.Equals(token, "True", StringComparison.OrdinalIgnoreCase) || string.Equals(token, "False", StringComparison.OrdinalIgnoreCase))
-                return new OperandValue(bool.Parse(token));
-            if (string.Equals(token, "Null", StringComparison.OrdinalIgnoreCase))
-                return new OperandValue(null);
-            if (int.TryParse(token, NumberStyles.Integer, CultureInfo.InvariantCulture, out int whole))
-                return new OperandValue(whole);
-            return new OperandValue(decimal.Parse(token, CultureInfo.InvariantCulture));
         }
     }
 }

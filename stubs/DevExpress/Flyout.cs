@@ -1,4 +1,4 @@
-// Stand-in for DevExpress: the flyout message box (a modal dialog with one button a command).
+// Stand-in for DevExpress: the flyout message box (a modal dialog with one button for each command).
 using System.Drawing;
 using System.Windows.Forms;
 
@@ -23,10 +23,10 @@ namespace DevExpress.XtraBars.Docking2010.Customization
                 }
                 else
                 {
-                    Label text = new Label { Text = description, AutoSize = true, MaximumSize = new Size(480, 0), Padding = new Padding(12) };
-                    dialog.ClientSize = new Size(System.Math.Max(text.PreferredSize.Width, 320), text.PreferredSize.Height + 40);
-                    text.Dock = DockStyle.Fill;
-                    dialog.Controls.Add(text);
+                    Label descriptionLabel = new Label { Text = description, AutoSize = true, MaximumSize = new Size(480, 0), Padding = new Padding(12) };
+                    dialog.ClientSize = new Size(System.Math.Max(descriptionLabel.PreferredSize.Width, 320), descriptionLabel.PreferredSize.Height + 40);
+                    descriptionLabel.Dock = DockStyle.Fill;
+                    dialog.Controls.Add(descriptionLabel);
                 }
                 dialog.Controls.Add(buttons);
                 DialogResult result = dialog.ShowDialog(owner);

@@ -1,4 +1,4 @@
-// Stand-in for DevExpress: the appearance, drawing, text, tool tip, skin and look-and-feel pieces the grid controls use.
+// Stand-in for DevExpress: the appearance, drawing, text, tool tip, skin and look-and-feel pieces the grid controls use, the navigation pane's transition kinds, a document's disposing state and the wait form's parent type.
 using System;
 using System.Drawing;
 using System.Windows.Forms;

@@ -1,4 +1,4 @@
-// Stand-in for DevExpress: the view, column, band and editor options, format info and style controller the file manager's general page sets.
+// Stand-in for DevExpress: the view, column, band, find-panel, appearance, layout-group and editor options, format info and style controller the file manager's pages set.
 using System.Collections.ObjectModel;
 using System.Drawing;
 

@@ -1,4 +1,4 @@
-// Stand-in for DevExpress: members the file manager's structure uses.
+// Stand-in for DevExpress: the picture edit's read-only appearance flag the general page sets and the tile bar's items the file grid reads.
 namespace DevExpress.XtraEditors.Repository
 {
     public partial class RepositoryItemPictureEdit

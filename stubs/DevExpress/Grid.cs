@@ -300,8 +300,7 @@ namespace DevExpress.XtraGrid
                 if (view == null || e.RowIndex < 0 || e.ColumnIndex < 0 || e.Handled)
                     return;
                 GridColumn column = ColumnAt(Columns[e.ColumnIndex]);
-                Utils.Drawing.GraphicsCache cache = new Utils.Drawing.GraphicsCache(e.Graphics);
-                RowCellCustomDrawEventArgs args = new RowCellCustomDrawEventArgs(cache, e.CellBounds, view.GetRowCellAppearance(e.RowIndex, column), e.RowIndex, column, e.Value, Convert.ToString(e.FormattedValue));
+                RowCellCustomDrawEventArgs args = new RowCellCustomDrawEventArgs(new Utils.Drawing.GraphicsCache(e.Graphics), e.CellBounds, view.GetRowCellAppearance(e.RowIndex, column), e.RowIndex, column, e.Value, Convert.ToString(e.FormattedValue));
                 view.RaiseCustomDrawCell(args);
                 e.Handled = args.Handled;
             }

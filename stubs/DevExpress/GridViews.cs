@@ -135,7 +135,6 @@ namespace DevExpress.XtraGrid.Views.Base
         public GridColumnSortInfoCollection SortInfo { get; }
         public object DataSource { get { return dataSource; } }
         public int RowCount { get { return rows.Count; } }
-        public int DataRowCount { get { return rows.Count; } }
 
         public event FocusedRowChangedEventHandler FocusedRowChanged;
         public event SelectionChangedEventHandler SelectionChanged;
@@ -172,12 +171,6 @@ namespace DevExpress.XtraGrid.Views.Base
                 RefreshData();
                 ColumnFilterChanged?.Invoke(this, EventArgs.Empty);
             }
-        }
-
-        public string ActiveFilterString
-        {
-            get { return ReferenceEquals(activeFilterCriteria, null) ? string.Empty : activeFilterCriteria.ToString(); }
-            set { ActiveFilterCriteria = CriteriaOperator.Parse(value); }
         }
 
         internal override void SetDataSource(object dataSource)
@@ -383,20 +376,6 @@ namespace DevExpress.XtraGrid.Views.Base
                 return;
             GridControl?.SyncSurfaceState();
             SelectionChanged?.Invoke(this, new SelectionChangedEventArgs(CollectionChangeAction.Add, rowHandle));
-        }
-
-        public void UnselectRow(int rowHandle)
-        {
-            if (!IsDataRow(rowHandle) || !selectedRows.Remove(list[rows[rowHandle]]))
-                return;
-            GridControl?.SyncSurfaceState();
-            SelectionChanged?.Invoke(this, new SelectionChangedEventArgs(CollectionChangeAction.Remove, rowHandle));
-        }
-
-        public void SelectAll()
-        {
-            SetSelection(Enumerable.Range(0, rows.Count));
-            GridControl?.SyncSurfaceState();
         }
 
         public void ClearSelection()

@@ -35,7 +35,6 @@ namespace DevExpress.Utils.Menu
     public partial class DXSubMenuItem : DXMenuItem
     {
         public DXSubMenuItem() { }
-        public DXSubMenuItem(string caption) : base(caption) { }
 
         public DXMenuItemCollection Items { get; } = new DXMenuItemCollection();
 

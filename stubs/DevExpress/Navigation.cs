@@ -37,7 +37,6 @@ namespace DevExpress.XtraBars.Docking2010
         public string Caption { get; set; }
         public string ToolTip { get; set; }
         public ButtonStyle Style { get; set; }
-        public bool Checked { get; set; }
         public bool Enabled { get; set; } = true;
         public bool Visible { get; set; } = true;
         public object Tag { get; set; }
@@ -93,7 +92,6 @@ namespace DevExpress.XtraEditors
 {
     public partial class TileItem
     {
-        public string Text { get; set; }
         public bool Checked { get; set; }
         public object Tag { get; set; }
     }

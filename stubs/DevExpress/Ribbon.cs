@@ -207,7 +207,7 @@ namespace DevExpress.XtraBars.Ribbon
         public void MergeStatusBar(RibbonStatusBar child)
         {
             UnMergeStatusBar();
-            foreach (ToolStripItem item in child.Items.Cast<ToolStripItem>())
+            foreach (ToolStripItem item in child.Items)
             {
                 ToolStripItem copy = new ToolStripStatusLabel(item.Text);
                 mergedItems.Add(copy);
