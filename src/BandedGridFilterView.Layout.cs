@@ -92,7 +92,7 @@ namespace App.Grids
                     ComponentHolder019.Apply(pagesGridView, (DevExpress.XtraGrid.Views.Grid.DrawFocusRectStyle)NumberCodes.Int(4568));
                     ScrollStyleSetter.Apply(pagesGridView, (DevExpress.XtraGrid.Views.Grid.ScrollStyleFlags)NumberCodes.Int(4572));
                     StateHolder26.Apply(pagesGridView, (DevExpress.XtraGrid.Views.Base.ScrollVisibility)NumberCodes.Int(4576));
-                    VertScrollVisibilitySetter.Apply(pagesGridView, (DevExpress.XtraGrid.Views.Base.ScrollVisibility)NumberCodes.Int(4580));
+                    ScrollVisibilitySetter.Apply(pagesGridView, (DevExpress.XtraGrid.Views.Base.ScrollVisibility)NumberCodes.Int(4580));
                     InstanceHolder1282.Apply(pagesGridView, StringTable.Get(6059));
                     RowSeparatorHeightSetter.Apply(pagesGridView, NumberCodes.Int(4584));
                     AllowAddRowsSetter.Apply(OptionsBehaviorGetter.Apply(pagesGridView), (DevExpress.Utils.DefaultBoolean)NumberCodes.Int(4588));

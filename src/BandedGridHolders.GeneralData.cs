@@ -59,6 +59,7 @@ namespace App.Grids
     internal static class ScrollVisibilitySetter
     {
         internal static void Invoke(GridView view, ScrollVisibility value) { view.VertScrollVisibility = value; }
+        internal static void Apply(GridView view, ScrollVisibility value) { view.VertScrollVisibility = value; }
     }
 
     internal static class RowSeparatorHeightSetter
@@ -157,12 +158,6 @@ namespace App.Grids
     {
         internal static void Invoke(ColumnViewOptionsFind options, bool value) { options.ClearFindOnClose = value; }
         internal static void Apply(ColumnViewOptionsFind options, bool value) { options.ClearFindOnClose = value; }
-    }
-
-    internal static class VertScrollVisibilitySetter
-    {
-        internal static void Apply(GridView view, ScrollVisibility value) { view.VertScrollVisibility = value; }
-        internal static void Invoke(GridView view, ScrollVisibility value) { view.VertScrollVisibility = value; }
     }
 
     internal static class HighlightFindResultsSetter

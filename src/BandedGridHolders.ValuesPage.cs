@@ -239,9 +239,4 @@ namespace App.Grids
     {
         internal static void Invoke(WindowsUIButton button, EventHandler handler) { button.Click += handler; }
     }
-
-    internal static class StyleChangedBinder
-    {
-        internal static void Invoke(UserLookAndFeel lookAndFeel, EventHandler handler) { lookAndFeel.StyleChanged += handler; }
-    }
 }

@@ -27,7 +27,7 @@ namespace App.Grids {
                     ComponentHolder019.Invoke (bandedGridView, (global::DevExpress.XtraGrid.Views.Grid.DrawFocusRectStyle)NumberCodes.GetInt32 (9260));
                     ScrollStyleSetter.Invoke (bandedGridView, (global::DevExpress.XtraGrid.Views.Grid.ScrollStyleFlags)NumberCodes.GetInt32 (9264));
                     StateHolder26.Invoke (bandedGridView, (global::DevExpress.XtraGrid.Views.Base.ScrollVisibility)NumberCodes.GetInt32 (9268));
-                    VertScrollVisibilitySetter.Invoke (bandedGridView, (global::DevExpress.XtraGrid.Views.Base.ScrollVisibility)NumberCodes.GetInt32 (9272));
+                    ScrollVisibilitySetter.Invoke (bandedGridView, (global::DevExpress.XtraGrid.Views.Base.ScrollVisibility)NumberCodes.GetInt32 (9272));
                     InstanceHolder1282.Invoke (bandedGridView, StringTable.Get (6059));
                     RowSeparatorHeightSetter.Invoke (bandedGridView, NumberCodes.GetInt32 (9276));
                     AllowAddRowsSetter.Invoke (OptionsBehaviorGetter.Invoke (bandedGridView), (global::DevExpress.Utils.DefaultBoolean)NumberCodes.GetInt32 (9280));
@@ -352,7 +352,7 @@ namespace App.Grids {
                 } finally {
                     LayoutResumer.Call (this);
                 }
-                StyleChangedBinder.Invoke (DefaultLookAndFeelGetter.Call (), new global::System.EventHandler (ApplyGridSkin));
+                ChangedEventSubscriber.Invoke (DefaultLookAndFeelGetter.Call (), new global::System.EventHandler (ApplyGridSkin));
                 ApplyGridSkin (DefaultLookAndFeelGetter.Call (), global::System.EventArgs.Empty);
                 bool gridState = StateHolder86.Invoke (gridControl);
                 LoadData ();

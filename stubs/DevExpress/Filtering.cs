@@ -118,20 +118,20 @@ namespace DevExpress.Data.Filtering
 
     internal static class OperatorNames
     {
-        private static readonly Dictionary<string, BinaryOperatorType> Operators = new Dictionary<string, BinaryOperatorType>(StringComparer.OrdinalIgnoreCase)
+        private static readonly Dictionary<BinaryOperatorType, string> Texts = new Dictionary<BinaryOperatorType, string>
         {
-            ["="] = BinaryOperatorType.Equal,
-            ["<>"] = BinaryOperatorType.NotEqual,
-            [">"] = BinaryOperatorType.Greater,
-            [">="] = BinaryOperatorType.GreaterOrEqual,
-            ["<"] = BinaryOperatorType.Less,
-            ["<="] = BinaryOperatorType.LessOrEqual,
-            ["Like"] = BinaryOperatorType.Like,
+            [BinaryOperatorType.Equal] = "=",
+            [BinaryOperatorType.NotEqual] = "<>",
+            [BinaryOperatorType.Greater] = ">",
+            [BinaryOperatorType.GreaterOrEqual] = ">=",
+            [BinaryOperatorType.Less] = "<",
+            [BinaryOperatorType.LessOrEqual] = "<=",
+            [BinaryOperatorType.Like] = "Like",
         };
 
         public static string OperatorText(BinaryOperatorType operatorType)
         {
-            return Operators.First(pair => pair.Value == operatorType).Key;
+            return Texts[operatorType];
         }
     }
 }
